@@ -1,0 +1,57 @@
+using System;
+using System.Windows.Forms;
+using S4S_OPC_Library;
+using System.Net.Sockets;
+
+using S4SGenCodeInfoLibrary;
+
+namespace OPC_DSC
+{
+    public partial class Form1 : Form
+    {
+        #region S4S_OPC_Comm_Control
+
+        public void OPC_CommandChangeSystemUpdate(int NewValue)
+        {
+            try
+            {
+                //Stop Task
+                GUI_Timer_Status.Stop();
+                // Values above 32767 make Convert.ToInt16 throw OverflowException, so they land in
+                // the catch block and are logged as out of range, even though they are under
+                // 36000.
+                if (Convert.ToInt16(NewValue) >= 5 && Convert.ToInt32(NewValue) <= 36000)
+                {
+                    OPC_LOG(enumImageLOG.Warn, "OPC Server", "COMMAND: Change Status Update from " + OPCInterface.objSettings.intStatusUpdate_ms + "s to " + Convert.ToInt16(NewValue) + "s.");
+                    OPCInterface.objSettings.intStatusUpdate_ms = Convert.ToInt16(NewValue);
+                    // The stored value is in seconds and the timer needs milliseconds, so 60
+                    // becomes 60000.
+                    GUI_Timer_Status.Interval = (OPCInterface.objSettings.intStatusUpdate_ms) * (1000);
+                }
+                else
+                {
+                    OPC_LOG(enumImageLOG.Error, "OPC Server", "COMMAND failed: Status Update is without range. Value [" + NewValue + "] range [" + 5 + " to " + (36000).ToString() + "].");
+                }
+
+            }
+            catch (Exception)
+            {
+                OPC_LOG(enumImageLOG.Error, "OPC Server", "COMMAND failed: Status Update is without range. Value [" + NewValue + "] range [" + 5 + " to " + (36000).ToString() + "].");
+            }
+            //Start Task
+            if (OPCInterface.objSettings.intStatusUpdate_ms != -1)
+            {
+                // The timer restarts even after a rejected value, using the previous interval,
+                // unless the setting is -1.
+                GUI_Timer_Status.Start();
+            }
+            //Update OPC Tags
+            OPC_TAG_Update(OPCInterface.objSettings.indexTAG_intStatusUpdate_ms, OPCInterface.objSettings.intStatusUpdate_ms);
+            // Clients and the tree view are always refreshed, so after a failure they show the
+            // unchanged value.
+            OPC_TreeView_Update();
+        }
+
+        #endregion
+    }
+}
