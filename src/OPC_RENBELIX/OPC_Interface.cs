@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 
-namespace OPC_RENBELIX
+namespace OPC_DSC
 {
     /// <summary>
     /// Holds the server's tags, subsystems, settings and host details. The lists start empty;
@@ -37,10 +37,10 @@ namespace OPC_RENBELIX
         public int getNumberSUBSYSTEMConfigured()
         {
             int counter = 0;
-            // Counts only subsystems whose ConfiguredFromXML is false. An empty list gives 0.
+            // Counts only the subsystems configured from XML. An empty list gives 0.
             for(int index=0; index < this.listSUBSYSTEM.Count; index++)
             {
-                if (this.listSUBSYSTEM[index].ConfiguredFromXML == false)
+                if (this.listSUBSYSTEM[index].ConfiguredFromXML == SUBSYSTEMConfigured.Configured)
                 {
                     counter++;
                 }
