@@ -390,3 +390,15 @@ public enum enumImageLOG//[LOG]
    Command,
    Empty,
 }
+
+/// <summary>
+/// Tree icon: indexes of the tree's image list, as Config's _ICON_* constants give them.
+/// </summary>
+internal enum enumImageTree
+{
+   Process = OPC_DSC.Config._ICON_TAG,
+   Signal = OPC_DSC.Config._ICON_WRITE,
+   Settings = OPC_DSC.Config._ICON_SETTINGS,
+   SUBSYSTEM = OPC_DSC.Config._ICON_RED,
+   Partition = OPC_DSC.Config._ICON_PARTITION,
+}

@@ -254,7 +254,7 @@ namespace OPC_DSC
         private void OPC_Form_About_Open()
         {
             //se la licenza è scaduta non visualizzo la form
-            if ((OPC_LicenseState == LicenseState.DEMOversionExpired) || (OPC_LicenseState == LicenseState.NULL))
+            if ((OPC_LicenseState == LicenseState.DEMOversionExpired) || (OPC_LicenseState == LicenseState.none))
             {
                 return;
             }
@@ -276,7 +276,7 @@ namespace OPC_DSC
         private void OPC_Form_ConfigurationSystem()
         {
             //se la licenza è scaduta non visualizzo la form di configurazione
-            if ((OPC_LicenseState == LicenseState.DEMOversionExpired) || (OPC_LicenseState == LicenseState.NULL))
+            if ((OPC_LicenseState == LicenseState.DEMOversionExpired) || (OPC_LicenseState == LicenseState.none))
             {
                 return;
             }
@@ -297,7 +297,7 @@ namespace OPC_DSC
         private void GUI_OPCServerToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
             //se la licenza è scaduta non visualizzo la form
-            if ((OPC_LicenseState == LicenseState.DEMOversionExpired) || (OPC_LicenseState == LicenseState.NULL))
+            if ((OPC_LicenseState == LicenseState.DEMOversionExpired) || (OPC_LicenseState == LicenseState.none))
             {
                 return;
             }
@@ -307,7 +307,7 @@ namespace OPC_DSC
         private void GUI_startServerToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
             //se la licenza è scaduta non proseguo
-            if ((OPC_LicenseState == LicenseState.DEMOversionExpired) || (OPC_LicenseState == LicenseState.NULL))
+            if ((OPC_LicenseState == LicenseState.DEMOversionExpired) || (OPC_LicenseState == LicenseState.none))
             {
                 return;
             }
@@ -317,7 +317,7 @@ namespace OPC_DSC
         private void GUI_stopServerToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
             //se la licenza è scaduta non proseguo
-            if ((OPC_LicenseState == LicenseState.DEMOversionExpired) || (OPC_LicenseState == LicenseState.NULL))
+            if ((OPC_LicenseState == LicenseState.DEMOversionExpired) || (OPC_LicenseState == LicenseState.none))
             {
                 return;
             }
@@ -332,7 +332,7 @@ namespace OPC_DSC
         private void GUI_OPCServerInfoToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
             //se la licenza è scaduta non visualizzo la form
-            if ((OPC_LicenseState == LicenseState.DEMOversionExpired) || (OPC_LicenseState == LicenseState.NULL))
+            if ((OPC_LicenseState == LicenseState.DEMOversionExpired) || (OPC_LicenseState == LicenseState.none))
             {
                 return;
             }
@@ -348,7 +348,7 @@ namespace OPC_DSC
         private void OPC_closeToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
             //se la licenza è scaduta non proseguo
-            if ((OPC_LicenseState == LicenseState.DEMOversionExpired) || (OPC_LicenseState == LicenseState.NULL))
+            if ((OPC_LicenseState == LicenseState.DEMOversionExpired) || (OPC_LicenseState == LicenseState.none))
             {
                 return;
             }

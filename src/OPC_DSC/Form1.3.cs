@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Diagnostics;
-using BRADATO_OPC_Library;
 
 namespace OPC_DSC
 {
@@ -44,7 +43,7 @@ namespace OPC_DSC
 
                     // The path is shown both as label text and as its tooltip, so a long path cut
                     // off by the label width can still be read in full.
-                    string PathConfiguration = OPC_DSC.XMLInterface.strPathXMLFile;
+                    string PathConfiguration = XMLInterface.strPathXMLFile;
 
                     GUI_label_PathConfiguration.Text = PathConfiguration;
 
@@ -170,7 +169,7 @@ namespace OPC_DSC
 
 
                         //1.14.- Subsystem["i"] => "PanelAux"
-                        if (OPCInterface.listSUBSYSTEM[i].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.Themis)
+                        if (OPCInterface.listSUBSYSTEM[i].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.PC4401)
                         {
                             OPCInterface.listTags[j].treeNode = new TreeNode();
                             OPCInterface.listTags[j].treeNode.Text = "PanelAux <" + Convert.ToInt16(OPCInterface.listSUBSYSTEM[i].PanelAux) + "  " + OPCInterface.listSUBSYSTEM[i].PanelAux + ">";
@@ -211,7 +210,7 @@ namespace OPC_DSC
 
                         //1.49.-  General System Trouble (1)
                         //1.50.-  General Module Comm Trouble Status (1)
-                        if (OPCInterface.listSUBSYSTEM[i].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.Themis)
+                        if (OPCInterface.listSUBSYSTEM[i].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.PC4401)
                         {
                             OPCInterface.listTags[j].treeNode = new TreeNode();
                             OPCInterface.listTags[j].treeNode.Text = "GeneralSystemTrouble <" + Convert.ToInt16(OPCInterface.listSUBSYSTEM[i].GeneralSystemTrouble) + "  " + OPCInterface.listSUBSYSTEM[i].GeneralSystemTrouble + ">";
@@ -275,7 +274,7 @@ namespace OPC_DSC
                         //1.61.- Subsystem["i"] => "Ground"
                         //1.62.- Subsystem["i"] => "WaterflowAlarm"
                         //1.63.- Subsystem["i"] => "WaterflowTrouble"
-                        if (OPCInterface.listSUBSYSTEM[i].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.Themis)
+                        if (OPCInterface.listSUBSYSTEM[i].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.PC4401)
                         {
                             OPCInterface.listTags[j].treeNode = new TreeNode();
                             OPCInterface.listTags[j].treeNode.Text = "WireSmokeAlarmState <" + Convert.ToInt16(OPCInterface.listSUBSYSTEM[i].WireSmokeAlarmState) + "  " + OPCInterface.listSUBSYSTEM[i].WireSmokeAlarmState + ">";
@@ -373,7 +372,7 @@ namespace OPC_DSC
 
                         // Partition leaves come after all subsystem-level leaves, and zone leaves
                         // come after all partitions. Each partition has 4 leaves (Ready, Alarm,
-                        // Arm, Command), plus Trouble for IT100, making 5. For example, a Themis
+                        // Arm, Command), plus Trouble for IT100, making 5. For example, a PC4401
                         // subsystem with 2 partitions and 8 zones takes 28 + 2×4 + 8×9 = 108
                         // slots. An IT100 subsystem with 1 partition and 4 zones takes 22 + 5 +
                         // 4×5 = 47 slots. An empty partition or zone list adds no group nodes and
@@ -444,7 +443,7 @@ namespace OPC_DSC
 
                         // Zone groups are added under the subsystem after all its partition
                         // groups. They reuse the Partition icon. Each zone has 5 leaves (Open,
-                        // Alarm, Tamper, Fault, Command), or 9 for Themis.
+                        // Alarm, Tamper, Fault, Command), or 9 for PC4401.
                         for (int l = 0; l < intNumberZone; l++)
                         {
                             subSubNode = new TreeNode();
@@ -490,7 +489,7 @@ namespace OPC_DSC
                             //3.13.- Zone["l"] => "DoorForcedState"
                             //3.14.- Zone["l"] => "DoorOpenAlarmState"
                             //3.16.- Zone["l"] => "BypassState"
-                            if (OPCInterface.listSUBSYSTEM[i].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.Themis)
+                            if (OPCInterface.listSUBSYSTEM[i].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.PC4401)
                             {
 
                                 OPCInterface.listTags[j].treeNode = new TreeNode();

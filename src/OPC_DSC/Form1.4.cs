@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using System.IO.Ports;
-using BRADATO_OPC_DSC_NameSPace;
 
 namespace OPC_DSC
 {
@@ -32,7 +31,7 @@ namespace OPC_DSC
 
             // With an expired demo or no licence, the view is left as it is. No value or "not
             // licensed" text is written.
-            if ((OPC_LicenseState == LicenseState.DEMOversionExpired) || (OPC_LicenseState == LicenseState.NotLicensed))
+            if ((OPC_LicenseState == LicenseState.DEMOversionExpired) || (OPC_LicenseState == LicenseState.none))
             {
                 return;
             }
@@ -88,7 +87,7 @@ namespace OPC_DSC
                 // The walk stops at the first panel not configured from XML. Panel 0 is always
                 // walked, even when it is not configured, so its node is refreshed and shows
                 // Configured = NO.
-                if ((OPCInterface.listSUBSYSTEM[iSUBSYSTEM].ConfiguredFromXML == SUBSYSTEMConfigured.NO) && (iSUBSYSTEM != 0))
+                if ((OPCInterface.listSUBSYSTEM[iSUBSYSTEM].ConfiguredFromXML == SUBSYSTEMConfigured.NotConfigured) && (iSUBSYSTEM != 0))
                 {
                     break;
                 }
@@ -103,7 +102,7 @@ namespace OPC_DSC
                 // The expanded state is captured once per panel. Child text is written only when
                 // the panel is open, but the panel icon is updated either way.
                 isNodeExpanded = GUI_treeView.Nodes[1 + iSUBSYSTEM].IsExpanded;
-                if (OPCInterface.listSUBSYSTEM[iSUBSYSTEM].ConnectionState == SUBSYSTEMConnectionState.Offline)
+                if (OPCInterface.listSUBSYSTEM[iSUBSYSTEM].ConnectionState == SUBSYSTEMConnectionState.Disconnected)
                 {
                     // Icon indexes refer to the tree's image list: 5 for an offline panel, 4 for
                     // any other connection state.
@@ -247,11 +246,11 @@ namespace OPC_DSC
                     iTAG++;
                     intCounterCL++;
 
-                    //d0:PanelAux (only IT50)
+                    //d0:PanelAux (only PC4401)
                     //1 tag here
                     //e.g.,
                     //<Subsystem_0:PanelAux>0</Subsystem_0:PanelAux>
-                    if (OPCInterface.listSUBSYSTEM[iSUBSYSTEM].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.IT50)
+                    if (OPCInterface.listSUBSYSTEM[iSUBSYSTEM].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.PC4401)
                     {
                         if ((OPC_LicenseState == LicenseState.DEMOversionRunning) || ((iTAG < licenceNumTAGS) && (OPC_LicenseState == LicenseState.Licensed)))
                         {
@@ -340,9 +339,9 @@ namespace OPC_DSC
                     iTAG++;
                     intCounterCL++;
 
-                    // GeneralSystemTrouble and GeneralModuleCom exist only for IT50 panels. Both
+                    // GeneralSystemTrouble and GeneralModuleCom exist only for PC4401 panels. Both
                     // counters move only inside this block.
-                    if (OPCInterface.listSUBSYSTEM[iSUBSYSTEM].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.IT50)
+                    if (OPCInterface.listSUBSYSTEM[iSUBSYSTEM].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.PC4401)
                     {
                         //d0:GeneralSystemTrouble
                         //1 tag here
@@ -476,12 +475,12 @@ namespace OPC_DSC
                         intCounterCL++;
                     }
 
-                    // The six wire smoke, Combus, ground and waterflow tags exist only for IT50
+                    // The six wire smoke, Combus, ground and waterflow tags exist only for PC4401
                     // panels. Counting panel-level tags gives 7 common ones before PanelAux, then
-                    // a few module-specific ones, then 6 more at the end. That totals 28 for IT50
+                    // a few module-specific ones, then 6 more at the end. That totals 28 for PC4401
                     // (7+1+4+2+2+6+6) and 22 for IT100 (7+4+2+3+6). So the first partition node
                     // sits at child 28 or 22.
-                    if (OPCInterface.listSUBSYSTEM[iSUBSYSTEM].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.IT50)
+                    if (OPCInterface.listSUBSYSTEM[iSUBSYSTEM].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.PC4401)
                     {
                         //d0:WireSmokeAlarmState
                         //1 tag here
@@ -824,7 +823,7 @@ namespace OPC_DSC
                             // These skip sizes must equal the number of tags the open branch above
                             // counts: 5 for IT100 and 4 otherwise. A change to one branch needs
                             // the same change to the other. For example, with licenceNumTAGS = 30
-                            // and an open IT50 panel, the first partition starts at iTAG 28. Ready
+                            // and an open PC4401 panel, the first partition starts at iTAG 28. Ready
                             // (28) and Alarm (29) show values, and Arm (30) and Command (31) show
                             // "not licensed", whether the partition is open or not.
                             if (OPCInterface.listSUBSYSTEM[iSUBSYSTEM].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.IT100)
@@ -862,7 +861,7 @@ namespace OPC_DSC
                             if ((OPC_LicenseState == LicenseState.DEMOversionRunning) || ((iTAG < licenceNumTAGS) && (OPC_LicenseState == LicenseState.Licensed)))
                             {
                                 // The zone children use their own intCounterItem from 0. The fixed
-                                // order is Open, Alarm, Tamper, Fault, then four IT50-only items,
+                                // order is Open, Alarm, Tamper, Fault, then four PC4401-only items,
                                 // then Command.
                                 if (GUI_treeView.Nodes[1 + iSUBSYSTEM].Nodes[intCounterCL].Nodes[intCounterItem].Text != "Open: <" + Convert.ToInt16(OPCInterface.listSUBSYSTEM[iSUBSYSTEM].listZone[b].Open) + "   " + OPCInterface.listSUBSYSTEM[iSUBSYSTEM].listZone[b].Open + ">")
                                 {
@@ -932,8 +931,8 @@ namespace OPC_DSC
                             intCounterItem++;
 
                             // Battery, DoorForcedState, DoorOpenAlarmState and Bypass exist only
-                            // for IT50 zones.
-                            if (OPCInterface.listSUBSYSTEM[iSUBSYSTEM].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.IT50)
+                            // for PC4401 zones.
+                            if (OPCInterface.listSUBSYSTEM[iSUBSYSTEM].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.PC4401)
                             {
                                 //d0 (z14) p5:Battery
                                 //1 tag here
@@ -1037,8 +1036,8 @@ namespace OPC_DSC
                         else
                         {
                             // The collapsed-zone skip tests for IT100, while the open branch tests
-                            // for IT50. The two agree only while these are the only two modules: 5
-                            // tags for IT100 and 9 for IT50 (4 common, 4 IT50-only, plus Command).
+                            // for PC4401. The two agree only while these are the only two modules: 5
+                            // tags for IT100 and 9 for PC4401 (4 common, 4 PC4401-only, plus Command).
                             if (OPCInterface.listSUBSYSTEM[iSUBSYSTEM].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.IT100)
                             {
                                 //Open, Alarm, Tamper, Fault, Command

@@ -6,9 +6,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.IO.Ports;
 
-using S4SOPCInterface;
-using BRADATO_DSC_Custom;
-using BRADATO_DSC_Library;
 
 using WtOPCsvr_Library;
 
@@ -25,7 +22,7 @@ namespace OPC_DSC
         private void GUI_button_empty_LOG_Click(object sender, EventArgs e)
         {
             // Actions are ignored once the demo has expired or no license exists.
-            if (OPC_LicenseState == LicenseState.DEMOversionExpired || OPC_LicenseState == LicenseState.Unlicensed) return;
+            if (OPC_LicenseState == LicenseState.DEMOversionExpired || OPC_LicenseState == LicenseState.none) return;
 
             DialogResult dr = MessageBox.Show("Are you sure you want to clear all application's Log?", "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (dr == DialogResult.Yes)
@@ -36,7 +33,7 @@ namespace OPC_DSC
 
         private void GUI_Button_StatusUpdate_Click(object sender, EventArgs e)
         {
-            if (OPC_LicenseState == LicenseState.DEMOversionExpired || OPC_LicenseState == LicenseState.Unlicensed) return;
+            if (OPC_LicenseState == LicenseState.DEMOversionExpired || OPC_LicenseState == LicenseState.none) return;
 
             DialogResult dr = MessageBox.Show("Are you sure you want reload xml file?", "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (dr == DialogResult.Yes)
@@ -52,14 +49,14 @@ namespace OPC_DSC
 
         private void GUI_Button_Pause_Click(object sender, EventArgs e)
         {
-            if (OPC_LicenseState == LicenseState.DEMOversionExpired || OPC_LicenseState == LicenseState.Unlicensed) return;
+            if (OPC_LicenseState == LicenseState.DEMOversionExpired || OPC_LicenseState == LicenseState.none) return;
 
             OPC_Stop();
         }
 
         private void GUI_Button_Start_Click(object sender, EventArgs e)
         {
-            if (OPC_LicenseState == LicenseState.DEMOversionExpired || OPC_LicenseState == LicenseState.Unlicensed) return;
+            if (OPC_LicenseState == LicenseState.DEMOversionExpired || OPC_LicenseState == LicenseState.none) return;
 
             OPC_Start();
         }
@@ -98,7 +95,7 @@ namespace OPC_DSC
         
         private void GUI_Timer_Connection_Tick(object sender, EventArgs e)
         {
-            if (OPC_LicenseState == LicenseState.DEMOversionExpired || OPC_LicenseState == LicenseState.Unlicensed) return;
+            if (OPC_LicenseState == LicenseState.DEMOversionExpired || OPC_LicenseState == LicenseState.none) return;
 
             // No reconnection is attempted while stopped or in simulation.
             if (OPC_isSotopedUpdate || isSimulationMode) return;
@@ -118,7 +115,7 @@ namespace OPC_DSC
 
         private void GUI_Timer_Status_Tick(object sender, EventArgs e)
         {
-            if (OPC_LicenseState == LicenseState.DEMOversionExpired || OPC_LicenseState == LicenseState.Unlicensed) return;
+            if (OPC_LicenseState == LicenseState.DEMOversionExpired || OPC_LicenseState == LicenseState.none) return;
 
             // This guards against re-entry the same way as the connection timer.
             if (!lock_TimerStatusUpdate)
@@ -132,7 +129,7 @@ namespace OPC_DSC
                     // connected. Placeholder subsystems never qualify.
                     for (int s = 0; s < OPCInterface.getNumberSUBSYSTEMConfigured(); s++)
                     {
-                        if ((OPCInterface.listSUBSYSTEM[s].SerialPortState == SerialPortState.Open) && (OPCInterface.listSUBSYSTEM[s].ConnectionState == ConnectionState.Connected))
+                        if ((OPCInterface.listSUBSYSTEM[s].SerialPortState == SUBSYSTEMSerialPortState.Open) && (OPCInterface.listSUBSYSTEM[s].ConnectionState == SUBSYSTEMConnectionState.Connected))
                         {
                             if (LOGdetail >= enumLOGdetail.High)
                                 OPC_LOG(enumImageLOG.Info, "DSC", "Command: SUBSYSTEM(" + (s + 1).ToString() + ") Status Request");
@@ -319,7 +316,7 @@ namespace OPC_DSC
             // The server is registered under the executable in the startup folder.
             string filename = System.Windows.Forms.Application.StartupPath + "\\OPC-DSC.exe";
 
-            if (WtOPCsvr_DLL.UpdateRegistry(GUID_BRADATO_OPC_DSC.ToByteArray(), this.OPCInterface.objOPC_Property.strOPC_name, this.OPCInterface.objOPC_Property.strOPC_description, filename))
+            if (WtOPCsvr_DLL.UpdateRegistry(GUID_S4S_OPC_DSC.ToByteArray(), this.OPCInterface.objOPC_Property.strOPC_name, this.OPCInterface.objOPC_Property.strOPC_description, filename))
             {
               string eventMsg = "Registration: ";
               eventMsg += OPCInterface.objOPC_Property.strOPC_name;
@@ -335,7 +332,7 @@ namespace OPC_DSC
 
         private void OPC_UnRegister()
         {
-            if (WtOPCsvr_DLL.UnregisterServer(GUID_BRADATO_OPC_DSC.ToByteArray(), this.OPCInterface.objOPC_Property.strOPC_name))
+            if (WtOPCsvr_DLL.UnregisterServer(GUID_S4S_OPC_DSC.ToByteArray(), this.OPCInterface.objOPC_Property.strOPC_name))
             {
               string eventMsg = "Delete registration: ";
               eventMsg += OPCInterface.objOPC_Property.strOPC_name;
@@ -459,7 +456,7 @@ namespace OPC_DSC
             //------- Initialization of officer -----
             WtOPCsvr_DLL.SetVendorInfo("BRADATO OPC Server - DSC");
             // The 250 is the rate, in milliseconds, at which the OPC core checks for data updates.
-            WtOPCsvr_DLL.InitWTOPCsvr(GUID_BRADATO_OPC_DSC.ToByteArray(), 250u); // how often the OPC core should check for data updates
+            WtOPCsvr_DLL.InitWTOPCsvr(GUID_S4S_OPC_DSC.ToByteArray(), 250u); // how often the OPC core should check for data updates
 
             if (LOGdetail == enumLOGdetail.High)
             {

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using S4S_OPC_Library;
 using System.Net.Sockets;
 
 using S4SGenCodeInfoLibrary;
@@ -22,7 +21,7 @@ namespace OPC_DSC
                 // 36000.
                 if (Convert.ToInt16(NewValue) >= 5 && Convert.ToInt32(NewValue) <= 36000)
                 {
-                    OPC_LOG(enumImageLOG.Warn, "OPC Server", "COMMAND: Change Status Update from " + OPCInterface.objSettings.intStatusUpdate_ms + "s to " + Convert.ToInt16(NewValue) + "s.");
+                    OPC_LOG(enumImageLOG.Attention, "OPC Server", "COMMAND: Change Status Update from " + OPCInterface.objSettings.intStatusUpdate_ms + "s to " + Convert.ToInt16(NewValue) + "s.");
                     OPCInterface.objSettings.intStatusUpdate_ms = Convert.ToInt16(NewValue);
                     // The stored value is in seconds and the timer needs milliseconds, so 60
                     // becomes 60000.

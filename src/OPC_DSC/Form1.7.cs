@@ -15,7 +15,7 @@ namespace OPC_DSC
             // Neither creation nor refresh runs when the demo has expired or there is no licence,
             // so the OPC tags keep whatever they last held.
             if (OPC_LicenseState == LicenseState.DEMOversionExpired ||
-                OPC_LicenseState == LicenseState.Unlicensed) return;
+                OPC_LicenseState == LicenseState.none) return;
 
             // indexTag is the running slot number shared by creation and refresh. Refresh finds
             // each tag's handle only by walking the same sequence again. Any tag added, removed or
@@ -41,12 +41,12 @@ namespace OPC_DSC
                 {
                     if (j < OPCInterface.getNumberSUBSYSTEMConfigured())
                     {
-                        if (OPCInterface.listSUBSYSTEM[j].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.IT50)
+                        if (OPCInterface.listSUBSYSTEM[j].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.PC4401)
                         {
                             // The per-subsystem size is taken from the first configured subsystem
                             // only, because the break leaves the loop at once. That size is then
                             // multiplied by the maximum count, so every subsystem slot is sized as
-                            // that module type. For example, with a first subsystem on IT50 and a
+                            // that module type. For example, with a first subsystem on PC4401 and a
                             // maximum of 3, the total is 4 + 3 * 1222 = 3670 slots.
                             tagsSUBSYSTEMCount = tagsSUBSYSTEMCount + 1222;
                             break;
@@ -508,7 +508,7 @@ namespace OPC_DSC
 
                 //block : manage only IT-50 (skip IT-100)
                 #region
-                if (OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.IT50)
+                if (OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.PC4401)
                 {
                     //manage : TAG_PanelAux
                     if (_isCreation)
@@ -702,7 +702,7 @@ namespace OPC_DSC
 
                 //block : manage IT-50 only (skip IT-100)
                 #region
-                if (OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.IT50)
+                if (OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.PC4401)
                 {
                     //manage : TAG_GeneralSystemTrouble
                     if (_isCreation)
@@ -976,7 +976,7 @@ namespace OPC_DSC
 
                 //block : manage IT-50 only (skip IT-100)
                 #region
-                if (OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.IT50)
+                if (OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.PC4401)
                 {
                     //manage : TAG_WireSmokeAlarmState
                     if (_isCreation)
@@ -1093,7 +1093,7 @@ namespace OPC_DSC
 
                 //block : manage IT-50 only (skip IT-100)
                 #region
-                if (OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.IT50)
+                if (OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.PC4401)
                 {
                     //manage : TAG_Ground
                     if (_isCreation)
@@ -1813,9 +1813,9 @@ namespace OPC_DSC
                         indexTag = indexTag + 1;
                     }
 
-                    //block : manage TAG IT50 ONLY
+                    //block : manage TAG PC4401 ONLY
                     #region
-                    if (OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.IT50)
+                    if (OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.PC4401)
                     {
                         //manage : TAG_BatteryState
                         if (_isCreation)
@@ -1933,7 +1933,7 @@ namespace OPC_DSC
                         //manage : TAG_Bypass
                         if (_isCreation)
                         {
-                            // Bypass is writable and exists only for IT50 zones.
+                            // Bypass is writable and exists only for PC4401 zones.
                             OPCInterface.listTags[indexTag].enumIsWrite = TypeTAG.CommandZoneBypass;
                             OPCInterface.listTags[indexTag].indexSUBSYSTEM = indexSUBSYSTEM;
                             OPCInterface.listTags[indexTag].indexEntity = Progress;
@@ -2039,5 +2039,34 @@ namespace OPC_DSC
 
 
         }//end of method
+
+        /// <summary>
+        /// Refresh of the OPC tags: the refresh side of OPC_Tags_Maker.
+        /// </summary>
+        private void OPC_Tags_Update(bool _isAllTagUpdate)
+        {
+            OPC_Tags_Maker(false, _isAllTagUpdate);
+        }
+
+        /// <summary>
+        /// Publishes one value on the tag of index _indexTag, as OPC_Tags_Maker publishes it on
+        /// refresh: enum states as Int16, settings as int, dates and texts as text, and values of
+        /// the subsystems only while a demo runs or the tag falls within the licensed count.
+        /// </summary>
+        private void OPC_TAG_Update(int _indexTag, object _value)
+        {
+            if (OPC_LicenseState == LicenseState.DEMOversionExpired ||
+                OPC_LicenseState == LicenseState.none) return;
+            // -1: the tag was never created.
+            if (TagHandle == null || _indexTag < 0 || _indexTag >= TagHandle.Length) return;
+            if (_indexTag >= 4 && !((this.OPC_LicenseState == LicenseState.DEMOversionRunning) || (((_indexTag - 4) < this.licenceNumTAGS) && (this.OPC_LicenseState == LicenseState.Licensed)))) return;
+
+            object valueTag;
+            if (_value is Enum) valueTag = Convert.ToInt16(_value);
+            else if (_value is int || _value is Int16 || _value is string) valueTag = _value;
+            else valueTag = _value.ToString();
+
+            WtOPCsvr_DLL.UpdateTag(TagHandle[_indexTag], valueTag, WtOPCsvr_DLL.OPC_QUALITY_GOOD);
+        }
     }//end of class
 }//end of namespace

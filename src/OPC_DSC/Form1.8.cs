@@ -6,7 +6,6 @@ using System.Resources;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using System.IO.Ports;
-using S4S_OPC_Library;
 using S4SGenCodeInfoLibrary;
 
 namespace OPC_DSC
@@ -45,7 +44,7 @@ namespace OPC_DSC
                 // data update and the log row.
                 if (message.Length < 3)
                 {
-                    if (LOGdetail >= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Warning, "DSC", "Warning: SUBSYSTEM(" + (indexSUBSYSTEM + 1) + ") Msg Received has a format not recognized: " + ByteArrayToHexString(message)); }
+                    if (LOGdetail >= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Attention, "DSC", "Warning: SUBSYSTEM(" + (indexSUBSYSTEM + 1) + ") Msg Received has a format not recognized: " + ByteArrayToHexString(message)); }
                     return ret;
                 }
 
@@ -285,7 +284,7 @@ namespace OPC_DSC
                                         // interface module. For IT100 it is the three bytes at
                                         // 3..5; for any other module it is bytes 4..6, and byte 3
                                         // is parsed on its own first.
-                                        if (OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].DataInterfaceModule == DSCDataInterfaceModule.IT100)
+                                        if (OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.IT100)
                                         {
                                             // Each byte is printed as its value in hex, e.g. the
                                             // digit '1' (0x31) becomes "31". HexStringToAscii
@@ -344,7 +343,7 @@ namespace OPC_DSC
                                         intZone = 0;
                                         // Same module-dependent layout as the zone alarm case:
                                         // IT100 uses bytes 3..5, other modules bytes 4..6.
-                                        if (OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].DataInterfaceModule == DSCDataInterfaceModule.IT100)
+                                        if (OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.IT100)
                                         {
                                             strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
                                             string strbytes1 = HexStringToAscii(strSubString);
@@ -385,7 +384,7 @@ namespace OPC_DSC
 
                                         intZone = 0;
                                         // Same module-dependent zone layout as the alarm cases.
-                                        if (OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].DataInterfaceModule == DSCDataInterfaceModule.IT100)
+                                        if (OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.IT100)
                                         {
                                             strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
                                             string strbytes1 = HexStringToAscii(strSubString);
@@ -426,7 +425,7 @@ namespace OPC_DSC
 
                                         intZone = 0;
                                         // Same module-dependent zone layout as the alarm cases.
-                                        if (OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].DataInterfaceModule == DSCDataInterfaceModule.IT100)
+                                        if (OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.IT100)
                                         {
                                             strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
                                             string strbytes1 = HexStringToAscii(strSubString);
@@ -766,7 +765,7 @@ namespace OPC_DSC
                                         // The meaning of 631 depends on the module. On IT100 it is
                                         // a 2-wire smoke alarm; otherwise it is an auxiliary input
                                         // alarm, and only that branch sets ret.
-                                        if (OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].DataInterfaceModule == DSCDataInterfaceModule.IT100)
+                                        if (OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.IT100)
                                         {
                                             // *********************************************
                                             // 2-Wire Smoke Alarm
@@ -791,7 +790,7 @@ namespace OPC_DSC
                                     // "632" 2-Wire Smoke Restoral
                                     case 0x32:
                                         // 632 is split by module in the same way as 631.
-                                        if (OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].DataInterfaceModule == DSCDataInterfaceModule.IT100)
+                                        if (OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.IT100)
                                         {
                                             // *********************************************
                                             // 2-Wire Smoke Alarm Restore

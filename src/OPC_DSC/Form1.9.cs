@@ -3,7 +3,6 @@ using System.IO.Ports;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using S4S_OPC_Library;
 
 namespace OPC_DSC
 {
@@ -55,7 +54,7 @@ namespace OPC_DSC
             {
                 // Failures are logged only at verbose detail; otherwise callers see only the empty
                 // result.
-                if (LOGdetail >= enumLOGdetail.verbose)
+                if (LOGdetail >= enumLOGdetail.High)
                 {
                     string strLOG = string.Format("Exception creation DSC command (Command & Date: {0})", Command_Date);
                     OPC_LOG(enumImageLOG.Error, "DSC", strLOG);
@@ -391,7 +390,7 @@ namespace OPC_DSC
                     // Return Enum of the command that has change
                     DSCMessage command = DSC_getCommand(listMessagesRecieved[0].message, listMessagesRecieved[0].indexSUBSYSTEM);
 
-                    if (command != DSCMessage.NONE)
+                    if (command != DSCMessage.Error)
                     {
                         OPC_TreeView_Update();
                     }

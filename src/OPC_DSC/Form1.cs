@@ -1,5 +1,4 @@
 using System;
-using OPC_Server;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading;
@@ -9,13 +8,8 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using WtOPCsvr_Library;
-using S4S_OPC_Library;
 using System.Runtime.InteropServices;
-using GenCode128.Unmanaged;
-using GenCode128;
 using ProductActivation;
-using S4S_OPC_Library;
-using ProductActivationCode;
 
 namespace OPC_DSC
 {
@@ -738,7 +732,7 @@ namespace OPC_DSC
             // While the demo has expired or no license is installed, the window cannot be restored
             // from the tray.
             if ((OPC_LicenseState == LicenseState.DEMOversionExpired)
-                || (OPC_LicenseState == LicenseState.NoLIcense))
+                || (OPC_LicenseState == LicenseState.none))
                 return;
 
             OPC_isIconTrayState = false;

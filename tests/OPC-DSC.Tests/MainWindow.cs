@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using WtOPCsvr_Library;
+using Xunit;
+
+// One display and one toolkit stand-in for the whole run: the tests that open windows take turns.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace OPC_DSC.Tests
+{
+    /// <summary>
+    /// Starts the main window as Program does, behind the OPC toolkit's licence check: the test
+    /// puts the toolkit's stand-in in its activated state first, which no key does.
+    /// </summary>
+    internal static class MainWindow
+    {
+        public static string ConfigurePath
+        {
+            get { return Path.Combine(Application.StartupPath, "Configure.xml"); }
+        }
+
+        /// <summary>The DEMO notice seen during the start, with its texts.</summary>
+        public static Message Notice;
+        public static string NoticeText1, NoticeText2;
+
+        /// <summary>
+        /// Creates and loads Form1 with the given Configure.xml (none: the program writes the
+        /// defaults). The DEMO notice is closed through its own timer unless waitNoticeSelfClose.
+        /// </summary>
+        public static Form1 Start(string configureXml = null, bool waitNoticeSelfClose = false)
+        {
+            if (configureXml == null) File.Delete(ConfigurePath);
+            else File.WriteAllText(ConfigurePath, configureXml);
+
+            WtOPCsvr_DLL.ActivateForTests();
+            Notice = null;
+            System.Windows.Forms.Timer watcher = new System.Windows.Forms.Timer { Interval = 100 };
+            watcher.Tick += delegate
+            {
+                Message shown = Application.OpenForms.OfType<Message>().FirstOrDefault();
+                if (shown == null || Notice != null) return;
+                Notice = shown;
+                NoticeText1 = shown.label_Text1.Text;
+                NoticeText2 = shown.label_Text2.Text;
+                if (!waitNoticeSelfClose) Invoke(shown, "timer_Expired_Tick", shown, EventArgs.Empty);
+            };
+            watcher.Start();
+            Form1 form = new Form1();
+            watcher.Stop();
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        public static void Close(Form1 form)
+        {
+            form.Close();
+            form.Dispose();
+        }
+
+        /// <summary>Runs the window's message loop until the condition holds.</summary>
+        public static bool PumpUntil(Func<bool> condition, int timeoutMs = 5000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
+            while (!condition())
+            {
+                if (DateTime.Now > end) return false;
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return true;
+        }
+
+        public static T Get<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        }
+
+        public static object Invoke(object target, string name, params object[] args)
+        {
+            return target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+        }
+
+        /// <summary>The stand-in's tag of that name.</summary>
+        public static WtOPCsvr_DLL.Tag Tag(string name)
+        {
+            lock (WtOPCsvr_DLL.Tags) return WtOPCsvr_DLL.Tags.Values.Single(t => t.Name == name);
+        }
+
+        /// <summary>The texts of the log grid's Event column, oldest first.</summary>
+        public static List<string> LogEvents(Form1 form)
+        {
+            DataGridView grid = Get<DataGridView>(form, "GUI_dataGridView_LOG");
+            return grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["Event"].Value)).ToList();
+        }
+    }
+}

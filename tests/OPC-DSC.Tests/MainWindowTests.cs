@@ -1,0 +1,96 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace OPC_DSC.Tests
+{
+    public class MainWindowTests
+    {
+        [Fact]
+        public void StartShowsTheDemoNoticeThenServesTheDefaultConfiguration()
+        {
+            Form1 form = MainWindow.Start(waitNoticeSelfClose: true);
+            try
+            {
+                Assert.Equal(Config._MSG_DEMO_SESSION_START_1, MainWindow.NoticeText1);
+                Assert.Equal(Config._MSG_DEMO_SESSION_START_2, MainWindow.NoticeText2);
+                Assert.True(MainWindow.Notice.IsDisposed);
+                Assert.Contains("DEMO", form.Text);
+                Assert.True(File.Exists(MainWindow.ConfigurePath));
+
+                Assert.Equal(3, MainWindow.Tag("SETTINGS.ReconnectionFrequency[s]").Value);
+                Assert.True(MainWindow.Tag("SETTINGS.System_status_update[s]").IsWritable);
+                Assert.Equal((short)1, MainWindow.Tag("SETTINGS.Maximum_number_SUBSYSTEM").Value);
+                Assert.False(MainWindow.Tag("SETTINGS.Maximum_number_SUBSYSTEM").IsWritable);
+                Assert.Equal((short)SUBSYSTEMConfigured.Configured, MainWindow.Tag("SUBSYSTEM_1.Configured").Value);
+                Assert.Equal((short)SUBSYSTEMConnectionState.Disconnected, MainWindow.Tag("SUBSYSTEM_1.ConnectionState").Value);
+                Assert.True(MainWindow.Tag("SUBSYSTEM_1.Command").IsWritable);
+                Assert.Equal((short)PartitionArmState.Unknown, MainWindow.Tag("SUBSYSTEM_1.PARTITION_8.Arm").Value);
+                Assert.True(MainWindow.Tag("SUBSYSTEM_1.PARTITION_8.Arm").IsWritable);
+                Assert.False(MainWindow.Tag("SUBSYSTEM_1.ZONE_128.Open").IsWritable);
+                Assert.True(MainWindow.Tag("SUBSYSTEM_1.ZONE_128.Bypass").IsWritable);
+
+                TreeView tree = MainWindow.Get<TreeView>(form, "GUI_treeView");
+                Assert.Equal(new[] { "SETTINGS", "SUBSYSTEM_1" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+
+                var events = MainWindow.LogEvents(form);
+                Assert.Contains(Config._MSG_INFO_SERVICE_STARTED, events);
+                Assert.Contains(events, e => e.StartsWith("Configured SUBSYSTEM ID 1 [EXAMPLE] with [8] Partitions and [128] Zones"));
+            }
+            finally
+            {
+                MainWindow.Close(form);
+            }
+        }
+
+        [Fact]
+        public void ProgramStopsWithServiceNoStartedWhenTheToolkitRefusesItsKey()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "opc-dsc-run-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + new Uri(typeof(Form1).Assembly.CodeBase).LocalPath + "\"")
+            {
+                WorkingDirectory = folder,
+                UseShellExecute = false,
+            };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (Process program = Process.Start(start))
+            {
+                try
+                {
+                    Func<bool> refused = () => Directory.GetFiles(folder, "OPC_DSC_LOG_*.txt", SearchOption.AllDirectories)
+                        .Any(f => File.ReadAllText(f).Contains(Config._MSG_ERROR_SERVICE_STARTED));
+                    Assert.True(MainWindow.PumpUntil(refused, 60000));
+                }
+                finally
+                {
+                    if (!program.HasExited) program.Kill();
+                    Directory.Delete(folder, true);
+                }
+            }
+        }
+
+        [Fact]
+        public void OPC_TAG_UpdatePublishesAChangedStateOnItsTag()
+        {
+            Form1 form = MainWindow.Start();
+            try
+            {
+                OPC_Zone zone = MainWindow.Get<OPC_Interface>(form, "OPCInterface").listSUBSYSTEM[0].listZone[4];
+                zone.Open = ZoneOpenState.Active;
+
+                MainWindow.Invoke(form, "OPC_TAG_Update", zone.indexTAG_Open, zone.Open);
+
+                Assert.Equal((short)ZoneOpenState.Active, MainWindow.Tag("SUBSYSTEM_1.ZONE_5.Open").Value);
+                Assert.Equal((short)ZoneOpenState.Unknown, MainWindow.Tag("SUBSYSTEM_1.ZONE_4.Open").Value);
+            }
+            finally
+            {
+                MainWindow.Close(form);
+            }
+        }
+    }
+}
