@@ -311,9 +311,10 @@ namespace OPC_DSC
                                 Console.WriteLine(strDebug);
                             }
 
-                            message = new byte[(i + 2) + OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].bufferResidual.Length];
-                            Buffer.BlockCopy(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].bufferResidual, 0, message, 0, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].bufferResidual.Length);
-                            Buffer.BlockCopy(buff, 0, message, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].bufferResidual.Length, (i + 2));
+                            // buff already starts with the earlier residual, so the message is
+                            // its head up to the terminator.
+                            message = new byte[i + 2];
+                            Buffer.BlockCopy(buff, 0, message, 0, (i + 2));
 
                             string strDebug1 = string.Format("-Message[{0}]:{1}", buff.Length, ByteArrayToHexString(buff));
                             Console.WriteLine(strDebug1);

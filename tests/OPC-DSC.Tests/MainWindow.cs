@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Ports;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -53,8 +54,29 @@ namespace OPC_DSC.Tests
             Form1 form = new Form1();
             watcher.Stop();
             form.Show();
+            RaiseDataReceived(form);
             Application.DoEvents();
             return form;
+        }
+
+        /// <summary>
+        /// Mono's SerialPort never raises DataReceived: as the host would, a timer of the window
+        /// raises it for each open port with bytes to read, through SerialPort's own OnDataReceived.
+        /// </summary>
+        private static void RaiseDataReceived(Form1 form)
+        {
+            MethodInfo raise = typeof(SerialPort).GetMethod("OnDataReceived", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(SerialDataReceivedEventArgs) }, null);
+            object args = Activator.CreateInstance(typeof(SerialDataReceivedEventArgs), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { SerialData.Chars }, null);
+            System.Windows.Forms.Timer host = new System.Windows.Forms.Timer { Interval = 20 };
+            host.Tick += delegate
+            {
+                if (form.IsDisposed) { host.Dispose(); return; }
+                foreach (OPC_SUBSYSTEM SUBSYSTEM in Get<OPC_Interface>(form, "OPCInterface").listSUBSYSTEM)
+                {
+                    if (SUBSYSTEM.serialPort.IsOpen && SUBSYSTEM.serialPort.BytesToRead > 0) raise.Invoke(SUBSYSTEM.serialPort, new[] { args });
+                }
+            };
+            host.Start();
         }
 
         public static void Close(Form1 form)
