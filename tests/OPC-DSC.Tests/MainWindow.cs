@@ -114,6 +114,15 @@ namespace OPC_DSC.Tests
             lock (WtOPCsvr_DLL.Tags) return WtOPCsvr_DLL.Tags.Values.Single(t => t.Name == name);
         }
 
+        /// <summary>An OPC client's write of the tag, handed over as the toolkit does.</summary>
+        public static void Write(string tagName, object value)
+        {
+            uint handle;
+            lock (WtOPCsvr_DLL.Tags) handle = WtOPCsvr_DLL.Tags.Single(t => t.Value.Name == tagName).Key;
+            uint result = 0;
+            WtOPCsvr_DLL.WriteNotification(handle, ref value, ref result);
+        }
+
         /// <summary>The texts of the log grid's Event column, oldest first.</summary>
         public static List<string> LogEvents(Form1 form)
         {

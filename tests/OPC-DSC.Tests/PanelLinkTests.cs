@@ -9,7 +9,7 @@ namespace OPC_DSC.Tests
     /// <summary>Subsystem 1 linked to the panel's stand-in through a pseudo-terminal pair.</summary>
     public class PanelLinkTests
     {
-        private static Form1 StartConnected(Panel panel, string detailLog = "2")
+        internal static Form1 StartConnected(Panel panel, string detailLog = "2")
         {
             Form1 form = MainWindow.Start(Panel.Configuration(panel.PortName, detailLog));
             Assert.True(MainWindow.PumpUntil(() => IsTag("SUBSYSTEM_1.ConnectionState", SUBSYSTEMConnectionState.Connected), 10000));
