@@ -103,10 +103,12 @@ namespace WtOPCsvr_Library
             lock (Tags) return Tags.Remove(handle);
         }
 
-        /// <summary>No OPC client can reach this stand-in, so none is ever connected.</summary>
+        /// <summary>No OPC client can reach this stand-in: only a test, playing clients, sets them.</summary>
+        internal static int ClientConnections;
+
         public static int NumbrClientConnections()
         {
-            return 0;
+            return ClientConnections;
         }
 
         public static void RequestDisconnect()

@@ -74,6 +74,33 @@ namespace OPC_DSC.Tests
         }
 
         [Fact]
+        public void HourTimerShowsTheClockAndTheUptimeOnceTheWindowIsShownFromTheTray()
+        {
+            Form1 form = MainWindow.Start();
+            try
+            {
+                MainWindow.Invoke(form, "GUI_notifyIcon_MouseDoubleClick", null, null);
+
+                ToolStripStatusLabel clock = MainWindow.Get<ToolStripStatusLabel>(form, "GUI_toolStripStatus_Data_Hour");
+                DataGridView statistics = MainWindow.Get<DataGridView>(form, "GUI_dataGridViewStatistics");
+                Assert.True(MainWindow.PumpUntil(() => DateTime.TryParse(clock.Text, out DateTime shown) && Convert.ToString(statistics.Rows[2].Cells[1].Value).EndsWith(")")));
+                Assert.StartsWith("0 Days (0:0:", Convert.ToString(statistics.Rows[2].Cells[1].Value));
+
+                // A client connects: the count is shown and the tags are refreshed.
+                MainWindow.Tag("SETTINGS.ReconnectionFrequency[s]").Value = 0;
+                WtOPCsvr_Library.WtOPCsvr_DLL.ClientConnections = 1;
+                ToolStripStatusLabel clients = MainWindow.Get<ToolStripStatusLabel>(form, "GUI_toolStripStatus_NumberClientsConnected");
+                Assert.True(MainWindow.PumpUntil(() => clients.Text == "1"));
+                Assert.Equal(3, MainWindow.Tag("SETTINGS.ReconnectionFrequency[s]").Value);
+            }
+            finally
+            {
+                WtOPCsvr_Library.WtOPCsvr_DLL.ClientConnections = 0;
+                MainWindow.Close(form);
+            }
+        }
+
+        [Fact]
         public void OPC_TAG_UpdatePublishesAChangedStateOnItsTag()
         {
             Form1 form = MainWindow.Start();
