@@ -38,54 +38,7 @@ namespace OPC_DSC.Tests
             return form;
         }
 
-        private static T Get<T>(object o, string field)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-                if (f != null) return (T)f.GetValue(o);
-            }
-            throw new MissingFieldException(o.GetType().Name, field);
-        }
-
-        private static void Click(Form form, string button) { Get<Button>(form, button).PerformClick(); }
-
-        /// <summary>Runs act and answers what it opens: each message box with answer (returning
-        /// "caption: text" of each), Mono's file dialog by typing fileName and pressing its button.
-        /// After 10 s any modal window left is cancelled, so a test fails instead of hanging.</summary>
-        private static List<string> Answering(Action act, DialogResult answer = DialogResult.OK, FileDialog fileDialog = null, string fileName = null)
-        {
-            List<string> messages = new List<string>();
-            HashSet<Form> answered = new HashSet<Form>();
-            DateTime deadline = DateTime.Now.AddSeconds(10);
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                bool late = DateTime.Now > deadline;
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && (late || !answered.Contains(f))).ToArray())
-                {
-                    if (late && f.Modal)
-                        f.DialogResult = DialogResult.Cancel;
-                    else if (f.GetType().Name == "MessageBoxForm")
-                    {
-                        answered.Add(f);
-                        messages.Add(f.Text + ": " + Get<string>(f, "msgbox_text"));
-                        f.DialogResult = answer;
-                    }
-                    else if (fileDialog != null && f == Get<Form>(fileDialog, "form"))
-                    {
-                        answered.Add(f);
-                        Get<ComboBox>(fileDialog, "fileNameComboBox").Text = fileName;
-                        // Pressed after this tick, so the timer is free to answer what FileOk shows.
-                        f.BeginInvoke((Action)Get<Button>(fileDialog, "openSaveButton").PerformClick);
-                    }
-                }
-            };
-            timer.Start();
-            try { act(); }
-            finally { timer.Dispose(); }
-            return messages;
-        }
+        private static void Click(Form form, string button) { MainWindow.Get<Button>(form, button).PerformClick(); }
 
         [Fact]
         public void LicenceViewShowsTheDemoTextAndNoTagsOrControlUnits()
@@ -94,10 +47,10 @@ namespace OPC_DSC.Tests
             {
                 view.Show();
 
-                Assert.Equal("OPC-DSC", Get<Label>(view, "label_Title").Text);
-                Assert.Equal("This product is currently in DEMO version.", Get<TextBox>(view, "textBox_License").Text);
-                Assert.Equal("0", Get<TextBox>(view, "textBox_License_MaxCamera").Text);
-                Assert.Equal("0", Get<TextBox>(view, "textBox_License_MaxGateway").Text);
+                Assert.Equal("OPC-DSC", MainWindow.Get<Label>(view, "label_Title").Text);
+                Assert.Equal("This product is currently in DEMO version.", MainWindow.Get<TextBox>(view, "textBox_License").Text);
+                Assert.Equal("0", MainWindow.Get<TextBox>(view, "textBox_License_MaxCamera").Text);
+                Assert.Equal("0", MainWindow.Get<TextBox>(view, "textBox_License_MaxGateway").Text);
                 Assert.Equal(0, view.getLicenseMaxCamere());
             }
         }
@@ -111,9 +64,9 @@ namespace OPC_DSC.Tests
 
                 StringBuilder thisMachine = new StringBuilder();
                 S4SGenCodeInfo_DLL.GetVlaueKey(thisMachine);
-                Assert.Matches("^[0-9A-F]{4}(-[0-9A-F]{4}){4}$", Get<TextBox>(form, "textBox_UserCode").Text);
-                Assert.Equal(thisMachine.ToString(), Get<TextBox>(form, "textBox_UserCode").Text);
-                Assert.False(Get<Button>(form, "button_GenerateNewUserCode").Enabled);
+                Assert.Matches("^[0-9A-F]{4}(-[0-9A-F]{4}){4}$", MainWindow.Get<TextBox>(form, "textBox_UserCode").Text);
+                Assert.Equal(thisMachine.ToString(), MainWindow.Get<TextBox>(form, "textBox_UserCode").Text);
+                Assert.False(MainWindow.Get<Button>(form, "button_GenerateNewUserCode").Enabled);
             }
         }
 
@@ -123,19 +76,19 @@ namespace OPC_DSC.Tests
             string path = Path.Combine(folder, "request.txt");
             using (Form_ProductActivation form = NewActivation())
             {
-                Get<TextBox>(form, "textBox_UserName").Text = "Ada Lovelace";
-                Get<NumericUpDown>(form, "numericUpDown_MaxCameraOPC").Value = 250;
-                Get<NumericUpDown>(form, "numericUpDownCentral").Value = 3;
+                MainWindow.Get<TextBox>(form, "textBox_UserName").Text = "Ada Lovelace";
+                MainWindow.Get<NumericUpDown>(form, "numericUpDown_MaxCameraOPC").Value = 250;
+                MainWindow.Get<NumericUpDown>(form, "numericUpDownCentral").Value = 3;
 
                 // No code yet: the dialog makes one, asks whether to go on, then offers the file dialog.
-                List<string> messages = Answering(() => Click(form, "button_SaveUserCode"), DialogResult.Yes,
-                    Get<SaveFileDialog>(form, "saveFileDialog_UserCode"), path);
+                List<string> messages = MainWindow.Answering(() => Click(form, "button_SaveUserCode"), DialogResult.Yes,
+                    MainWindow.Get<SaveFileDialog>(form, "saveFileDialog_UserCode"), path);
 
                 Assert.Equal(new[] { "Attention: No User Code has been generated. It was automatically generated a new User Code. Do you want to send the new User Code?" }, messages);
                 string[] lines = File.ReadAllText(path).Split('\n');
                 Assert.Equal(new[] { "Client Information", ">User name: Ada Lovelace", ">Organization: Please insert Organization",
                     "E-Mail: Please insert E-mail", "License Details", ">Product Name: OPC-DSC", ">Product Version: 1.0.2.0",
-                    ">User Code: " + Get<TextBox>(form, "textBox_UserCode").Text, "", "Request License  <OPC-Server>:",
+                    ">User Code: " + MainWindow.Get<TextBox>(form, "textBox_UserCode").Text, "", "Request License  <OPC-Server>:",
                     "-Max. number Tags: 250", "-Max. number Control Unit Defined: 3 " }, lines);
             }
         }
@@ -149,7 +102,7 @@ namespace OPC_DSC.Tests
             {
                 Click(form, "button_GenerateNewUserCode");
 
-                List<string> messages = Answering(() => Click(form, "button_SendUserCodeEMail"));
+                List<string> messages = MainWindow.Answering(() => Click(form, "button_SendUserCodeEMail"));
 
                 Assert.Equal(new[] { "Error: Open email" }, messages);
                 Assert.False(form.Visible);
@@ -163,8 +116,8 @@ namespace OPC_DSC.Tests
             File.WriteAllText(path, new string('7', 96));
             using (Form_ProductActivation form = NewActivation())
             {
-                List<string> messages = Answering(() => Click(form, "button_LoadNewLicense"), DialogResult.OK,
-                    Get<OpenFileDialog>(form, "openFileDialog_S4SLicense"), path);
+                List<string> messages = MainWindow.Answering(() => Click(form, "button_LoadNewLicense"), DialogResult.OK,
+                    MainWindow.Get<OpenFileDialog>(form, "openFileDialog_S4SLicense"), path);
 
                 Assert.Equal(new[] { "Error: Unauthorized Access - Activate S4S License." }, messages);
                 Assert.True(form.Visible);
@@ -200,7 +153,7 @@ namespace OPC_DSC.Tests
             {
                 ColourIcons(notice);
                 notice.setLayout_DEMOversionStart();
-                System.Windows.Forms.Timer expiry = Get<System.Windows.Forms.Timer>(notice, "timer_Expired");
+                System.Windows.Forms.Timer expiry = MainWindow.Get<System.Windows.Forms.Timer>(notice, "timer_Expired");
                 Assert.True(expiry.Enabled);
                 Assert.Equal(Message._INTERVAL_TIMER_EXPIRED_TO_CLOSE_MS, expiry.Interval);
                 expiry.Interval = 100;
@@ -228,10 +181,10 @@ namespace OPC_DSC.Tests
                 Assert.Equal("DEMO version timeout has expired.", notice.label_Text1.Text);
                 Assert.Equal("OPC-Server is shutting down.", notice.label_Text2.Text);
                 Assert.True(notice.button_OK.Visible);
-                Assert.True(Get<Button>(notice, "GUI_button_ViewLicense").Visible);
+                Assert.True(MainWindow.Get<Button>(notice, "GUI_button_ViewLicense").Visible);
                 AssertIcon(notice, 2);
                 Assert.True(view.TopMost);
-                Assert.False(Get<System.Windows.Forms.Timer>(notice, "timer_Expired").Enabled);
+                Assert.False(MainWindow.Get<System.Windows.Forms.Timer>(notice, "timer_Expired").Enabled);
             }
         }
     }

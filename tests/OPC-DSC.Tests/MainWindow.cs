@@ -98,14 +98,57 @@ namespace OPC_DSC.Tests
             return true;
         }
 
-        public static T Get<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
-        }
-
         public static object Invoke(object target, string name, params object[] args)
         {
             return target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+        }
+
+        /// <summary>A field of target's class or of one of its base classes.</summary>
+        public static T Get<T>(object target, string name)
+        {
+            for (Type t = target.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+                if (f != null) return (T)f.GetValue(target);
+            }
+            throw new MissingFieldException(target.GetType().Name, name);
+        }
+
+        /// <summary>Runs act and answers what it opens: each message box with answer (returning
+        /// "caption: text" of each), Mono's file dialog by typing fileName and pressing its button.
+        /// After 10 s any modal window left is cancelled, so a test fails instead of hanging.</summary>
+        public static List<string> Answering(Action act, DialogResult answer = DialogResult.OK, FileDialog fileDialog = null, string fileName = null)
+        {
+            List<string> messages = new List<string>();
+            HashSet<Form> answered = new HashSet<Form>();
+            DateTime deadline = DateTime.Now.AddSeconds(10);
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                bool late = DateTime.Now > deadline;
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && (late || !answered.Contains(f))).ToArray())
+                {
+                    if (late && f.Modal)
+                        f.DialogResult = DialogResult.Cancel;
+                    else if (f.GetType().Name == "MessageBoxForm")
+                    {
+                        answered.Add(f);
+                        messages.Add(f.Text + ": " + Get<string>(f, "msgbox_text"));
+                        f.DialogResult = answer;
+                    }
+                    else if (fileDialog != null && f == Get<Form>(fileDialog, "form"))
+                    {
+                        answered.Add(f);
+                        Get<ComboBox>(fileDialog, "fileNameComboBox").Text = fileName;
+                        // Pressed after this tick, so the timer is free to answer what FileOk shows.
+                        f.BeginInvoke((Action)Get<Button>(fileDialog, "openSaveButton").PerformClick);
+                    }
+                }
+            };
+            timer.Start();
+            try { act(); }
+            finally { timer.Dispose(); }
+            return messages;
         }
 
         /// <summary>The stand-in's tag of that name.</summary>
