@@ -562,6 +562,12 @@ namespace OPC_DSC
                 }
               }
 
+              // Without a rebuild the tags stay where they were created, so the new objects take
+              // over the tag indexes of the ones they replace (OPC_CopyIndexTAG below).
+              OPC_Settings objOldSettings = this.OPCInterface.objSettings;
+              OPC_Property objOldOPC_Property = this.OPCInterface.objOPC_Property;
+              OPC_SUBSYSTEM[] listOldSUBSYSTEM = this.OPCInterface.listSUBSYSTEM.ToArray();
+
               /// Settings 
               this.OPCInterface.objSettings = new OPC_Settings(XMLInterface.objSettings.strReconnectionFrequency, XMLInterface.objSettings.strStatusUpdate_ms, XMLInterface.objSettings.strNumPOLLmsgNoAck);
 
@@ -732,6 +738,20 @@ namespace OPC_DSC
                   }
               }              
 
+              if (!this.OPC_FirstAccess && !forceDisconnectionAllClient)
+              {
+                  OPC_CopyIndexTAG(objOldSettings, this.OPCInterface.objSettings);
+                  OPC_CopyIndexTAG(objOldOPC_Property, this.OPCInterface.objOPC_Property);
+                  for (int i = 0; i < Math.Min(listOldSUBSYSTEM.Length, this.OPCInterface.listSUBSYSTEM.Count); i++)
+                  {
+                      OPC_CopyIndexTAG(listOldSUBSYSTEM[i], this.OPCInterface.listSUBSYSTEM[i]);
+                      for (int j = 0; j < Math.Min(listOldSUBSYSTEM[i].listPartition.Count, this.OPCInterface.listSUBSYSTEM[i].listPartition.Count); j++)
+                          OPC_CopyIndexTAG(listOldSUBSYSTEM[i].listPartition[j], this.OPCInterface.listSUBSYSTEM[i].listPartition[j]);
+                      for (int j = 0; j < Math.Min(listOldSUBSYSTEM[i].listZone.Count, this.OPCInterface.listSUBSYSTEM[i].listZone.Count); j++)
+                          OPC_CopyIndexTAG(listOldSUBSYSTEM[i].listZone[j], this.OPCInterface.listSUBSYSTEM[i].listZone[j]);
+                  }
+              }
+
               DSC_Connection();
 
 
@@ -794,6 +814,18 @@ namespace OPC_DSC
             }
 
             return result;
+        }
+
+        /// <summary>
+        /// Copies every indexTAG_ field (the index of the tag that publishes a value) from the old
+        /// object to the new one of the same class.
+        /// </summary>
+        private static void OPC_CopyIndexTAG(object objOld, object objNew)
+        {
+            foreach (System.Reflection.FieldInfo field in objNew.GetType().GetFields())
+            {
+                if (field.Name.StartsWith("indexTAG_")) field.SetValue(objNew, field.GetValue(objOld));
+            }
         }
 
         private void OPC_LoadConfiguration()

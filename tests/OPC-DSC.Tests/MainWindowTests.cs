@@ -101,11 +101,13 @@ namespace OPC_DSC.Tests
         }
 
         [Fact]
-        public void OPC_TAG_UpdatePublishesAChangedStateOnItsTag()
+        public void OPC_TAG_UpdatePublishesAChangedStateOnItsTagAlsoAfterAReload()
         {
             Form1 form = MainWindow.Start();
             try
             {
+                // The reload of the Status update button, which keeps the tags.
+                MainWindow.Invoke(form, "OPC_Update_XMLdate_to_OPCdate", false);
                 OPC_Zone zone = MainWindow.Get<OPC_Interface>(form, "OPCInterface").listSUBSYSTEM[0].listZone[4];
                 zone.Open = ZoneOpenState.Active;
 
