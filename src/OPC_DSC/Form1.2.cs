@@ -38,7 +38,7 @@ namespace OPC_DSC
                 // second from the grid row.
                 OPC_LOGOnFile(type, source, messaggio);
                 //tengo fissa la larghezza della lista
-                if (GUI_dataGridView_LOG.RowCount > 100)
+                while (GUI_dataGridView_LOG.RowCount >= Config._NUM_MAX_ROWs_LOG)
                 {
                     GUI_dataGridView_LOG.Rows.RemoveAt(0);
 
@@ -92,7 +92,7 @@ namespace OPC_DSC
                 // takes no time argument.
                 OPC_LOGOnFile(type, source, messaggio);
                 //tengo fissa la larghezza della lista
-                if (GUI_dataGridView_LOG.RowCount > 100)
+                while (GUI_dataGridView_LOG.RowCount >= Config._NUM_MAX_ROWs_LOG)
                 {
                     GUI_dataGridView_LOG.Rows.RemoveAt(0);
 

@@ -529,9 +529,14 @@ namespace OPC_DSC
                 {
                   DialogResult dr = MessageBox.Show("ATTENTION! The new configuration includes the change of parameters needed to create the static number of opc tags. If you load the new configuration, the system will stop the server and recreate the tags, then re-enable the functionality. Are you sure you want to change the configuration?", "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
 
-                  // Declining leaves the running configuration untouched and still reports
-                  // success.
-                  if (dr == DialogResult.No) return true;
+                  // Declining leaves the running configuration untouched, its timers running
+                  // again, and still reports success.
+                  if (dr == DialogResult.No)
+                  {
+                      GUI_Timer_Connection.Start();
+                      if (this.OPCInterface.objSettings.intStatusUpdate_ms != -1) GUI_Timer_Status.Start();
+                      return true;
+                  }
 
                   forceDisconnectionAllClient = true;
                 }
