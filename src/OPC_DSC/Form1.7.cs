@@ -85,7 +85,7 @@ namespace OPC_DSC
                 OPC_Delimiter = OPCInterface.objOPC_Property.strDelimiter;
                 tag = "SETTINGS" + this.OPC_Delimiter;
             }
-            //block : manage "IT-50 & IT-100)
+            //block : manage "PC4401 & IT-100)
             #region
             //manage : TAG_ReconnectionFrequency
             if (_isCreation)
@@ -229,7 +229,7 @@ namespace OPC_DSC
                     isSUBSYSTEMInstanciated = false;
                 }
 
-                //block : manage SUBSYSTEM <> IT-50 & IT-100)
+                //block : manage SUBSYSTEM <> PC4401 & IT-100)
                 #region
                 //genere tag id (SUBSYSTEM is the name of the group)
                 if (_isCreation) tag = string.Format("{0}_{1}{2}", "SUBSYSTEM", (indexSUBSYSTEM + 1).ToString(), OPC_Delimiter);
@@ -506,7 +506,7 @@ namespace OPC_DSC
                 }
                 #endregion
 
-                //block : manage only IT-50 (skip IT-100)
+                //block : manage only PC4401 (skip IT-100)
                 #region
                 if (OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.PC4401)
                 {
@@ -549,7 +549,7 @@ namespace OPC_DSC
                 }
                 #endregion
 
-                //block : manage IT-50 & IT-100
+                //block : manage PC4401 & IT-100
                 #region
                 //manage : TAG_SystemBellState
                 if (_isCreation)
@@ -700,7 +700,7 @@ namespace OPC_DSC
                 }
                 #endregion
 
-                //block : manage IT-50 only (skip IT-100)
+                //block : manage PC4401 only (skip IT-100)
                 #region
                 if (OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.PC4401)
                 {
@@ -780,7 +780,7 @@ namespace OPC_DSC
                 }
                 #endregion
 
-                //block : manage IT-50 & IT-100
+                //block : manage PC4401 & IT-100
                 #region
                 //manage : TAG_WirelessKeyBatteryState
                 if (_isCreation)
@@ -974,7 +974,7 @@ namespace OPC_DSC
                 }
                 #endregion
 
-                //block : manage IT-50 only (skip IT-100)
+                //block : manage PC4401 only (skip IT-100)
                 #region
                 if (OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.PC4401)
                 {
@@ -1091,7 +1091,7 @@ namespace OPC_DSC
                 }
                 #endregion
 
-                //block : manage IT-50 only (skip IT-100)
+                //block : manage PC4401 only (skip IT-100)
                 #region
                 if (OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.PC4401)
                 {

@@ -168,7 +168,7 @@ namespace OPC_DSC
         {
             foreach (string port in ports)
             {
-                if (port == XMLInterface.listSUBSYSTEM[indexSUBSYSTEM].strSerialPort_portName)
+                if (port == OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].strSerialPort_portName)
                 {
                     return 0;
                 }
@@ -375,7 +375,7 @@ namespace OPC_DSC
         /// Handles at most one queued message per tick, oldest first, and the flag skips a tick
         /// while the previous one is still running. The message is removed whether or not it was
         /// recognised. The tree is refreshed only when DSC_getCommand returns something other than
-        /// NONE.
+        /// Error.
         /// </summary>
         private void GUI_Timer_MessagesAnalyzed_Event(object sender, EventArgs e)
         {

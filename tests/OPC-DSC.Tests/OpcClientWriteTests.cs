@@ -191,6 +191,21 @@ namespace OPC_DSC.Tests
         }
 
         [Fact]
+        public void ArmingAPanelThatAsksForTheCodeAnswersItsCodeRequiredWithTheUserCode()
+        {
+            using (Panel panel = new Panel("--no-quickarm"))
+            {
+                Form1 form = PanelLinkTests.StartConnected(panel);
+                try
+                {
+                    Sends(panel, "SUBSYSTEM_1.PARTITION_1.Arm", 10, "0301");
+                    Assert.True(MainWindow.PumpUntil(() => panel.Received("200123400")), panel.Log);
+                }
+                finally { MainWindow.Close(form); }
+            }
+        }
+
+        [Fact]
         public void ZoneBypassAndCommandSendTheirFramesAndEchoTheCommand()
         {
             using (Panel panel = new Panel("--module PC4401"))

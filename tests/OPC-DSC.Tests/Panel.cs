@@ -76,7 +76,8 @@ namespace OPC_DSC.Tests
         public void Dispose()
         {
             Stop();
-            if (!socat.HasExited) socat.Kill();
+            // A termination signal, not Kill(): socat then removes its links, PortName among them.
+            if (!socat.HasExited) Process.Start("kill", "-TERM " + socat.Id).WaitForExit();
             socat.WaitForExit();
             Directory.Delete(folder, true);
         }

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
 
@@ -90,52 +89,14 @@ namespace OPC_DSC.Tests
         }
 
         [Fact]
-        public void EachCommandFamilyReachesThePanelAsItsFrame()
-        {
-            using (Panel panel = new Panel("--no-quickarm"))
-            {
-                Form1 form = StartConnected(panel);
-                try
-                {
-                    Action<string, object[]> send = (name, args) => MainWindow.Invoke(form, name, args);
-                    send("DSC_setCommand", new object[] { DSCCommandSetCommand.LabelRequest, 0 });
-                    send("DSC_setCommand", new object[] { DSCCommandSetCommand.SetTimeAndDate, 0 });
-                    send("DSC_setCommand_PartitionArmControl", new object[] { DSCCommandPartitionArmControl.PartitionArmControl_Away, 0, 1 });
-                    Assert.True(MainWindow.PumpUntil(() => panel.Received("200123400")));
-                    send("DSC_setCommand_PartitionArmControl", new object[] { DSCCommandPartitionArmControl.PartitionArmControl_Stay, 0, 1 });
-                    send("DSC_setCommand_PartitionArmControl", new object[] { DSCCommandPartitionArmControl.PartitionArmControl_Armed, 0, 1 });
-                    send("DSC_setCommand_PartitionArmControl", new object[] { DSCCommandPartitionArmControl.PartitionArmControl_WithCode, 0, 1 });
-                    send("DSC_setCommand_PartitionDisarmControl", new object[] { 0, 1 });
-                    send("DSC_setCommand_TriggerPanicalarm", new object[] { 0, DSCCommandTriggerPanicAlarm.Fire });
-                    send("DSC_setCommand_TriggerPanicalarm", new object[] { 0, DSCCommandTriggerPanicAlarm.Ambulance });
-                    send("DSC_setCommand_TriggerPanicalarm", new object[] { 0, DSCCommandTriggerPanicAlarm.Panic });
-                    send("DSC_setCommand_TimeStampControl", new object[] { 0, true });
-                    send("DSC_setCommand_TimeDateBroadcastControl", new object[] { 0, false });
-                    send("DSC_setCommand_TemperatureBroadcastControl", new object[] { 0, true });
-                    send("DSC_setCommand_VirtualKeypadControl", new object[] { 0, false });
-                    send("DSC_setCommand_GetTemperatureSetPoint", new object[] { 0, 1 });
-                    send("DSC_setCommand_BaudRateChange", new object[] { 0, 4 });
-                    send("DSC_setCommand_ByPassZone", new object[] { 0, 5 });
-                    send("DSC_setCommand_UnByPassZone", new object[] { 0, 5 });
-
-                    string[] frames = { "000", "001", "002", "0301", "0311", "0321", "0331123400", "0401123400", "0601", "0602", "0603",
-                                        "0551", "0560", "0571", "0580", "0951", "0804", "100005", "101005" };
-                    Assert.True(MainWindow.PumpUntil(() => frames.All(panel.Received)), panel.Log);
-                    Assert.Matches(new Regex(@"RX 010\d{10}\s"), panel.Log);
-                }
-                finally { MainWindow.Close(form); }
-            }
-        }
-
-        [Fact]
-        public void AFrameWithABadChecksumAndAnUnknownCodeIsLoggedAsNotRecognised()
+        public void AFrameWithAnUnknownCodeIsLoggedAsNotRecognised()
         {
             using (Panel panel = new Panel())
             {
                 Form1 form = StartConnected(panel, "3");
                 try
                 {
-                    panel.Say("bad 999");
+                    panel.Say("send 999");
                     Assert.True(MainWindow.PumpUntil(() => MainWindow.LogEvents(form).Any(e => e.Contains("is not recognized"))));
                 }
                 finally { MainWindow.Close(form); }

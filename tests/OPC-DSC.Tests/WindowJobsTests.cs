@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using WtOPCsvr_Library;
 using Xunit;
@@ -160,34 +161,42 @@ namespace OPC_DSC.Tests
         }
 
         [Fact]
-        public void ExportSavesTheRunningSettingsAndUpdateLoadsAFileWhoseNewSubsystemCountRebuildsTagsAndTreeOnYes()
+        public void ExportSavesTheRunningSettingsAndUpdateLoadsAFileWhoseNewSubsystemCountRebuildsTagsAndTreeOnYesAndKeepsPollingOnNo()
         {
             string file = Path.Combine(Path.GetTempPath(), "opc-dsc-" + Guid.NewGuid().ToString("N") + ".xml");
-            Form1 form = MainWindow.Start();
-            try
+            const string missingPort = "<SUBSYSTEM ID=\"2\" Description=\"MISSING\" DataInterfaceModule=\"1\" UserCode=\"1234\" BaudRate=\"9600\" Parity=\"None\" StopBits=\"One\" DataBits=\"8\" PortName=\"/dev/ttyS99\" />\n";
+            using (Panel panel = new Panel())
             {
-                MainWindow.Write("SETTINGS.ReconnectionFrequency[s]", 9);
-                MainWindow.Answering(Item(form, "GUI_exportConfigurationToolStripMenuItem").PerformClick, DialogResult.OK, MainWindow.Get<SaveFileDialog>(form, "GUI_saveFileDialog1"), file);
-                string xml = File.ReadAllText(file);
-                Assert.Contains("RECONNECTION_FREQUENCY=\"9\"", xml);
-                Assert.Contains("Maximum_number_SUBSYSTEM=\"1\"", xml);
-
-                File.WriteAllText(file, xml.Replace("Maximum_number_SUBSYSTEM=\"1\"", "Maximum_number_SUBSYSTEM=\"2\""), Encoding.Unicode);
-                foreach (DialogResult answer in new[] { DialogResult.No, DialogResult.Yes })
+                Form1 form = MainWindow.Start(Panel.Configuration(panel.PortName).Replace("Maximum_number_SUBSYSTEM=\"1\"", "Maximum_number_SUBSYSTEM=\"2\"").Replace("</Configurator>", missingPort + "</Configurator>"));
+                try
                 {
-                    List<string> asked = MainWindow.Answering(Item(form, "GUI_updateConfigurationToolStripMenuItem").PerformClick, answer, MainWindow.Get<OpenFileDialog>(form, "GUI_openFileDialog1"), file);
-                    Assert.Equal(new[] { "Question: " + Config._RESTART_SERVER }, asked);
-                    Assert.Contains("Update XML Configuration File - File Path Selected :" + file, MainWindow.LogEvents(form));
-                    if (answer == DialogResult.No) Assert.False(HasTag("SUBSYSTEM_2.Configured") || Roots(form).Length != 2 || !MainWindow.Get<Timer>(form, "GUI_Timer_Connection").Enabled);
+                    MainWindow.Write("SETTINGS.ReconnectionFrequency[s]", 2);
+                    MainWindow.Answering(Item(form, "GUI_exportConfigurationToolStripMenuItem").PerformClick, DialogResult.OK, MainWindow.Get<SaveFileDialog>(form, "GUI_saveFileDialog1"), file);
+                    string xml = File.ReadAllText(file);
+                    Assert.Contains("RECONNECTION_FREQUENCY=\"2\"", xml);
+                    Assert.Contains("Maximum_number_SUBSYSTEM=\"2\"", xml);
+
+                    File.WriteAllText(file, Regex.Replace(xml.Replace("Maximum_number_SUBSYSTEM=\"2\"", "Maximum_number_SUBSYSTEM=\"1\""), "<SUBSYSTEM ID=\"2\"[^>]*>", ""), Encoding.Unicode);
+                    foreach (DialogResult answer in new[] { DialogResult.No, DialogResult.Yes })
+                    {
+                        List<string> asked = MainWindow.Answering(Item(form, "GUI_updateConfigurationToolStripMenuItem").PerformClick, answer, MainWindow.Get<OpenFileDialog>(form, "GUI_openFileDialog1"), file);
+                        Assert.Equal(new[] { "Question: " + Config._RESTART_SERVER }, asked);
+                        Assert.Contains("Update XML Configuration File - File Path Selected :" + file, MainWindow.LogEvents(form));
+                        if (answer == DialogResult.Yes) break;
+                        Assert.True(HasTag("SUBSYSTEM_2.Configured") && Roots(form).Length == 3);
+                        // The running subsystems stay in force: their ports go on being polled.
+                        int polls = panel.Log.Split('\n').Count(l => l.Trim() == "RX 000");
+                        Assert.True(MainWindow.PumpUntil(() => panel.Log.Split('\n').Count(l => l.Trim() == "RX 000") > polls + 1, 10000), panel.Log);
+                    }
+                    Assert.Equal(1, Value("SETTINGS.Maximum_number_SUBSYSTEM"));
+                    Assert.False(HasTag("SUBSYSTEM_2.Configured"));
+                    Assert.Equal(new[] { "SETTINGS", "SUBSYSTEM_1" }, Roots(form));
                 }
-                Assert.Equal(2, Value("SETTINGS.Maximum_number_SUBSYSTEM"));
-                Assert.True(HasTag("SUBSYSTEM_2.Configured") && HasTag("SUBSYSTEM_2.ZONE_128.Open"));
-                Assert.Equal(new[] { "SETTINGS", "SUBSYSTEM_1", "SUBSYSTEM_2" }, Roots(form));
-            }
-            finally
-            {
-                MainWindow.Close(form);
-                File.Delete(file);
+                finally
+                {
+                    MainWindow.Close(form);
+                    File.Delete(file);
+                }
             }
         }
     }

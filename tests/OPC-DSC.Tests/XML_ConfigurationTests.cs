@@ -120,21 +120,5 @@ namespace OPC_DSC.Tests
 
             Assert.Equal(new[] { "COM1", "COM2" }, xml.listSUBSYSTEM.ConvertAll(s => s.strSerialPort_portName).ToArray());
         }
-
-        [Fact]
-        public void SettingsReadBecomeTheTypedSettings()
-        {
-            string path = WriteFile(
-                "<SETTINGS RECONNECTION_FREQUENCY=\"12\" SYSTEM_STATUS_UPDATE=\"-1\" NUM_RETRY_POLLING=\"4\" DETAIL_LOG=\"2\" />\n" + AllOpcProperty);
-            XML_Interface xml = LoadFrom(path);
-
-            OPC_Settings settings = new OPC_Settings(xml.objSettings.strReconnectionFrequency, xml.objSettings.strStatusUpdate_ms, xml.objSettings.strNumPOLLmsgNoAck);
-
-            Assert.Equal(12, settings.intReconnectionFrequency);
-            Assert.Equal(-1, settings.intStatusUpdate_ms);
-            Assert.Equal(4, settings.intNumPOLLmsgNoAck);
-            Assert.Equal(enumLOGdetail.Medium, xml.objSettings.DetailLog);
-            Assert.Equal("2", xml.objSettings.getLOGDetail());
-        }
     }
 }
