@@ -157,6 +157,12 @@ namespace OPC_DSC.Tests
             lock (WtOPCsvr_DLL.Tags) return WtOPCsvr_DLL.Tags.Values.Single(t => t.Name == name);
         }
 
+        /// <summary>The stand-in's tag of that name, as a number.</summary>
+        public static int Value(string name) { return Convert.ToInt32(Tag(name).Value); }
+
+        /// <summary>A menu item of the window.</summary>
+        public static ToolStripMenuItem Item(Form1 form, string name) { return Get<ToolStripMenuItem>(form, name); }
+
         /// <summary>An OPC client's write of the tag, handed over as the toolkit does.</summary>
         public static void Write(string tagName, object value)
         {

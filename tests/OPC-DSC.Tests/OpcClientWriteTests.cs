@@ -9,8 +9,6 @@ namespace OPC_DSC.Tests
     /// <summary>An OPC client's writes on the command tags, through the toolkit's write callback.</summary>
     public class OpcClientWriteTests
     {
-        private static int Value(string tag) { return Convert.ToInt32(MainWindow.Tag(tag).Value); }
-
         private static int Count(Panel panel, string frame)
         {
             return panel.Log.Split('\n').Count(l => l.Trim().StartsWith("RX " + frame));
@@ -37,18 +35,18 @@ namespace OPC_DSC.Tests
             {
                 MainWindow.Write("SETTINGS.ReconnectionFrequency[s]", 2);
                 Assert.Equal(2000, MainWindow.Get<Timer>(form, "GUI_Timer_Connection").Interval);
-                Assert.Equal(2, Value("SETTINGS.ReconnectionFrequency[s]"));
+                Assert.Equal(2, MainWindow.Value("SETTINGS.ReconnectionFrequency[s]"));
                 MainWindow.Write("SETTINGS.ReconnectionFrequency[s]", 0);
                 Logged(form, "COMMAND failed: Reconnection frequency is without range. Value [0] range [1 to 36000].");
-                Assert.Equal(2, Value("SETTINGS.ReconnectionFrequency[s]"));
+                Assert.Equal(2, MainWindow.Value("SETTINGS.ReconnectionFrequency[s]"));
                 Assert.Equal(2000, MainWindow.Get<Timer>(form, "GUI_Timer_Connection").Interval);
 
                 MainWindow.Write("SETTINGS.System_status_update[s]", 30);
                 Assert.Equal(30000, MainWindow.Get<Timer>(form, "GUI_Timer_Status").Interval);
-                Assert.Equal(30, Value("SETTINGS.System_status_update[s]"));
+                Assert.Equal(30, MainWindow.Value("SETTINGS.System_status_update[s]"));
                 MainWindow.Write("SETTINGS.System_status_update[s]", 4);
                 Logged(form, "COMMAND failed: Status Update is without range. Value [4] range [5 to 36000].");
-                Assert.Equal(30, Value("SETTINGS.System_status_update[s]"));
+                Assert.Equal(30, MainWindow.Value("SETTINGS.System_status_update[s]"));
             }
             finally { MainWindow.Close(form); }
         }
@@ -84,7 +82,7 @@ namespace OPC_DSC.Tests
                     foreach (var w in sent)
                     {
                         Sends(panel, "SUBSYSTEM_1.Command", w.Item1, w.Item2);
-                        Assert.Equal(w.Item3, Value("SUBSYSTEM_1.Command"));
+                        Assert.Equal(w.Item3, MainWindow.Value("SUBSYSTEM_1.Command"));
                     }
                     var rejected = new[]
                     {
@@ -97,10 +95,10 @@ namespace OPC_DSC.Tests
                     {
                         MainWindow.Write("SUBSYSTEM_1.Command", w.Item1);
                         Logged(form, string.Format("COMMAND: (SUBSYSTEM [1]) '{0}' command [{1}] parameters {2} no valid.", w.Item2, w.Item1 / 10, w.Item1 % 10));
-                        Assert.Equal(w.Item1 / 10, Value("SUBSYSTEM_1.Command"));
+                        Assert.Equal(w.Item1 / 10, MainWindow.Value("SUBSYSTEM_1.Command"));
                     }
                     MainWindow.Write("SUBSYSTEM_1.Command", 99);
-                    Assert.Equal(-1, Value("SUBSYSTEM_1.Command"));
+                    Assert.Equal(-1, MainWindow.Value("SUBSYSTEM_1.Command"));
 
                     // The ConnectionState tag takes the status request and the time alignment.
                     Sends(panel, "SUBSYSTEM_1.ConnectionState", 11, "001");
@@ -121,11 +119,11 @@ namespace OPC_DSC.Tests
                     foreach (string tag in new[] { "SUBSYSTEM_1.DuressAlarm", "SUBSYSTEM_1.Command" })
                     {
                         panel.Say("duress");
-                        Assert.True(MainWindow.PumpUntil(() => Value("SUBSYSTEM_1.DuressAlarm") == 1, 10000));
+                        Assert.True(MainWindow.PumpUntil(() => MainWindow.Value("SUBSYSTEM_1.DuressAlarm") == 1, 10000));
                         MainWindow.Write(tag, 13);
-                        Assert.Equal(0, Value("SUBSYSTEM_1.DuressAlarm"));
+                        Assert.Equal(0, MainWindow.Value("SUBSYSTEM_1.DuressAlarm"));
                     }
-                    Assert.Equal(13, Value("SUBSYSTEM_1.Command"));
+                    Assert.Equal(13, MainWindow.Value("SUBSYSTEM_1.Command"));
                 }
                 finally { MainWindow.Close(form); }
             }
@@ -167,10 +165,10 @@ namespace OPC_DSC.Tests
                     foreach (string tag in new[] { "Alarm", "Command" })
                     {
                         panel.Say("alarm 1");
-                        Assert.True(MainWindow.PumpUntil(() => Value("SUBSYSTEM_1.PARTITION_1.Alarm") == 1, 10000));
+                        Assert.True(MainWindow.PumpUntil(() => MainWindow.Value("SUBSYSTEM_1.PARTITION_1.Alarm") == 1, 10000));
                         MainWindow.Write("SUBSYSTEM_1.PARTITION_1." + tag, 12);
-                        Assert.Equal(0, Value("SUBSYSTEM_1.PARTITION_1.Alarm"));
-                        Assert.Equal(12, Value("SUBSYSTEM_1.PARTITION_1.Command"));
+                        Assert.Equal(0, MainWindow.Value("SUBSYSTEM_1.PARTITION_1.Alarm"));
+                        Assert.Equal(12, MainWindow.Value("SUBSYSTEM_1.PARTITION_1.Command"));
                     }
                     var sent = new[]
                     {
@@ -181,10 +179,10 @@ namespace OPC_DSC.Tests
                     foreach (var w in sent)
                     {
                         Sends(panel, "SUBSYSTEM_1.PARTITION_1." + w.Item1, w.Item2, w.Item3);
-                        Assert.Equal(w.Item2, Value("SUBSYSTEM_1.PARTITION_1.Command"));
+                        Assert.Equal(w.Item2, MainWindow.Value("SUBSYSTEM_1.PARTITION_1.Command"));
                     }
                     MainWindow.Write("SUBSYSTEM_1.PARTITION_1.Command", 99);
-                    Assert.Equal(-1, Value("SUBSYSTEM_1.PARTITION_1.Command"));
+                    Assert.Equal(-1, MainWindow.Value("SUBSYSTEM_1.PARTITION_1.Command"));
                 }
                 finally { MainWindow.Close(form); }
             }
@@ -213,14 +211,14 @@ namespace OPC_DSC.Tests
                 Form1 form = MainWindow.Start(Panel.Configuration(panel.PortName).Replace("DataInterfaceModule=\"1\"", "DataInterfaceModule=\"0\""));
                 try
                 {
-                    Assert.True(MainWindow.PumpUntil(() => Value("SUBSYSTEM_1.ConnectionState") == Convert.ToInt16(SUBSYSTEMConnectionState.Connected), 10000));
+                    Assert.True(MainWindow.PumpUntil(() => MainWindow.Value("SUBSYSTEM_1.ConnectionState") == Convert.ToInt16(SUBSYSTEMConnectionState.Connected), 10000));
                     Sends(panel, "SUBSYSTEM_1.ZONE_5.Bypass", 20, "100005");
-                    Assert.Equal(20, Value("SUBSYSTEM_1.ZONE_5.Command"));
+                    Assert.Equal(20, MainWindow.Value("SUBSYSTEM_1.ZONE_5.Command"));
                     Sends(panel, "SUBSYSTEM_1.ZONE_5.Command", 21, "101005");
-                    Assert.Equal(21, Value("SUBSYSTEM_1.ZONE_5.Command"));
+                    Assert.Equal(21, MainWindow.Value("SUBSYSTEM_1.ZONE_5.Command"));
                     Sends(panel, "SUBSYSTEM_1.ZONE_5.Command", 20, "100005");
                     MainWindow.Write("SUBSYSTEM_1.ZONE_5.Command", 22);
-                    Assert.Equal(-1, Value("SUBSYSTEM_1.ZONE_5.Command"));
+                    Assert.Equal(-1, MainWindow.Value("SUBSYSTEM_1.ZONE_5.Command"));
                 }
                 finally { MainWindow.Close(form); }
             }

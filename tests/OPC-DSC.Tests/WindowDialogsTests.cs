@@ -40,7 +40,6 @@ namespace OPC_DSC.Tests
             f.BeginInvoke((Action)delegate { foreach (string b in buttons) MainWindow.Get<Button>(f, b).PerformClick(); });
         }
 
-        private static ToolStripMenuItem Item(Form1 form, string name) { return MainWindow.Get<ToolStripMenuItem>(form, name); }
         private static bool IsStopped(Form1 form) { return MainWindow.Get<bool>(form, "OPC_isSotopedUpdate"); }
         private static void Finish(Form1 form) { if (!form.IsDisposed) MainWindow.Close(form); }
 
@@ -53,7 +52,7 @@ namespace OPC_DSC.Tests
             try
             {
                 string[] shown = null;
-                Run(Item(form, item).PerformClick, f =>
+                Run(MainWindow.Item(form, item).PerformClick, f =>
                 {
                     shown = new[] { "PathName", "NAME", "DESCRIPTION", "HOST_NAME", "IP_ADDRESS" }.Select(n => MainWindow.Get<TextBox>(f, "OPC_GUI_textBox_" + n).Text).ToArray();
                     Click(f, "GUI_Button_Close");
@@ -74,7 +73,7 @@ namespace OPC_DSC.Tests
             try
             {
                 List<string> texts = new List<string>();
-                Run(Item(form, item).PerformClick, f =>
+                Run(MainWindow.Item(form, item).PerformClick, f =>
                 {
                     if (f is About)
                     {
@@ -122,7 +121,7 @@ namespace OPC_DSC.Tests
                 NotifyIcon icon = MainWindow.Get<NotifyIcon>(form, "GUI_notifyIcon");
                 foreach (Action restore in new Action[] {
                     () => MainWindow.Invoke(icon, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)),
-                    Item(form, "GUI_OPCServerToolStripMenuItem").PerformClick })
+                    MainWindow.Item(form, "GUI_OPCServerToolStripMenuItem").PerformClick })
                 {
                     WindowManagerSetsHidden(form, true); // the title bar's minimize button
                     Assert.True(MainWindow.PumpUntil(() => !form.ShowInTaskbar));
@@ -142,8 +141,8 @@ namespace OPC_DSC.Tests
                 Assert.True(MainWindow.PumpUntil(() => DateTime.TryParse(shown.Text, out DateTime _)));
 
                 // The tray's Stop / Start server, then the Server menu's Start / Stop that undo them, and the other way round.
-                ToolStripMenuItem trayStart = Item(form, "GUI_startServerToolStripMenuItem"), trayStop = Item(form, "GUI_stopServerToolStripMenuItem");
-                ToolStripMenuItem menuStart = Item(form, "GUI_startToolStripMenuItem"), menuStop = Item(form, "GUI_stopToolStripMenuItem");
+                ToolStripMenuItem trayStart = MainWindow.Item(form, "GUI_startServerToolStripMenuItem"), trayStop = MainWindow.Item(form, "GUI_stopServerToolStripMenuItem");
+                ToolStripMenuItem menuStart = MainWindow.Item(form, "GUI_startToolStripMenuItem"), menuStop = MainWindow.Item(form, "GUI_stopToolStripMenuItem");
                 Assert.False(IsStopped(form));
                 foreach (ToolStripMenuItem clicked in new[] { trayStop, menuStart, menuStop, trayStart })
                 {
@@ -195,7 +194,7 @@ namespace OPC_DSC.Tests
                     SerialPort port = MainWindow.Get<OPC_Interface>(form, "OPCInterface").listSUBSYSTEM[0].serialPort;
                     string[] question = { "Question: Are you sure you want to close the application?" };
 
-                    Assert.Equal(question, MainWindow.Answering(Item(form, item).PerformClick, DialogResult.No));
+                    Assert.Equal(question, MainWindow.Answering(MainWindow.Item(form, item).PerformClick, DialogResult.No));
                     Assert.True(!form.IsDisposed && port.IsOpen && WtOPCsvr_DLL.IsInitialized && !WtOPCsvr_DLL.IsDisconnectRequested);
                     Assert.NotEmpty(WtOPCsvr_DLL.Tags);
 
@@ -210,7 +209,7 @@ namespace OPC_DSC.Tests
                         closed.AddRange(new[] { "Connection", "Status", "Hour", "MessagesAnalyzed" }.Select(t => (object)MainWindow.Get<Timer>(form, "GUI_Timer_" + t).Enabled));
                         closed.AddRange(new object[] { port.IsOpen, WtOPCsvr_DLL.IsDisconnectRequested, WtOPCsvr_DLL.IsInitialized });
                     };
-                    Assert.Equal(question, MainWindow.Answering(Item(form, item).PerformClick, DialogResult.Yes));
+                    Assert.Equal(question, MainWindow.Answering(MainWindow.Item(form, item).PerformClick, DialogResult.Yes));
 
                     Assert.Equal(new object[] { "Close Application", "Server Application to request that all Clients gracefully disconnect.",
                         "Delete OPC TAG(s)successfully.", false, false, false, false, false, true, false }, closed);

@@ -13,8 +13,6 @@ namespace OPC_DSC.Tests
     /// <summary>The main window's jobs, run from its buttons and menus as a user runs them.</summary>
     public class WindowJobsTests
     {
-        private static int Value(string tag) { return Convert.ToInt32(MainWindow.Tag(tag).Value); }
-
         private static bool HasTag(string tag)
         {
             lock (WtOPCsvr_DLL.Tags) return WtOPCsvr_DLL.Tags.Values.Any(t => t.Name == tag);
@@ -34,8 +32,6 @@ namespace OPC_DSC.Tests
         private static string[] Roots(Form1 form) { return Tree(form).Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray(); }
 
         private static TreeView Tree(Form1 form) { return MainWindow.Get<TreeView>(form, "GUI_treeView"); }
-
-        private static ToolStripMenuItem Item(Form1 form, string name) { return MainWindow.Get<ToolStripMenuItem>(form, name); }
 
         [Fact]
         public void SimulationQueuesTheCannedMessagesThatTheParserTurnsIntoStatesTagsAndTree()
@@ -61,7 +57,7 @@ namespace OPC_DSC.Tests
                 foreach (var step in expected)
                 {
                     MainWindow.Invoke(form, "GUI_timer_Simulation_Tick", simulation, EventArgs.Empty);
-                    Assert.True(MainWindow.PumpUntil(() => Value("SUBSYSTEM_1.ZONE_1.Alarm") == step.Item1 && Value("SUBSYSTEM_1.ZONE_1.Tamper") == step.Item2
+                    Assert.True(MainWindow.PumpUntil(() => MainWindow.Value("SUBSYSTEM_1.ZONE_1.Alarm") == step.Item1 && MainWindow.Value("SUBSYSTEM_1.ZONE_1.Tamper") == step.Item2
                         && zone.Nodes.Cast<TreeNode>().Any(n => n.Text == step.Item3)), step.Item3);
                 }
                 Assert.Contains("Msg Received: SUBSYSTEM(1) Zone(1) Zone Alarm (change value from Unknown to Active)", MainWindow.LogEvents(form));
@@ -85,16 +81,16 @@ namespace OPC_DSC.Tests
                 {
                     Assert.Equal(s, MainWindow.Get<bool>(form, "OPC_isSotopedUpdate"));
                     Assert.Equal(new[] { s, !s, s, !s, s, !s }, new[] { start.Visible, pause.Visible,
-                        Item(form, "GUI_startToolStripMenuItem").Available, Item(form, "GUI_stopToolStripMenuItem").Available,
-                        Item(form, "GUI_startServerToolStripMenuItem").Available, Item(form, "GUI_stopServerToolStripMenuItem").Available });
+                        MainWindow.Item(form, "GUI_startToolStripMenuItem").Available, MainWindow.Item(form, "GUI_stopToolStripMenuItem").Available,
+                        MainWindow.Item(form, "GUI_startServerToolStripMenuItem").Available, MainWindow.Item(form, "GUI_stopServerToolStripMenuItem").Available });
                     Assert.Equal(s ? "Stopped... OPC server stops to update the status of DSC SUBSYSTEM  and OPC TAGs"
                         : "Started... OPC server starts to update the status of DSC SUBSYSTEM  and OPC TAGs", MainWindow.LogEvents(form).Last());
                 };
                 pause.PerformClick();
                 stopped(true);
-                Item(form, "GUI_startToolStripMenuItem").PerformClick();
+                MainWindow.Item(form, "GUI_startToolStripMenuItem").PerformClick();
                 stopped(false);
-                Item(form, "GUI_stopToolStripMenuItem").PerformClick();
+                MainWindow.Item(form, "GUI_stopToolStripMenuItem").PerformClick();
                 stopped(true);
                 start.PerformClick();
                 stopped(false);
@@ -150,10 +146,10 @@ namespace OPC_DSC.Tests
 
                 List<string> asked = MainWindow.Answering(update.PerformClick, DialogResult.No);
                 Assert.Equal(new[] { "Question: Are you sure you want reload xml file?" }, asked);
-                Assert.Equal(3, Value("SETTINGS.ReconnectionFrequency[s]"));
+                Assert.Equal(3, MainWindow.Value("SETTINGS.ReconnectionFrequency[s]"));
 
                 MainWindow.Answering(update.PerformClick, DialogResult.Yes);
-                Assert.Equal(7, Value("SETTINGS.ReconnectionFrequency[s]"));
+                Assert.Equal(7, MainWindow.Value("SETTINGS.ReconnectionFrequency[s]"));
                 Assert.Equal("ReconnectionFrequency[s]: <7>", settings.Nodes[0].Text);
                 Assert.Equal(7000, MainWindow.Get<Timer>(form, "GUI_Timer_Connection").Interval);
             }
@@ -171,7 +167,7 @@ namespace OPC_DSC.Tests
                 try
                 {
                     MainWindow.Write("SETTINGS.ReconnectionFrequency[s]", 2);
-                    MainWindow.Answering(Item(form, "GUI_exportConfigurationToolStripMenuItem").PerformClick, DialogResult.OK, MainWindow.Get<SaveFileDialog>(form, "GUI_saveFileDialog1"), file);
+                    MainWindow.Answering(MainWindow.Item(form, "GUI_exportConfigurationToolStripMenuItem").PerformClick, DialogResult.OK, MainWindow.Get<SaveFileDialog>(form, "GUI_saveFileDialog1"), file);
                     string xml = File.ReadAllText(file);
                     Assert.Contains("RECONNECTION_FREQUENCY=\"2\"", xml);
                     Assert.Contains("Maximum_number_SUBSYSTEM=\"2\"", xml);
@@ -179,16 +175,17 @@ namespace OPC_DSC.Tests
                     File.WriteAllText(file, Regex.Replace(xml.Replace("Maximum_number_SUBSYSTEM=\"2\"", "Maximum_number_SUBSYSTEM=\"1\""), "<SUBSYSTEM ID=\"2\"[^>]*>", ""), Encoding.Unicode);
                     foreach (DialogResult answer in new[] { DialogResult.No, DialogResult.Yes })
                     {
-                        List<string> asked = MainWindow.Answering(Item(form, "GUI_updateConfigurationToolStripMenuItem").PerformClick, answer, MainWindow.Get<OpenFileDialog>(form, "GUI_openFileDialog1"), file);
+                        List<string> asked = MainWindow.Answering(MainWindow.Item(form, "GUI_updateConfigurationToolStripMenuItem").PerformClick, answer, MainWindow.Get<OpenFileDialog>(form, "GUI_openFileDialog1"), file);
                         Assert.Equal(new[] { "Question: " + Config._RESTART_SERVER }, asked);
                         Assert.Contains("Update XML Configuration File - File Path Selected :" + file, MainWindow.LogEvents(form));
                         if (answer == DialogResult.Yes) break;
                         Assert.True(HasTag("SUBSYSTEM_2.Configured") && Roots(form).Length == 3);
                         // The running subsystems stay in force: their ports go on being polled.
-                        int polls = panel.Log.Split('\n').Count(l => l.Trim() == "RX 000");
-                        Assert.True(MainWindow.PumpUntil(() => panel.Log.Split('\n').Count(l => l.Trim() == "RX 000") > polls + 1, 10000), panel.Log);
+                        Func<int> polls = () => panel.Log.Split('\n').Count(l => l.Trim() == "RX 000");
+                        int before = polls();
+                        Assert.True(MainWindow.PumpUntil(() => polls() > before + 1, 10000), panel.Log);
                     }
-                    Assert.Equal(1, Value("SETTINGS.Maximum_number_SUBSYSTEM"));
+                    Assert.Equal(1, MainWindow.Value("SETTINGS.Maximum_number_SUBSYSTEM"));
                     Assert.False(HasTag("SUBSYSTEM_2.Configured"));
                     Assert.Equal(new[] { "SETTINGS", "SUBSYSTEM_1" }, Roots(form));
                 }
