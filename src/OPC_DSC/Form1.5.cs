@@ -439,7 +439,7 @@ namespace OPC_DSC
               {
                   if (i >= numberSUBSYSTEMMax)
                   {
-                      OPCInterface.listSUBSYSTEM.RemoveAt(i);
+                      OPCInterface.listSUBSYSTEM.RemoveAt(numberSUBSYSTEMMax);
                       eventMsg = "Delete SUBSYSTEM " + (i + 1).ToString() + ", is possible to manage only " + numberSUBSYSTEMMax.ToString() + " SUBSYSTEM(s).";
                       OPC_LOG(enumImageLOG.Attention, "OPC Server", eventMsg);
                   }
@@ -499,10 +499,16 @@ namespace OPC_DSC
         {
             bool result = true;
             bool forceDisconnectionAllClient = false;
+            // Without a rebuild the tags stay where they were created, so the new objects take
+            // over the tag indexes of the ones they replace (OPC_CopyIndexTAG below). A load that
+            // fails puts the old ones back (catch).
+            OPC_Settings objOldSettings = this.OPCInterface.objSettings;
+            OPC_Property objOldOPC_Property = this.OPCInterface.objOPC_Property;
+            OPC_SUBSYSTEM[] listOldSUBSYSTEM = this.OPCInterface.listSUBSYSTEM.ToArray();
             try
             {
               // Both timers are stopped so their ticks do not touch the subsystem list while it is
-              // cleared and rebuilt below. They are started again near the end.
+              // cleared and rebuilt below. They are started again near the end, or in the catch.
               GUI_Timer_Connection.Stop();
               GUI_Timer_Status.Stop();
   
@@ -566,12 +572,6 @@ namespace OPC_DSC
                   break;
                 }
               }
-
-              // Without a rebuild the tags stay where they were created, so the new objects take
-              // over the tag indexes of the ones they replace (OPC_CopyIndexTAG below).
-              OPC_Settings objOldSettings = this.OPCInterface.objSettings;
-              OPC_Property objOldOPC_Property = this.OPCInterface.objOPC_Property;
-              OPC_SUBSYSTEM[] listOldSUBSYSTEM = this.OPCInterface.listSUBSYSTEM.ToArray();
 
               /// Settings 
               this.OPCInterface.objSettings = new OPC_Settings(XMLInterface.objSettings.strReconnectionFrequency, XMLInterface.objSettings.strStatusUpdate_ms, XMLInterface.objSettings.strNumPOLLmsgNoAck);
@@ -708,8 +708,8 @@ namespace OPC_DSC
 
                   this.OPCInterface.listSUBSYSTEM[countSUBSYSTEMConfigured].serialPort.BaudRate = Int32.Parse(XMLInterface.listSUBSYSTEM[countSUBSYSTEMConfigured].strSerialPort_baudRate);
                   this.OPCInterface.listSUBSYSTEM[countSUBSYSTEMConfigured].serialPort.DataBits = Int32.Parse(XMLInterface.listSUBSYSTEM[countSUBSYSTEMConfigured].strSerialPort_dataBits);
-                  this.OPCInterface.listSUBSYSTEM[countSUBSYSTEMConfigured].serialPort.StopBits = (StopBits)(Enum.Parse(typeof(StopBits), XMLInterface.listSUBSYSTEM[countSUBSYSTEMConfigured].strSerialPort_stopBits));
-                  this.OPCInterface.listSUBSYSTEM[countSUBSYSTEMConfigured].serialPort.Parity = (Parity)(Enum.Parse(typeof(Parity), XMLInterface.listSUBSYSTEM[countSUBSYSTEMConfigured].strSerialPort_parity));
+                  this.OPCInterface.listSUBSYSTEM[countSUBSYSTEMConfigured].serialPort.StopBits = (StopBits)(Enum.Parse(typeof(StopBits), XMLInterface.listSUBSYSTEM[countSUBSYSTEMConfigured].strSerialPort_stopBits, true));
+                  this.OPCInterface.listSUBSYSTEM[countSUBSYSTEMConfigured].serialPort.Parity = (Parity)(Enum.Parse(typeof(Parity), XMLInterface.listSUBSYSTEM[countSUBSYSTEMConfigured].strSerialPort_parity, true));
                   // The port name is set while the port is closed. It was closed just above if it
                   // was open.
                   this.OPCInterface.listSUBSYSTEM[countSUBSYSTEMConfigured].serialPort.PortName = XMLInterface.listSUBSYSTEM[countSUBSYSTEMConfigured].strSerialPort_portName;
@@ -816,6 +816,18 @@ namespace OPC_DSC
             {
               OPC_LOG(enumImageLOG.Error, "OPC Server", "Update XML data - Failed. XML path:<" + XMLInterface.strPathXMLFile + ">");
               result = false;
+              // The running configuration stays in force, its ports (closed above) open again on
+              // the next connection tick, and the timers stopped above run again. On first access
+              // there is none: the subsystems loaded so far are kept.
+              if (!this.OPC_FirstAccess)
+              {
+                  this.OPCInterface.objSettings = objOldSettings;
+                  this.OPCInterface.objOPC_Property = objOldOPC_Property;
+                  this.OPCInterface.listSUBSYSTEM.Clear();
+                  this.OPCInterface.listSUBSYSTEM.AddRange(listOldSUBSYSTEM);
+              }
+              GUI_Timer_Connection.Start();
+              if (this.OPCInterface.objSettings.intStatusUpdate_ms != -1) GUI_Timer_Status.Start();
             }
 
             return result;
@@ -885,13 +897,11 @@ namespace OPC_DSC
             {
                 GUI_Timer_Connection.Stop();
 
-                // The accepted range is 1 to 36000 seconds. Convert.ToInt16 throws
-                // OverflowException above 32767, so a value from 32768 to 36000 ends in the catch
-                // and logs the same out-of-range message.
-                if (Convert.ToInt16(NewValue) >= 1 && Convert.ToInt32(NewValue) <= 36000)
+                // The accepted range is 1 to 36000 seconds.
+                if (Convert.ToInt32(NewValue) >= 1 && Convert.ToInt32(NewValue) <= 36000)
                 {
-                    OPC_LOG(enumImageLOG.Info, "OPC Server", "COMMAND: Change Reconnection frequency from " + OPCInterface.objSettings.intReconnectionFrequency + "s to " + Convert.ToInt16(NewValue) + "s.");
-                    OPCInterface.objSettings.intReconnectionFrequency = Convert.ToInt16(NewValue);
+                    OPC_LOG(enumImageLOG.Info, "OPC Server", "COMMAND: Change Reconnection frequency from " + OPCInterface.objSettings.intReconnectionFrequency + "s to " + Convert.ToInt32(NewValue) + "s.");
+                    OPCInterface.objSettings.intReconnectionFrequency = Convert.ToInt32(NewValue);
                     GUI_Timer_Connection.Interval = OPCInterface.objSettings.intReconnectionFrequency * 1000;
                 }
                 else

@@ -16,13 +16,10 @@ namespace OPC_DSC
             {
                 //Stop Task
                 GUI_Timer_Status.Stop();
-                // Values above 32767 make Convert.ToInt16 throw OverflowException, so they land in
-                // the catch block and are logged as out of range, even though they are under
-                // 36000.
-                if (Convert.ToInt16(NewValue) >= 5 && Convert.ToInt32(NewValue) <= 36000)
+                if (Convert.ToInt32(NewValue) >= 5 && Convert.ToInt32(NewValue) <= 36000)
                 {
-                    OPC_LOG(enumImageLOG.Attention, "OPC Server", "COMMAND: Change Status Update from " + OPCInterface.objSettings.intStatusUpdate_ms + "s to " + Convert.ToInt16(NewValue) + "s.");
-                    OPCInterface.objSettings.intStatusUpdate_ms = Convert.ToInt16(NewValue);
+                    OPC_LOG(enumImageLOG.Attention, "OPC Server", "COMMAND: Change Status Update from " + OPCInterface.objSettings.intStatusUpdate_ms + "s to " + Convert.ToInt32(NewValue) + "s.");
+                    OPCInterface.objSettings.intStatusUpdate_ms = Convert.ToInt32(NewValue);
                     // The stored value is in seconds and the timer needs milliseconds, so 60
                     // becomes 60000.
                     GUI_Timer_Status.Interval = (OPCInterface.objSettings.intStatusUpdate_ms) * (1000);

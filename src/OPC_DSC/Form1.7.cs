@@ -35,32 +35,23 @@ namespace OPC_DSC
                 //Calculs the size of the OPC TAG arrays
                 int tagsCount = 4;// Always : DSC Settings (ReconnectionFrequency + Update frequency) + DSC_NumberOfSUBSYSTEMToConfigure + XMLUploaded(date)
                 int tagsSUBSYSTEMCount = 0;
-                // When no subsystem is configured, neither branch runs and tagsSUBSYSTEMCount
-                // stays 0, so only the four SETTINGS slots are reserved.
+                // Each subsystem slot is sized by its own module type, as the creation below walks
+                // it; a slot past the loaded list becomes a placeholder, sized as PC4401. For
+                // example, IT-100 then PC4401 with a maximum of 2 gives 4 + 387 + 1222 = 1613 slots.
                 for (int j = 0; j < OPCInterface.objOPC_Property.intNumberSUBSYSTEMMaxConfigured; j++)
                 {
-                    if (j < OPCInterface.getNumberSUBSYSTEMConfigured())
+                    if (j >= OPCInterface.listSUBSYSTEM.Count || OPCInterface.listSUBSYSTEM[j].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.PC4401)
                     {
-                        if (OPCInterface.listSUBSYSTEM[j].DataInterfaceModule == SUBSYSTEMDataInterfaceModule.PC4401)
-                        {
-                            // The per-subsystem size is taken from the first configured subsystem
-                            // only, because the break leaves the loop at once. That size is then
-                            // multiplied by the maximum count, so every subsystem slot is sized as
-                            // that module type. For example, with a first subsystem on PC4401 and a
-                            // maximum of 3, the total is 4 + 3 * 1222 = 3670 slots.
-                            tagsSUBSYSTEMCount = tagsSUBSYSTEMCount + 1222;
-                            break;
-                        }
-                        else
-                        {
-                            tagsSUBSYSTEMCount = tagsSUBSYSTEMCount + 387;
-                            break;
-                        }
+                        tagsSUBSYSTEMCount = tagsSUBSYSTEMCount + 1222;
+                    }
+                    else
+                    {
+                        tagsSUBSYSTEMCount = tagsSUBSYSTEMCount + 387;
                     }
                 }
                 // Both TagHandle and listTags are indexed by indexTag. Every tag created below
                 // must fit inside this count, or the writes past the end fail.
-                OPC_TagCount = tagsCount + (propNumberSUBSYSTEMMaxConfigured * tagsSUBSYSTEMCount);
+                OPC_TagCount = tagsCount + tagsSUBSYSTEMCount;
 
                 // Every slot gets its own position as intIndexTags, so a later write on an OPC tag
                 // can be traced back through listTags to its subsystem, entity and command type.
@@ -219,7 +210,9 @@ namespace OPC_DSC
             for (int indexSUBSYSTEM = 0; indexSUBSYSTEM < DrakTmp; indexSUBSYSTEM++)
             {
                 // A slot past the loaded list is marked as not instantiated and gets placeholder
-                // values such as NotConfigured, -1 or "Unknown" rather than panel data.
+                // values such as NotConfigured, -1 or "Unknown" rather than panel data. Its
+                // placeholder subsystem (no partitions, no zones) is added to the list, to hold
+                // the slot's tag indexes.
                 if (indexSUBSYSTEM < OPCInterface.listSUBSYSTEM.Count)
                 {
                     isSUBSYSTEMInstanciated = true;
@@ -227,6 +220,7 @@ namespace OPC_DSC
                 else
                 {
                     isSUBSYSTEMInstanciated = false;
+                    OPCInterface.listSUBSYSTEM.Add(new OPC_SUBSYSTEM());
                 }
 
                 //block : manage SUBSYSTEM <> PC4401 & IT-100)

@@ -995,7 +995,7 @@ namespace OPC_DSC
                                     // "657" Entry Delay in Progress
                                     case 0x37:
                                         bMsg_DSC_Error = true;
-                                        ret = DSCMessage.ExitDelayInProgress;
+                                        ret = DSCMessage.EntryDelayInProgress;
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
                                         string strbytes7xx = HexStringToAscii(strSubString);
                                         intPartition = Convert.ToInt32(strbytes7xx);
@@ -1109,10 +1109,7 @@ namespace OPC_DSC
                                     // "801"
                                     case 0x31:
                                         bMsg_DSC_Error = true;
-                                        // This case returns the same value as 800 even though it
-                                        // restores the state, so callers cannot tell trouble from
-                                        // restore by ret alone.
-                                        ret = DSCMessage.PanelBatteryTrouble;
+                                        ret = DSCMessage.PanelBatteryTroubleRestore;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Panel Battery Trouble Restore (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].PannelBatteryState, SUBSYSTEMPanelBattery.Normal)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Panel Battery Trouble Restore (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].PannelBatteryState, SUBSYSTEMPanelBattery.Normal, ByteArrayToHexString(message))); }
                                         OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].PannelBatteryState = SUBSYSTEMPanelBattery.Normal;
@@ -1121,7 +1118,7 @@ namespace OPC_DSC
                                     // "802"
                                     case 0x32:
                                         bMsg_DSC_Error = true;
-                                        ret = DSCMessage.PanelBatteryTrouble;
+                                        ret = DSCMessage.PanelACTrouble;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Panel AC Trouble (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].PannelACState, SUBSYSTEMPanelAC.Trouble)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Panel AC Trouble (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].PannelACState, SUBSYSTEMPanelAC.Trouble, ByteArrayToHexString(message))); }
                                         OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].PannelACState = SUBSYSTEMPanelAC.Trouble;

@@ -653,6 +653,7 @@ namespace OPC_DSC
                 catch (Exception E)
                 {
                     OPC_LOG(enumImageLOG.Error, "OPC Server", "COMMAND: no valid");
+                    ResultCode = 0x80004005; // E_FAIL: the client is told the write failed
                     m1 = true;
                 }
             }

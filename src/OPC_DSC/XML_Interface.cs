@@ -91,7 +91,7 @@ namespace OPC_DSC
             textWriter.WriteWhitespace("\n\t");
             textWriter.WriteComment("  BaudRate: The baud rate must be supported by the user's serial driver. The default value is 9600 bits per second (bps).");
             textWriter.WriteWhitespace("\n\t");
-            textWriter.WriteComment("  Parity: The values for this property can be: None, Event, Mark, Odd, Space. The default value is None.");
+            textWriter.WriteComment("  Parity: The values for this property can be: None, Even, Mark, Odd, Space. The default value is None.");
             textWriter.WriteWhitespace("\n\t");
             textWriter.WriteComment("  StopBits: The values for this property can be: None, One, OnePointFive, Two. The default value is One.");
             textWriter.WriteWhitespace("\n\t");
@@ -183,12 +183,12 @@ namespace OPC_DSC
                                                             }
                                                             else
                                                             {
-                                                                objSettings.strReconnectionFrequency = 36000.ToString();
+                                                                objSettings.strReconnectionFrequency = Config._XML_DEFAULT_SETTINGS_RECONNECTION_FREQUENCY;
                                                             }
                                                         }
                                                         catch (Exception)
                                                         {
-                                                            objSettings.strReconnectionFrequency = 36000.ToString();
+                                                            objSettings.strReconnectionFrequency = Config._XML_DEFAULT_SETTINGS_RECONNECTION_FREQUENCY;
                                                         }
 
                                                         index_count++;
@@ -204,12 +204,12 @@ namespace OPC_DSC
                                                             }
                                                             else
                                                             {
-                                                                objSettings.strStatusUpdate_ms = 36000.ToString();
+                                                                objSettings.strStatusUpdate_ms = Config._XML_DEFAULT_SETTINGS_SYSTEM_STATUS_UPDATE;
                                                             }
                                                         }
                                                         catch (Exception)
                                                         {
-                                                            objSettings.strStatusUpdate_ms = 36000.ToString();
+                                                            objSettings.strStatusUpdate_ms = Config._XML_DEFAULT_SETTINGS_SYSTEM_STATUS_UPDATE;
                                                         }
 
                                                         index_count++;
@@ -361,11 +361,18 @@ namespace OPC_DSC
                                                     }
                                                 case "DataInterfaceModule":
                                                     {
-                                                        if (System.Convert.ToInt32(reader.Value) > 0)
+                                                        try
                                                         {
-                                                            dataInterfaceModule = reader.Value;
+                                                            if (System.Convert.ToInt32(reader.Value) > 0)
+                                                            {
+                                                                dataInterfaceModule = reader.Value;
+                                                            }
+                                                            else
+                                                            {
+                                                                dataInterfaceModule = "0";
+                                                            }
                                                         }
-                                                        else
+                                                        catch (Exception)
                                                         {
                                                             dataInterfaceModule = "0";
                                                         }
@@ -417,7 +424,7 @@ namespace OPC_DSC
                                                     {
                                                         try
                                                         {
-                                                            if (reader.Value == "None" || reader.Value == "none" || reader.Value == "Event" || reader.Value == "event" || reader.Value == "Mark" || reader.Value == "mark" || reader.Value == "Odd" || reader.Value == "odd" || reader.Value == "Space" || reader.Value == "space")
+                                                            if (reader.Value == "None" || reader.Value == "none" || reader.Value == "Even" || reader.Value == "even" || reader.Value == "Mark" || reader.Value == "mark" || reader.Value == "Odd" || reader.Value == "odd" || reader.Value == "Space" || reader.Value == "space")
                                                             {
                                                                 serialPort_parity = reader.Value;
                                                             }
@@ -510,7 +517,7 @@ namespace OPC_DSC
                 return;
             }
 
-            if (index_count < 7)
+            if (index_count < 8)
             {
                 changeLocalXML = true;
             }

@@ -46,6 +46,71 @@ namespace OPC_DSC.Tests
             }
         }
 
+        /// <summary>Configure.xml with subsystem 1 as Panel.Configuration has it, the maximum
+        /// given and the SUBSYSTEM elements added after it.</summary>
+        private static string Configuration(string maximum, string subsystem1, string added)
+        {
+            return Panel.Configuration("/dev/ttyS99").Replace("Maximum_number_SUBSYSTEM=\"1\"", "Maximum_number_SUBSYSTEM=\"" + maximum + "\"")
+                .Replace("Parity=\"None\"", subsystem1).Replace("</Configurator>", added + "</Configurator>");
+        }
+
+        [Fact]
+        public void StartSizesTheTagsOfEachSubsystemByItsOwnModuleAndOpensItsPortWithTheParityOfTheFile()
+        {
+            // Subsystem 1 on an IT-100, subsystem 2 on the larger PC4401.
+            Form1 form = MainWindow.Start(Configuration("2", "Parity=\"even\"",
+                "<SUBSYSTEM ID=\"2\" Description=\"PC4401\" DataInterfaceModule=\"0\" PortName=\"/dev/ttyS98\" />\n"));
+            try
+            {
+                Assert.Equal((short)SUBSYSTEMConfigured.Configured, MainWindow.Tag("SUBSYSTEM_2.Configured").Value);
+                Assert.False(MainWindow.Tag("SUBSYSTEM_2.ZONE_128.Open").IsWritable);
+                Assert.Equal(new[] { "SETTINGS", "SUBSYSTEM_1", "SUBSYSTEM_2" }, MainWindow.Get<TreeView>(form, "GUI_treeView").Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+                Assert.Equal(System.IO.Ports.Parity.Even, MainWindow.Get<OPC_Interface>(form, "OPCInterface").listSUBSYSTEM[0].serialPort.Parity);
+            }
+            finally
+            {
+                MainWindow.Close(form);
+            }
+        }
+
+        [Fact]
+        public void StartDropsEachSubsystemBeyondAMaximumThatTheFileSetsLowerAfterThem()
+        {
+            string subsystem = "<SUBSYSTEM ID=\"{0}\" Description=\"S{0}\" DataInterfaceModule=\"1\" PortName=\"/dev/ttyS9{0}\" />\n";
+            Form1 form = MainWindow.Start(Configuration("3", "Parity=\"None\"", string.Format(subsystem, 2) + string.Format(subsystem, 3) +
+                "<OPC_PROTOCOL Maximum_number_SUBSYSTEM=\"1\" />\n"));
+            try
+            {
+                var events = MainWindow.LogEvents(form);
+                Assert.Contains("Delete SUBSYSTEM 2, is possible to manage only 1 SUBSYSTEM(s).", events);
+                Assert.Contains("Delete SUBSYSTEM 3, is possible to manage only 1 SUBSYSTEM(s).", events);
+                Assert.Contains("Managed 1 SUBSYSTEM(s).", events);
+                Assert.Equal(new[] { "SETTINGS", "SUBSYSTEM_1" }, MainWindow.Get<TreeView>(form, "GUI_treeView").Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+            }
+            finally
+            {
+                MainWindow.Close(form);
+            }
+        }
+
+        [Fact]
+        public void AConfigurationThatFailsToLoadStartsWithAPlaceholderSlotAndItsTimersRunning()
+        {
+            // An empty PortName is refused by SerialPort: the load stops at subsystem 1.
+            Form1 form = MainWindow.Start(Configuration("2", "Parity=\"None\"", "").Replace("PortName=\"/dev/ttyS99\"", "PortName=\"\""));
+            try
+            {
+                Assert.Contains(MainWindow.LogEvents(form), e => e.StartsWith("Update XML data - Failed."));
+                Assert.Equal((short)SUBSYSTEMConfigured.NotConfigured, MainWindow.Tag("SUBSYSTEM_2.Configured").Value);
+                Assert.Equal((short)-1, MainWindow.Tag("SUBSYSTEM_2.ID").Value);
+                Assert.True(MainWindow.Get<Timer>(form, "GUI_Timer_Connection").Enabled && MainWindow.Get<Timer>(form, "GUI_Timer_Status").Enabled);
+            }
+            finally
+            {
+                MainWindow.Close(form);
+            }
+        }
+
         [Fact]
         public void ProgramStopsWithServiceNoStartedWhenTheToolkitRefusesItsKey()
         {

@@ -157,6 +157,29 @@ namespace OPC_DSC.Tests
         }
 
         [Fact]
+        public void StatusUpdateOfAFileThatFailsToLoadKeepsTheRunningSubsystemPolled()
+        {
+            using (Panel panel = new Panel())
+            {
+                Form1 form = MainWindow.Start(Panel.Configuration(panel.PortName));
+                try
+                {
+                    Func<int> polls = () => panel.Log.Split('\n').Count(l => l.Trim() == "RX 000");
+                    Assert.True(MainWindow.PumpUntil(() => polls() > 0, 10000), panel.Log);
+                    // An empty PortName is refused by SerialPort.
+                    File.WriteAllText(MainWindow.ConfigurePath, Panel.Configuration(""), Encoding.Unicode);
+
+                    MainWindow.Answering(MainWindow.Get<Button>(form, "GUI_Button_StatusUpdate").PerformClick, DialogResult.Yes);
+
+                    Assert.Contains(MainWindow.LogEvents(form), e => e.StartsWith("Update XML data - Failed."));
+                    int before = polls();
+                    Assert.True(MainWindow.PumpUntil(() => polls() > before + 1, 10000), panel.Log);
+                }
+                finally { MainWindow.Close(form); }
+            }
+        }
+
+        [Fact]
         public void ExportSavesTheRunningSettingsAndUpdateLoadsAFileWhoseNewSubsystemCountRebuildsTagsAndTreeOnYesAndKeepsPollingOnNo()
         {
             string file = Path.Combine(Path.GetTempPath(), "opc-dsc-" + Guid.NewGuid().ToString("N") + ".xml");

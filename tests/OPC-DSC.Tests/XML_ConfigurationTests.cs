@@ -70,8 +70,8 @@ namespace OPC_DSC.Tests
 
             XML_Interface xml = LoadFrom(path);
 
-            Assert.Equal("36000", xml.objSettings.strReconnectionFrequency);
-            Assert.Equal("36000", xml.objSettings.strStatusUpdate_ms);
+            Assert.Equal("3", xml.objSettings.strReconnectionFrequency);
+            Assert.Equal("60", xml.objSettings.strStatusUpdate_ms);
             Assert.Equal("3", xml.objSettings.strNumPOLLmsgNoAck);
             Assert.Equal(enumLOGdetail.High, xml.objSettings.DetailLog);
             Assert.Equal("10", xml.objOPC_Property.strNumberSUBSYSTEMMaxConfigured);
