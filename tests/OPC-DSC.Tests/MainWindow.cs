@@ -160,6 +160,12 @@ namespace OPC_DSC.Tests
         /// <summary>The stand-in's tag of that name, as a number.</summary>
         public static int Value(string name) { return Convert.ToInt32(Tag(name).Value); }
 
+        /// <summary>The texts of the window's top tree nodes.</summary>
+        public static string[] Roots(Form1 form)
+        {
+            return Get<TreeView>(form, "GUI_treeView").Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+        }
+
         /// <summary>A menu item of the window.</summary>
         public static ToolStripMenuItem Item(Form1 form, string name) { return Get<ToolStripMenuItem>(form, name); }
 

@@ -33,8 +33,7 @@ namespace OPC_DSC.Tests
                 Assert.False(MainWindow.Tag("SUBSYSTEM_1.ZONE_128.Open").IsWritable);
                 Assert.True(MainWindow.Tag("SUBSYSTEM_1.ZONE_128.Bypass").IsWritable);
 
-                TreeView tree = MainWindow.Get<TreeView>(form, "GUI_treeView");
-                Assert.Equal(new[] { "SETTINGS", "SUBSYSTEM_1" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+                Assert.Equal(new[] { "SETTINGS", "SUBSYSTEM_1" }, MainWindow.Roots(form));
 
                 var events = MainWindow.LogEvents(form);
                 Assert.Contains(Config._MSG_INFO_SERVICE_STARTED, events);
@@ -64,7 +63,7 @@ namespace OPC_DSC.Tests
             {
                 Assert.Equal((short)SUBSYSTEMConfigured.Configured, MainWindow.Tag("SUBSYSTEM_2.Configured").Value);
                 Assert.False(MainWindow.Tag("SUBSYSTEM_2.ZONE_128.Open").IsWritable);
-                Assert.Equal(new[] { "SETTINGS", "SUBSYSTEM_1", "SUBSYSTEM_2" }, MainWindow.Get<TreeView>(form, "GUI_treeView").Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+                Assert.Equal(new[] { "SETTINGS", "SUBSYSTEM_1", "SUBSYSTEM_2" }, MainWindow.Roots(form));
                 Assert.Equal(System.IO.Ports.Parity.Even, MainWindow.Get<OPC_Interface>(form, "OPCInterface").listSUBSYSTEM[0].serialPort.Parity);
             }
             finally
@@ -85,7 +84,7 @@ namespace OPC_DSC.Tests
                 Assert.Contains("Delete SUBSYSTEM 2, is possible to manage only 1 SUBSYSTEM(s).", events);
                 Assert.Contains("Delete SUBSYSTEM 3, is possible to manage only 1 SUBSYSTEM(s).", events);
                 Assert.Contains("Managed 1 SUBSYSTEM(s).", events);
-                Assert.Equal(new[] { "SETTINGS", "SUBSYSTEM_1" }, MainWindow.Get<TreeView>(form, "GUI_treeView").Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+                Assert.Equal(new[] { "SETTINGS", "SUBSYSTEM_1" }, MainWindow.Roots(form));
             }
             finally
             {

@@ -46,7 +46,13 @@ namespace OPC_DSC.Tests
 
         public bool Received(string frame)
         {
-            return Log.Split('\n').Any(l => l.Trim() == "RX " + frame);
+            return Count(frame) > 0;
+        }
+
+        /// <summary>How many times the stand-in has received the frame.</summary>
+        public int Count(string frame)
+        {
+            return Log.Split('\n').Count(l => l.Trim() == "RX " + frame);
         }
 
         /// <summary>A line on the stand-in's standard input, such as "open 5".</summary>

@@ -29,8 +29,6 @@ namespace OPC_DSC.Tests
             return node;
         }
 
-        private static string[] Roots(Form1 form) { return Tree(form).Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray(); }
-
         private static TreeView Tree(Form1 form) { return MainWindow.Get<TreeView>(form, "GUI_treeView"); }
 
         [Fact]
@@ -164,16 +162,15 @@ namespace OPC_DSC.Tests
                 Form1 form = MainWindow.Start(Panel.Configuration(panel.PortName));
                 try
                 {
-                    Func<int> polls = () => panel.Log.Split('\n').Count(l => l.Trim() == "RX 000");
-                    Assert.True(MainWindow.PumpUntil(() => polls() > 0, 10000), panel.Log);
+                    Assert.True(MainWindow.PumpUntil(() => panel.Count("000") > 0, 10000), panel.Log);
                     // An empty PortName is refused by SerialPort.
                     File.WriteAllText(MainWindow.ConfigurePath, Panel.Configuration(""), Encoding.Unicode);
 
                     MainWindow.Answering(MainWindow.Get<Button>(form, "GUI_Button_StatusUpdate").PerformClick, DialogResult.Yes);
 
                     Assert.Contains(MainWindow.LogEvents(form), e => e.StartsWith("Update XML data - Failed."));
-                    int before = polls();
-                    Assert.True(MainWindow.PumpUntil(() => polls() > before + 1, 10000), panel.Log);
+                    int before = panel.Count("000");
+                    Assert.True(MainWindow.PumpUntil(() => panel.Count("000") > before + 1, 10000), panel.Log);
                 }
                 finally { MainWindow.Close(form); }
             }
@@ -202,15 +199,14 @@ namespace OPC_DSC.Tests
                         Assert.Equal(new[] { "Question: " + Config._RESTART_SERVER }, asked);
                         Assert.Contains("Update XML Configuration File - File Path Selected :" + file, MainWindow.LogEvents(form));
                         if (answer == DialogResult.Yes) break;
-                        Assert.True(HasTag("SUBSYSTEM_2.Configured") && Roots(form).Length == 3);
+                        Assert.True(HasTag("SUBSYSTEM_2.Configured") && MainWindow.Roots(form).Length == 3);
                         // The running subsystems stay in force: their ports go on being polled.
-                        Func<int> polls = () => panel.Log.Split('\n').Count(l => l.Trim() == "RX 000");
-                        int before = polls();
-                        Assert.True(MainWindow.PumpUntil(() => polls() > before + 1, 10000), panel.Log);
+                        int before = panel.Count("000");
+                        Assert.True(MainWindow.PumpUntil(() => panel.Count("000") > before + 1, 10000), panel.Log);
                     }
                     Assert.Equal(1, MainWindow.Value("SETTINGS.Maximum_number_SUBSYSTEM"));
                     Assert.False(HasTag("SUBSYSTEM_2.Configured"));
-                    Assert.Equal(new[] { "SETTINGS", "SUBSYSTEM_1" }, Roots(form));
+                    Assert.Equal(new[] { "SETTINGS", "SUBSYSTEM_1" }, MainWindow.Roots(form));
                 }
                 finally
                 {
