@@ -190,24 +190,24 @@ namespace OPC_DSC
                 else indexMaxToManage = propNumberSUBSYSTEMMaxConfigured;
             }
             bool isSUBSYSTEMInstanciated = true;
-            int DrakTmp = 0;
+            int maxSUBSYSTEMToManage = 0;
             if (_isCreation)
             {
                 // Creation loops up to the configured maximum, which can exceed
                 // listSUBSYSTEM.Count. A refresh uses the count and maximum read from XMLInterface
                 // instead. indexMaxToManage is not used by the loop.
-                DrakTmp = indexMaxToManage;
+                maxSUBSYSTEMToManage = indexMaxToManage;
             }
             else
             {
                 // strNumberSUBSYSTEMMaxConfigured is parsed with Convert.ToInt16, so text that is
                 // not a number throws here.
                 if (XMLInterface.listSUBSYSTEM.Count <= Convert.ToInt16(XMLInterface.objOPC_Property.strNumberSUBSYSTEMMaxConfigured))
-                    DrakTmp = XMLInterface.listSUBSYSTEM.Count;
+                    maxSUBSYSTEMToManage = XMLInterface.listSUBSYSTEM.Count;
                 else
-                    DrakTmp = Convert.ToInt16(XMLInterface.objOPC_Property.strNumberSUBSYSTEMMaxConfigured);
+                    maxSUBSYSTEMToManage = Convert.ToInt16(XMLInterface.objOPC_Property.strNumberSUBSYSTEMMaxConfigured);
             }
-            for (int indexSUBSYSTEM = 0; indexSUBSYSTEM < DrakTmp; indexSUBSYSTEM++)
+            for (int indexSUBSYSTEM = 0; indexSUBSYSTEM < maxSUBSYSTEMToManage; indexSUBSYSTEM++)
             {
                 // A slot past the loaded list is marked as not instantiated and gets placeholder
                 // values such as NotConfigured, -1 or "Unknown" rather than panel data. Its
