@@ -1644,10 +1644,10 @@ namespace OPC_DSC
                 }
 
                 //block : manage ZONE (block EXPAND)
-                for (int Progress= 0; Progress < OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone.Count; Progress++)
+                for (int indexZone= 0; indexZone < OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone.Count; indexZone++)
                 {
                     string tagZ = "";
-                    if ((indexSUBSYSTEM < OPCInterface.listSUBSYSTEM.Count) && (Progress < OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone.Count))
+                    if ((indexSUBSYSTEM < OPCInterface.listSUBSYSTEM.Count) && (indexZone < OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone.Count))
                     {
                         isSUBSYSTEMInstanciated = true;
                     }
@@ -1656,7 +1656,7 @@ namespace OPC_DSC
                         isSUBSYSTEMInstanciated = false;
                     }
                     //genere tag id
-                    if (_isCreation) tagZ = string.Format("{0}{1}_{2}{3}", tag, "ZONE", (Progress + 1).ToString(), OPC_Delimiter);
+                    if (_isCreation) tagZ = string.Format("{0}{1}_{2}{3}", tag, "ZONE", (indexZone + 1).ToString(), OPC_Delimiter);
                     //manage : TAG_Open
                     if (_isCreation)
                     {
@@ -1664,15 +1664,15 @@ namespace OPC_DSC
                         OPCInterface.listTags[indexTag].indexSUBSYSTEM = indexSUBSYSTEM;
                         // indexEntity holds the zone position in listZone, which routes a write
                         // back to this zone.
-                        OPCInterface.listTags[indexTag].indexEntity = Progress;
+                        OPCInterface.listTags[indexTag].indexEntity = indexZone;
                         OPCInterface.listTags[indexTag].intOutput = -1;
                         OPCInterface.listTags[indexTag].intInput = -1;
-                        OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[Progress].indexTAG_Open = indexTag;
+                        OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[indexZone].indexTAG_Open = indexTag;
                         tagFinal = tagZ + "Open";
                         Int16 valueInt16;
                         if (isSUBSYSTEMInstanciated)
                         {
-                            valueInt16 = Convert.ToInt16(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[Progress].Open);
+                            valueInt16 = Convert.ToInt16(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[indexZone].Open);
                         }
                         else
                         {
@@ -1686,7 +1686,7 @@ namespace OPC_DSC
                         Int16 valueInt16;
                         if (isSUBSYSTEMInstanciated && ((this.OPC_LicenseState == LicenseState.DEMOversionRunning) || (((indexTag - 4) < this.licenceNumTAGS) && (this.OPC_LicenseState == LicenseState.Licensed))))
                         {
-                            valueInt16 = Convert.ToInt16(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[Progress].Open);
+                            valueInt16 = Convert.ToInt16(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[indexZone].Open);
                         }
                         else
                         {
@@ -1701,15 +1701,15 @@ namespace OPC_DSC
                     {
                         OPCInterface.listTags[indexTag].enumIsWrite = TypeTAG.NoCommandTag;
                         OPCInterface.listTags[indexTag].indexSUBSYSTEM = indexSUBSYSTEM;
-                        OPCInterface.listTags[indexTag].indexEntity = Progress;
+                        OPCInterface.listTags[indexTag].indexEntity = indexZone;
                         OPCInterface.listTags[indexTag].intOutput = -1;
                         OPCInterface.listTags[indexTag].intInput = -1;
-                        OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[Progress].indexTAG_Alarm = indexTag;
+                        OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[indexZone].indexTAG_Alarm = indexTag;
                         tagFinal = tagZ + "Alarm";
                         Int16 valueInt16;
                         if (isSUBSYSTEMInstanciated)
                         {
-                            valueInt16 = Convert.ToInt16(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[Progress].Alarm);
+                            valueInt16 = Convert.ToInt16(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[indexZone].Alarm);
                         }
                         else
                         {
@@ -1723,7 +1723,7 @@ namespace OPC_DSC
                         Int16 valueInt16;
                         if (isSUBSYSTEMInstanciated && ((this.OPC_LicenseState == LicenseState.DEMOversionRunning) || (((indexTag - 4) < this.licenceNumTAGS) && (this.OPC_LicenseState == LicenseState.Licensed))))
                         {
-                            valueInt16 = Convert.ToInt16(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[Progress].Alarm);
+                            valueInt16 = Convert.ToInt16(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[indexZone].Alarm);
                         }
                         else
                         {
@@ -1738,15 +1738,15 @@ namespace OPC_DSC
                     {
                         OPCInterface.listTags[indexTag].enumIsWrite = TypeTAG.NoCommandTag;
                         OPCInterface.listTags[indexTag].indexSUBSYSTEM = indexSUBSYSTEM;
-                        OPCInterface.listTags[indexTag].indexEntity = Progress;
+                        OPCInterface.listTags[indexTag].indexEntity = indexZone;
                         OPCInterface.listTags[indexTag].intOutput = -1;
                         OPCInterface.listTags[indexTag].intInput = -1;
-                        OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[Progress].indexTAG_Tamper = indexTag;
+                        OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[indexZone].indexTAG_Tamper = indexTag;
                         tagFinal = tagZ + "Tamper";
                         Int16 valueInt16;
                         if (isSUBSYSTEMInstanciated)
                         {
-                            valueInt16 = Convert.ToInt16(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[Progress].Tamper);
+                            valueInt16 = Convert.ToInt16(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[indexZone].Tamper);
                         }
                         else
                         {
@@ -1760,7 +1760,7 @@ namespace OPC_DSC
                         Int16 valueInt16;
                         if (isSUBSYSTEMInstanciated && ((this.OPC_LicenseState == LicenseState.DEMOversionRunning) || (((indexTag - 4) < this.licenceNumTAGS) && (this.OPC_LicenseState == LicenseState.Licensed))))
                         {
-                            valueInt16 = Convert.ToInt16(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[Progress].Tamper);
+                            valueInt16 = Convert.ToInt16(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[indexZone].Tamper);
                         }
                         else
                         {
@@ -1775,15 +1775,15 @@ namespace OPC_DSC
                     {
                         OPCInterface.listTags[indexTag].enumIsWrite = TypeTAG.NoCommandTag;
                         OPCInterface.listTags[indexTag].indexSUBSYSTEM = indexSUBSYSTEM;
-                        OPCInterface.listTags[indexTag].indexEntity = Progress;
+                        OPCInterface.listTags[indexTag].indexEntity = indexZone;
                         OPCInterface.listTags[indexTag].intOutput = -1;
                         OPCInterface.listTags[indexTag].intInput = -1;
-                        OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[Progress].indexTAG_Fault = indexTag;
+                        OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[indexZone].indexTAG_Fault = indexTag;
                         tagFinal = tagZ + "Fault";
                         Int16 valueInt16;
                         if (isSUBSYSTEMInstanciated)
                         {
-                            valueInt16 = Convert.ToInt16(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[Progress].Fault);
+                            valueInt16 = Convert.ToInt16(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[indexZone].Fault);
                         }
                         else
                         {
@@ -1797,7 +1797,7 @@ namespace OPC_DSC
                         Int16 valueInt16;
                         if (isSUBSYSTEMInstanciated && ((this.OPC_LicenseState == LicenseState.DEMOversionRunning) || (((indexTag - 4) < this.licenceNumTAGS) && (this.OPC_LicenseState == LicenseState.Licensed))))
                         {
-                            valueInt16 = Convert.ToInt16(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[Progress].Fault);
+                            valueInt16 = Convert.ToInt16(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[indexZone].Fault);
                         }
                         else
                         {
@@ -1816,15 +1816,15 @@ namespace OPC_DSC
                         {
                             OPCInterface.listTags[indexTag].enumIsWrite = TypeTAG.NoCommandTag;
                             OPCInterface.listTags[indexTag].indexSUBSYSTEM = indexSUBSYSTEM;
-                            OPCInterface.listTags[indexTag].indexEntity = Progress;
+                            OPCInterface.listTags[indexTag].indexEntity = indexZone;
                             OPCInterface.listTags[indexTag].intOutput = -1;
                             OPCInterface.listTags[indexTag].intInput = -1;
-                            OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[Progress].indexTAG_BatteryState = indexTag;
+                            OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[indexZone].indexTAG_BatteryState = indexTag;
                             tagFinal = tagZ + "Battery";
                             Int16 valueInt16;
                             if (isSUBSYSTEMInstanciated)
                             {
-                                valueInt16 = Convert.ToInt16(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[Progress].BatteryState);
+                                valueInt16 = Convert.ToInt16(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[indexZone].BatteryState);
                             }
                             else
                             {
@@ -1838,7 +1838,7 @@ namespace OPC_DSC
                             Int16 valueInt16;
                             if (isSUBSYSTEMInstanciated && ((this.OPC_LicenseState == LicenseState.DEMOversionRunning) || (((indexTag - 4) < this.licenceNumTAGS) && (this.OPC_LicenseState == LicenseState.Licensed))))
                             {
-                                valueInt16 = Convert.ToInt16(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[Progress].BatteryState);
+                                valueInt16 = Convert.ToInt16(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[indexZone].BatteryState);
                             }
                             else
                             {
@@ -1853,15 +1853,15 @@ namespace OPC_DSC
                         {
                             OPCInterface.listTags[indexTag].enumIsWrite = TypeTAG.NoCommandTag;
                             OPCInterface.listTags[indexTag].indexSUBSYSTEM = indexSUBSYSTEM;
-                            OPCInterface.listTags[indexTag].indexEntity = Progress;
+                            OPCInterface.listTags[indexTag].indexEntity = indexZone;
                             OPCInterface.listTags[indexTag].intOutput = -1;
                             OPCInterface.listTags[indexTag].intInput = -1;
-                            OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[Progress].indexTAG_DoorForcedState = indexTag;
+                            OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[indexZone].indexTAG_DoorForcedState = indexTag;
                             tagFinal = tagZ + "DoorForcedState";
                             Int16 valueInt16;
                             if (isSUBSYSTEMInstanciated)
                             {
-                                valueInt16 = Convert.ToInt16(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[Progress].DoorForcedState);
+                                valueInt16 = Convert.ToInt16(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[indexZone].DoorForcedState);
                             }
                             else
                             {
@@ -1875,7 +1875,7 @@ namespace OPC_DSC
                             Int16 valueInt16;
                             if (isSUBSYSTEMInstanciated && ((this.OPC_LicenseState == LicenseState.DEMOversionRunning) || (((indexTag - 4) < this.licenceNumTAGS) && (this.OPC_LicenseState == LicenseState.Licensed))))
                             {
-                                valueInt16 = Convert.ToInt16(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[Progress].DoorForcedState);
+                                valueInt16 = Convert.ToInt16(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[indexZone].DoorForcedState);
                             }
                             else
                             {
@@ -1890,17 +1890,17 @@ namespace OPC_DSC
                         {
                             OPCInterface.listTags[indexTag].enumIsWrite = TypeTAG.NoCommandTag;
                             OPCInterface.listTags[indexTag].indexSUBSYSTEM = indexSUBSYSTEM;
-                            OPCInterface.listTags[indexTag].indexEntity = Progress;
+                            OPCInterface.listTags[indexTag].indexEntity = indexZone;
                             OPCInterface.listTags[indexTag].intOutput = -1;
                             OPCInterface.listTags[indexTag].intInput = -1;
                             // The published name is DoorOpenAlarmState, while the stored field and
                             // value use DoorOpenTooLongState.
-                            OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[Progress].indexTAG_DoorOpenTooLongState = indexTag;
+                            OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[indexZone].indexTAG_DoorOpenTooLongState = indexTag;
                             tagFinal = tagZ + "DoorOpenAlarmState";
                             Int16 valueInt16;
                             if (isSUBSYSTEMInstanciated)
                             {
-                                valueInt16 = Convert.ToInt16(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[Progress].DoorOpenTooLongState);
+                                valueInt16 = Convert.ToInt16(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[indexZone].DoorOpenTooLongState);
                             }
                             else
                             {
@@ -1914,7 +1914,7 @@ namespace OPC_DSC
                             Int16 valueInt16;
                             if (isSUBSYSTEMInstanciated && ((this.OPC_LicenseState == LicenseState.DEMOversionRunning) || (((indexTag - 4) < this.licenceNumTAGS) && (this.OPC_LicenseState == LicenseState.Licensed))))
                             {
-                                valueInt16 = Convert.ToInt16(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[Progress].DoorOpenTooLongState);
+                                valueInt16 = Convert.ToInt16(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[indexZone].DoorOpenTooLongState);
                             }
                             else
                             {
@@ -1930,15 +1930,15 @@ namespace OPC_DSC
                             // Bypass is writable and exists only for PC4401 zones.
                             OPCInterface.listTags[indexTag].enumIsWrite = TypeTAG.CommandZoneBypass;
                             OPCInterface.listTags[indexTag].indexSUBSYSTEM = indexSUBSYSTEM;
-                            OPCInterface.listTags[indexTag].indexEntity = Progress;
+                            OPCInterface.listTags[indexTag].indexEntity = indexZone;
                             OPCInterface.listTags[indexTag].intOutput = -1;
                             OPCInterface.listTags[indexTag].intInput = -1;
-                            OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[Progress].indexTAG_BypassState = indexTag;
+                            OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[indexZone].indexTAG_BypassState = indexTag;
                             tagFinal = tagZ + "Bypass";
                             Int16 valueInt16;
                             if (isSUBSYSTEMInstanciated)
                             {
-                                valueInt16 = Convert.ToInt16(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[Progress].BypassState);
+                                valueInt16 = Convert.ToInt16(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[indexZone].BypassState);
                             }
                             else
                             {
@@ -1952,7 +1952,7 @@ namespace OPC_DSC
                             Int16 valueInt16;
                             if (isSUBSYSTEMInstanciated && ((this.OPC_LicenseState == LicenseState.DEMOversionRunning) || (((indexTag - 4) < this.licenceNumTAGS) && (this.OPC_LicenseState == LicenseState.Licensed))))
                             {
-                                valueInt16 = Convert.ToInt16(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[Progress].BypassState);
+                                valueInt16 = Convert.ToInt16(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[indexZone].BypassState);
                             }
                             else
                             {
@@ -1972,15 +1972,15 @@ namespace OPC_DSC
                         // Every zone gets a writable Command tag whatever its module.
                         OPCInterface.listTags[indexTag].enumIsWrite = TypeTAG.CommandZoneCommand;
                         OPCInterface.listTags[indexTag].indexSUBSYSTEM = indexSUBSYSTEM;
-                        OPCInterface.listTags[indexTag].indexEntity = Progress;
+                        OPCInterface.listTags[indexTag].indexEntity = indexZone;
                         OPCInterface.listTags[indexTag].intOutput = -1;
                         OPCInterface.listTags[indexTag].intInput = -1;
-                        OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[Progress].indexTAG_Command = indexTag;
+                        OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[indexZone].indexTAG_Command = indexTag;
                         tagFinal = tagZ + "Command";
                         Int16 valueInt16;
                         if (isSUBSYSTEMInstanciated)
                         {
-                            valueInt16 = Convert.ToInt16(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[Progress].Command);
+                            valueInt16 = Convert.ToInt16(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[indexZone].Command);
                         }
                         else
                         {
@@ -1994,7 +1994,7 @@ namespace OPC_DSC
                         Int16 valueInt16;
                         if (isSUBSYSTEMInstanciated && ((this.OPC_LicenseState == LicenseState.DEMOversionRunning) || (((indexTag - 4) < this.licenceNumTAGS) && (this.OPC_LicenseState == LicenseState.Licensed))))
                         {
-                            valueInt16 = Convert.ToInt16(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[Progress].Command);
+                            valueInt16 = Convert.ToInt16(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[indexZone].Command);
                         }
                         else
                         {
