@@ -33,7 +33,7 @@ namespace OPC_DSC
                 //Set OPC server information
                 WtOPCsvr_DLL.SetVendorInfo("BRADATO OPC Server - DSC");
                 //Calculs the size of the OPC TAG arrays
-                int tagsCount = 4;// Always : DSC Settings (ReconnectionFrequency + Update frequency) + DSC_NumberOfSUBSYSTEMToConfigure + XMLUploaded(date)
+                int tagsCount = Config._NUM_TAGs_SETTINGS;// Always : DSC Settings (ReconnectionFrequency + Update frequency) + DSC_NumberOfSUBSYSTEMToConfigure + XMLUploaded(date)
                 int tagsSUBSYSTEMCount = 0;
                 // Each subsystem slot is sized by its own module type, as the creation below walks
                 // it; a slot past the loaded list becomes a placeholder, sized as PC4401. For
