@@ -1549,9 +1549,9 @@ namespace OPC_DSC
                                         string strbytes7y = HexStringToAscii(strSubString);
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[8].ToString()));
                                         string strbytes8y = HexStringToAscii(strSubString);
-                                        string strRevison = string.Format("{0}{1}.{2}{3}.{4}{5}", strbytes3y, strbytes4y, strbytes5y, strbytes6y, strbytes7y, strbytes8y);
-                                        if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Software Version {1}", (indexSUBSYSTEM + 1), strRevison)); }
-                                        else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Software Version {1} [{2}]", (indexSUBSYSTEM + 1), strRevison, ByteArrayToHexString(message))); }
+                                        string strRevision = string.Format("{0}{1}.{2}{3}.{4}{5}", strbytes3y, strbytes4y, strbytes5y, strbytes6y, strbytes7y, strbytes8y);
+                                        if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Software Version {1}", (indexSUBSYSTEM + 1), strRevision)); }
+                                        else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Software Version {1} [{2}]", (indexSUBSYSTEM + 1), strRevision, ByteArrayToHexString(message))); }
 
                                         break;
                                 }
