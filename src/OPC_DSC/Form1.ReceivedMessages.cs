@@ -895,8 +895,7 @@ namespace OPC_DSC
                                         // e.g. '1' gives partition 1 and listPartition[0]. '0' or
                                         // a partition past the list throws into the catch.
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
-                                        string strbytesAB = HexStringToAscii(strSubString);
-                                        intPartition = Convert.ToInt32(strbytesAB);
+                                        intPartition = Convert.ToInt32(HexStringToAscii(strSubString));
 
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Partition({1}) Partition Ready (change value from {2} to {3})", (indexSUBSYSTEM + 1), intPartition, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listPartition[intPartition - 1].ready, PartitionReadyState.Ready)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Partition({1}) Partition Ready (change value from {2} to {3}) [{4}]", (indexSUBSYSTEM + 1), intPartition, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listPartition[intPartition - 1].ready, PartitionReadyState.Ready, ByteArrayToHexString(message))); }
@@ -910,8 +909,7 @@ namespace OPC_DSC
                                         bMsg_DSC_Error = true;
                                         ret = DSCMessage.PartitionNotReady;
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
-                                        string strbytes1xx = HexStringToAscii(strSubString);
-                                        intPartition = Convert.ToInt32(strbytes1xx);
+                                        intPartition = Convert.ToInt32(HexStringToAscii(strSubString));
 
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Partition({1}) Partition Not Ready (change value from {2} to {3})", (indexSUBSYSTEM + 1), intPartition, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listPartition[intPartition - 1].ready, PartitionReadyState.NoReady)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Partition({1}) Partition Not Ready (change value from {2} to {3}) [{4}]", (indexSUBSYSTEM + 1), intPartition, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listPartition[intPartition - 1].ready, PartitionReadyState.NoReady, ByteArrayToHexString(message))); }
@@ -925,8 +923,7 @@ namespace OPC_DSC
                                         bMsg_DSC_Error = true;
                                         ret = DSCMessage.PartitionArmed;
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
-                                        string strbytes2xx = HexStringToAscii(strSubString);
-                                        intPartition = Convert.ToInt32(strbytes2xx);
+                                        intPartition = Convert.ToInt32(HexStringToAscii(strSubString));
 
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Partition({1}) Partition Armed (change value from {2} to {3})", (indexSUBSYSTEM + 1), intPartition, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listPartition[intPartition - 1].arm, PartitionArmState.Armed)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Partition({1}) Partition Armed (change value from {2} to {3}) [{4}]", (indexSUBSYSTEM + 1), intPartition, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listPartition[intPartition - 1].arm, PartitionArmState.Armed, ByteArrayToHexString(message))); }
@@ -942,8 +939,7 @@ namespace OPC_DSC
                                         // clients cannot tell it apart from 650.
                                         ret = DSCMessage.PartitionInReadyToForceArm;
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
-                                        string strbytes3xx = HexStringToAscii(strSubString);
-                                        intPartition = Convert.ToInt32(strbytes3xx);
+                                        intPartition = Convert.ToInt32(HexStringToAscii(strSubString));
 
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Partition({1}) Partition in Ready to Force Arm (change value from {2} to {3})", (indexSUBSYSTEM + 1), intPartition, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listPartition[intPartition - 1].ready, PartitionReadyState.Ready)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Partition({1}) Partition in Ready to Force Arm (change value from {2} to {3}) [{4}]", (indexSUBSYSTEM + 1), intPartition, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listPartition[intPartition - 1].ready, PartitionReadyState.Ready, ByteArrayToHexString(message))); }
@@ -957,8 +953,7 @@ namespace OPC_DSC
                                         bMsg_DSC_Error = true;
                                         ret = DSCMessage.PartitionInAlarm;
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
-                                        string strbytes4xx = HexStringToAscii(strSubString);
-                                        intPartition = Convert.ToInt32(strbytes4xx);
+                                        intPartition = Convert.ToInt32(HexStringToAscii(strSubString));
 
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Partition({1}) Partition in Alarm (change value from {2} to {3})", (indexSUBSYSTEM + 1), intPartition, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listPartition[intPartition - 1].alarm, PartitionAlarmState.Alarm)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Partition({1}) Partition in Alarm (change value from {2} to {3}) [{4}]", (indexSUBSYSTEM + 1), intPartition, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listPartition[intPartition - 1].alarm, PartitionAlarmState.Alarm, ByteArrayToHexString(message))); }
@@ -972,8 +967,7 @@ namespace OPC_DSC
                                         bMsg_DSC_Error = true;
                                         ret = DSCMessage.PartitionDisarmed;
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
-                                        string strbytes5xx = HexStringToAscii(strSubString);
-                                        intPartition = Convert.ToInt32(strbytes5xx);
+                                        intPartition = Convert.ToInt32(HexStringToAscii(strSubString));
 
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Partition({1}) Partition Disarmed (change value from {2} to {3})", (indexSUBSYSTEM + 1), intPartition, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listPartition[intPartition - 1].arm, PartitionArmState.Disarmed)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Partition({1}) Partition Disarmed (change value from {2} to {3}) [{4}]", (indexSUBSYSTEM + 1), intPartition, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listPartition[intPartition - 1].arm, PartitionArmState.Disarmed, ByteArrayToHexString(message))); }
@@ -987,8 +981,7 @@ namespace OPC_DSC
                                         bMsg_DSC_Error = true;
                                         ret = DSCMessage.ExitDelayInProgress;
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
-                                        string strbytes6xx = HexStringToAscii(strSubString);
-                                        intPartition = Convert.ToInt32(strbytes6xx);
+                                        intPartition = Convert.ToInt32(HexStringToAscii(strSubString));
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Partition({1}) Exit Delay in Progress ", (indexSUBSYSTEM + 1), intPartition)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Partition({1}) Exit Delay in Progress [{2}]", (indexSUBSYSTEM + 1), intPartition, ByteArrayToHexString(message))); }
                                         break;
@@ -997,8 +990,7 @@ namespace OPC_DSC
                                         bMsg_DSC_Error = true;
                                         ret = DSCMessage.EntryDelayInProgress;
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
-                                        string strbytes7xx = HexStringToAscii(strSubString);
-                                        intPartition = Convert.ToInt32(strbytes7xx);
+                                        intPartition = Convert.ToInt32(HexStringToAscii(strSubString));
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Partition({1}) Entry Delay in Progress ", (indexSUBSYSTEM + 1), intPartition)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Partition({1}) Entry Delay in Progress [{2}]", (indexSUBSYSTEM + 1), intPartition, ByteArrayToHexString(message))); }
                                         break;
@@ -1026,8 +1018,7 @@ namespace OPC_DSC
                                         // 652. The two codes differ only in ret.
                                         ret = DSCMessage.UserClosing;
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
-                                        string strbytes2Cxx = HexStringToAscii(strSubString);
-                                        intPartition = Convert.ToInt32(strbytes2Cxx);
+                                        intPartition = Convert.ToInt32(HexStringToAscii(strSubString));
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Partition({1}) Partition has been armed (change value from {2} to {3})", (indexSUBSYSTEM + 1), intPartition, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listPartition[intPartition - 1].arm, PartitionArmState.Armed)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Partition({1}) Partition has been armed (change value from {2} to {3}) [{4}]", (indexSUBSYSTEM + 1), intPartition, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listPartition[intPartition - 1].arm, PartitionArmState.Armed, ByteArrayToHexString(message))); }
                                         OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listPartition[intPartition - 1].arm = PartitionArmState.Armed;
@@ -1038,8 +1029,7 @@ namespace OPC_DSC
                                         bMsg_DSC_Error = true;
                                         ret = DSCMessage.SpecialClosing;
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
-                                        string strbytes4Cxx = HexStringToAscii(strSubString);
-                                        intPartition = Convert.ToInt32(strbytes4Cxx);
+                                        intPartition = Convert.ToInt32(HexStringToAscii(strSubString));
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Partition({1}) Partition has been armed (change value from {2} to {3})", (indexSUBSYSTEM + 1), intPartition, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listPartition[intPartition - 1].arm, PartitionArmState.Armed)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Partition({1}) Partition has been armed (change value from {2} to {3}) [{4}]", (indexSUBSYSTEM + 1), intPartition, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listPartition[intPartition - 1].arm, PartitionArmState.Armed, ByteArrayToHexString(message))); }
                                         OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listPartition[intPartition - 1].arm = PartitionArmState.Armed;
@@ -1057,8 +1047,7 @@ namespace OPC_DSC
                                         // User and special openings set Disarmed, the same as 655.
                                         ret = DSCMessage.UserOpening;
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
-                                        string strbytes8xx = HexStringToAscii(strSubString);
-                                        intPartition = Convert.ToInt32(strbytes8xx);
+                                        intPartition = Convert.ToInt32(HexStringToAscii(strSubString));
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Partition({1}) Partition has been disarmed (change value from {2} to {3})", (indexSUBSYSTEM + 1), intPartition, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listPartition[intPartition - 1].arm, PartitionArmState.Disarmed)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Partition({1}) Partition has been disarmed (change value from {2} to {3}) [{4}]", (indexSUBSYSTEM + 1), intPartition, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listPartition[intPartition - 1].arm, PartitionArmState.Disarmed, ByteArrayToHexString(message))); }
                                         OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listPartition[intPartition - 1].arm = PartitionArmState.Disarmed;
@@ -1069,8 +1058,7 @@ namespace OPC_DSC
                                         bMsg_DSC_Error = true;
                                         ret = DSCMessage.SpecialOpening;
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
-                                        string strbytes9xx = HexStringToAscii(strSubString);
-                                        intPartition = Convert.ToInt32(strbytes9xx);
+                                        intPartition = Convert.ToInt32(HexStringToAscii(strSubString));
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Partition({1}) Partition has been disarmed (change value from {2} to {3})", (indexSUBSYSTEM + 1), intPartition, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listPartition[intPartition - 1].arm, PartitionArmState.Disarmed)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Partition({1}) Partition has been disarmed (change value from {2} to {3}) [{4}]", (indexSUBSYSTEM + 1), intPartition, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listPartition[intPartition - 1].arm, PartitionArmState.Disarmed, ByteArrayToHexString(message))); }
                                         OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listPartition[intPartition - 1].arm = PartitionArmState.Disarmed;
@@ -1432,8 +1420,7 @@ namespace OPC_DSC
                                         // Trouble LED state is tracked per partition, one digit at
                                         // message[3], in the same way as the 65x messages.
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
-                                        string strbytes1xy = HexStringToAscii(strSubString);
-                                        intPartition = Convert.ToInt32(strbytes1xy);
+                                        intPartition = Convert.ToInt32(HexStringToAscii(strSubString));
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Partition({1}) Trouble Status (LED ON) (change value from {2} to {3})", (indexSUBSYSTEM + 1), intPartition, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listPartition[intPartition - 1].trouble, PartitionTroubleState.Trouble)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Partition({1}) Trouble Status (LED ON) (change value from {2} to {3}) [{4}]", (indexSUBSYSTEM + 1), intPartition, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listPartition[intPartition - 1].trouble, PartitionTroubleState.Trouble, ByteArrayToHexString(message))); }
                                         OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listPartition[intPartition - 1].trouble = PartitionTroubleState.Trouble;
@@ -1444,8 +1431,7 @@ namespace OPC_DSC
                                         bMsg_DSC_Error = true;
                                         ret = DSCMessage.TroubleStatusRestore;
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
-                                        string strbytes2xy = HexStringToAscii(strSubString);
-                                        intPartition = Convert.ToInt32(strbytes2xy);
+                                        intPartition = Convert.ToInt32(HexStringToAscii(strSubString));
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Partition({1}) Trouble Status Restore (LED OFF) (change value from {2} to {3})", (indexSUBSYSTEM + 1), intPartition, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listPartition[intPartition - 1].trouble, PartitionTroubleState.Normal)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Partition({1}) Trouble Status Restore (LED OFF) (change value from {2} to {3}) [{4}]", (indexSUBSYSTEM + 1), intPartition, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listPartition[intPartition - 1].trouble, PartitionTroubleState.Normal, ByteArrayToHexString(message))); }
                                         OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listPartition[intPartition - 1].trouble = PartitionTroubleState.Normal;
