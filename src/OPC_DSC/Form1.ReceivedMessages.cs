@@ -297,12 +297,11 @@ namespace OPC_DSC
                                             string strbytes2 = HexStringToAscii(strSubString);
                                             strSubString = string.Format("{0:X}", Convert.ToInt32(message[5].ToString()));
                                             string strbytes3 = HexStringToAscii(strSubString);
-                                            string strbytes = strbytes1 + strbytes2 + strbytes3;
                                             // Zones are 1-based on the wire, and listZone is
                                             // indexed with intZone - 1. Zone 0 or a zone beyond
                                             // the list throws, and the catch returns without
                                             // updating tags.
-                                            intZone = Convert.ToInt32(strbytes);
+                                            intZone = Convert.ToInt32(strbytes1 + strbytes2 + strbytes3);
                                         }
                                         else
                                         {
@@ -351,8 +350,7 @@ namespace OPC_DSC
                                             string strbytes2 = HexStringToAscii(strSubString);
                                             strSubString = string.Format("{0:X}", Convert.ToInt32(message[5].ToString()));
                                             string strbytes3 = HexStringToAscii(strSubString);
-                                            string strbytes = strbytes1 + strbytes2 + strbytes3;
-                                            intZone = Convert.ToInt32(strbytes);
+                                            intZone = Convert.ToInt32(strbytes1 + strbytes2 + strbytes3);
                                         }
                                         else
                                         {
@@ -392,8 +390,7 @@ namespace OPC_DSC
                                             string strbytes2 = HexStringToAscii(strSubString);
                                             strSubString = string.Format("{0:X}", Convert.ToInt32(message[5].ToString()));
                                             string strbytes3 = HexStringToAscii(strSubString);
-                                            string strbytes = strbytes1 + strbytes2 + strbytes3;
-                                            intZone = Convert.ToInt32(strbytes);
+                                            intZone = Convert.ToInt32(strbytes1 + strbytes2 + strbytes3);
                                         }
                                         else
                                         {
@@ -433,8 +430,7 @@ namespace OPC_DSC
                                             string strbytes2 = HexStringToAscii(strSubString);
                                             strSubString = string.Format("{0:X}", Convert.ToInt32(message[5].ToString()));
                                             string strbytes3 = HexStringToAscii(strSubString);
-                                            string strbytes = strbytes1 + strbytes2 + strbytes3;
-                                            intZone = Convert.ToInt32(strbytes);
+                                            intZone = Convert.ToInt32(strbytes1 + strbytes2 + strbytes3);
                                         }
                                         else
                                         {
@@ -472,10 +468,9 @@ namespace OPC_DSC
                                         string strbytes22 = HexStringToAscii(strSubString);
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[5].ToString()));
                                         string strbytes33 = HexStringToAscii(strSubString);
-                                        string strbytess = strbytes11 + strbytes22 + strbytes33;
                                         // Decimal parse of the three digits, e.g. "0","1","2" give
                                         // zone 12, stored at listZone[11].
-                                        intZone = Convert.ToInt32(strbytess);
+                                        intZone = Convert.ToInt32(strbytes11 + strbytes22 + strbytes33);
 
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Zone({1}) Zone Fault (change value from {2} to {3})", (indexSUBSYSTEM + 1), intZone, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[intZone - 1].Fault, ZoneFaultState.Active)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Zone({1}) Zone Fault (change value from {2} to {3}) [{4}]", (indexSUBSYSTEM + 1), intZone, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[intZone - 1].Fault, ZoneFaultState.Active, ByteArrayToHexString(message))); }
@@ -495,8 +490,7 @@ namespace OPC_DSC
                                         string strbytes222 = HexStringToAscii(strSubString);
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[5].ToString()));
                                         string strbytes333 = HexStringToAscii(strSubString);
-                                        string strbytesss = strbytes111 + strbytes222 + strbytes333;
-                                        intZone = Convert.ToInt32(strbytesss);
+                                        intZone = Convert.ToInt32(strbytes111 + strbytes222 + strbytes333);
 
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Zone({1}) Zone Fault Restore (change value from {2} to {3})", (indexSUBSYSTEM + 1), intZone, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[intZone - 1].Fault, ZoneFaultState.Quiet)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Zone({1}) Zone Fault Restore (change value from {2} to {3}) [{4}]", (indexSUBSYSTEM + 1), intZone, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[intZone - 1].Fault, ZoneFaultState.Quiet, ByteArrayToHexString(message))); }
@@ -516,8 +510,7 @@ namespace OPC_DSC
                                         string strbytes2222 = HexStringToAscii(strSubString);
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[5].ToString()));
                                         string strbytes3333 = HexStringToAscii(strSubString);
-                                        string strbyte1111 = strbytes1111 + strbytes2222 + strbytes3333;
-                                        intZone = Convert.ToInt32(strbyte1111);
+                                        intZone = Convert.ToInt32(strbytes1111 + strbytes2222 + strbytes3333);
 
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Zone({1}) Zone Bypass (change value from {2} to {3})", (indexSUBSYSTEM + 1), intZone, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[intZone - 1].BypassState, ZoneBypassState.Bypassed)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Zone({1}) Zone Bypass (change value from {2} to {3}) [{4}]", (indexSUBSYSTEM + 1), intZone, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[intZone - 1].BypassState, ZoneBypassState.Bypassed, ByteArrayToHexString(message))); }
@@ -536,8 +529,7 @@ namespace OPC_DSC
                                         string strbytes22222 = HexStringToAscii(strSubString);
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[5].ToString()));
                                         string strbytes33333 = HexStringToAscii(strSubString);
-                                        string strbyte11111 = strbytes11111 + strbytes22222 + strbytes33333;
-                                        intZone = Convert.ToInt32(strbyte11111);
+                                        intZone = Convert.ToInt32(strbytes11111 + strbytes22222 + strbytes33333);
 
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Zone({1}) Zone UnBypass (change value from {2} to {3})", (indexSUBSYSTEM + 1), intZone, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[intZone - 1].BypassState, ZoneBypassState.Unbypassed)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Zone({1}) Zone UnBypass (change value from {2} to {3}) [{4}]", (indexSUBSYSTEM + 1), intZone, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[intZone - 1].BypassState, ZoneBypassState.Unbypassed, ByteArrayToHexString(message))); }
@@ -557,8 +549,7 @@ namespace OPC_DSC
                                         string strbytesYY = HexStringToAscii(strSubString);
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[5].ToString()));
                                         string strbytesZZ = HexStringToAscii(strSubString);
-                                        string strbytesXYZ = strbytesXX + strbytesYY + strbytesZZ;
-                                        intZone = Convert.ToInt32(strbytesXYZ);
+                                        intZone = Convert.ToInt32(strbytesXX + strbytesYY + strbytesZZ);
 
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Zone({1}) Zone Open (change value from {2} to {3})", (indexSUBSYSTEM + 1), intZone, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[intZone - 1].Open, ZoneOpenState.Active)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Zone({1}) Zone Open (change value from {2} to {3}) [{4}]", (indexSUBSYSTEM + 1), intZone, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[intZone - 1].Open, ZoneOpenState.Active, ByteArrayToHexString(message))); }
@@ -584,8 +575,7 @@ namespace OPC_DSC
                                         string strbytesBB = HexStringToAscii(strSubString);
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[5].ToString()));
                                         string strbytesCC = HexStringToAscii(strSubString);
-                                        string strbtesABC = strbytesAA + strbytesBB + strbytesCC;
-                                        intZone = Convert.ToInt32(strbtesABC);
+                                        intZone = Convert.ToInt32(strbytesAA + strbytesBB + strbytesCC);
 
                                         // "Zone Restored" clears the Open state. It does not touch
                                         // Alarm, Tamper or Fault.
@@ -689,8 +679,7 @@ namespace OPC_DSC
                                         string strbytes2222222 = HexStringToAscii(strSubString);
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[5].ToString()));
                                         string strbytes3333333 = HexStringToAscii(strSubString);
-                                        string strbyte1111111 = strbytes1111111 + strbytes2222222 + strbytes3333333;
-                                        intZone = Convert.ToInt32(strbyte1111111);
+                                        intZone = Convert.ToInt32(strbytes1111111 + strbytes2222222 + strbytes3333333);
 
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Zone({1}) Door Forced Alarm (change value from {2} to {3})", (indexSUBSYSTEM + 1), intZone, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[intZone - 1].DoorForcedState, ZoneDoorForcedState.Alarm)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Zone({1}) Door Forced Alarm (change value from {2} to {3}) [{4}]", (indexSUBSYSTEM + 1), intZone, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[intZone - 1].DoorForcedState, ZoneDoorForcedState.Alarm, ByteArrayToHexString(message))); }
@@ -708,8 +697,7 @@ namespace OPC_DSC
                                         string strbytes22222222 = HexStringToAscii(strSubString);
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[5].ToString()));
                                         string strbytes33333333 = HexStringToAscii(strSubString);
-                                        string strbyte11111111 = strbytes11111111 + strbytes22222222 + strbytes33333333;
-                                        intZone = Convert.ToInt32(strbyte11111111);
+                                        intZone = Convert.ToInt32(strbytes11111111 + strbytes22222222 + strbytes33333333);
 
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Zone({1}) Door Forced Alarm Restore (change value from {2} to {3})", (indexSUBSYSTEM + 1), intZone, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[intZone - 1].DoorForcedState, ZoneDoorForcedState.Normal)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Zone({1}) Door Forced Alarm Restore (change value from {2} to {3}) [{4}]", (indexSUBSYSTEM + 1), intZone, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[intZone - 1].DoorForcedState, ZoneDoorForcedState.Normal, ByteArrayToHexString(message))); }
@@ -727,8 +715,7 @@ namespace OPC_DSC
                                         string strbytes222222222 = HexStringToAscii(strSubString);
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[5].ToString()));
                                         string strbytes333333333 = HexStringToAscii(strSubString);
-                                        string strbyte111111111 = strbytes111111111 + strbytes222222222 + strbytes333333333;
-                                        intZone = Convert.ToInt32(strbyte111111111);
+                                        intZone = Convert.ToInt32(strbytes111111111 + strbytes222222222 + strbytes333333333);
 
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Zone({1}) Door Open Too Long Alarm (change value from {2} to {3})", (indexSUBSYSTEM + 1), intZone, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[intZone - 1].DoorOpenTooLongState, ZoneDoorOpenTooLongState.Alarm)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Zone({1}) Door Open Too Long Alarm (change value from {2} to {3}) [{4}]", (indexSUBSYSTEM + 1), intZone, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[intZone - 1].DoorOpenTooLongState, ZoneDoorOpenTooLongState.Alarm, ByteArrayToHexString(message))); }
@@ -752,8 +739,7 @@ namespace OPC_DSC
                                         string strbytes2222222222 = HexStringToAscii(strSubString);
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[5].ToString()));
                                         string strbytes3333333333 = HexStringToAscii(strSubString);
-                                        string strbyte1111111111 = strbytes1111111111 + strbytes2222222222 + strbytes3333333333;
-                                        intZone = Convert.ToInt32(strbyte1111111111);
+                                        intZone = Convert.ToInt32(strbytes1111111111 + strbytes2222222222 + strbytes3333333333);
 
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Zone({1}) Door Open Too Long Alarm Restore (change value from {2} to {3})", (indexSUBSYSTEM + 1), intZone, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[intZone - 1].DoorOpenTooLongState, ZoneDoorOpenTooLongState.Normal)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Zone({1}) Door Open Too Long Alarm Restore (change value from {2} to {3}) [{4}]", (indexSUBSYSTEM + 1), intZone, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[intZone - 1].DoorOpenTooLongState, ZoneDoorOpenTooLongState.Normal, ByteArrayToHexString(message))); }
@@ -1266,8 +1252,7 @@ namespace OPC_DSC
                                         string strbytes22 = HexStringToAscii(strSubString);
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[5].ToString()));
                                         string strbytes32 = HexStringToAscii(strSubString);
-                                        string strbytess43 = strbytes12 + strbytes22 + strbytes32;
-                                        intZone = Convert.ToInt32(strbytess43);
+                                        intZone = Convert.ToInt32(strbytes12 + strbytes22 + strbytes32);
 
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Zone({1}) Low Battery (change value from {2} to {3})", (indexSUBSYSTEM + 1), intZone, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[intZone - 1].BatteryState, ZoneBatteryState.Alarm)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Zone({1}) Low Battery (change value from {2} to {3}) [{4}]", (indexSUBSYSTEM + 1), intZone, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[intZone - 1].BatteryState, ZoneBatteryState.Alarm, ByteArrayToHexString(message))); }
@@ -1285,8 +1270,7 @@ namespace OPC_DSC
                                         string strbytes23 = HexStringToAscii(strSubString);
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[5].ToString()));
                                         string strbytes33 = HexStringToAscii(strSubString);
-                                        string strbytess53 = strbytes13 + strbytes23 + strbytes33;
-                                        intZone = Convert.ToInt32(strbytess53);
+                                        intZone = Convert.ToInt32(strbytes13 + strbytes23 + strbytes33);
 
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Zone({1}) Low Battery Resotre (change value from {2} to {3})", (indexSUBSYSTEM + 1), intZone, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[intZone - 1].BatteryState, ZoneBatteryState.Normal)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Zone({1}) Low Battery Resotre (change value from {2} to {3}) [{4}]", (indexSUBSYSTEM + 1), intZone, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].listZone[intZone - 1].BatteryState, ZoneBatteryState.Normal, ByteArrayToHexString(message))); }
