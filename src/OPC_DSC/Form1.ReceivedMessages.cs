@@ -1547,7 +1547,7 @@ namespace OPC_DSC
                 // **************************************
                 // Update LogView 
                 if (LOGdetail >= enumLOGdetail.Medium)
-                    GUI_dataGridView_LOG.Rows.Add(GUI_imageList_LOG.Images[7], "", "", "", "");
+                    GUI_dataGridView_LOG.Rows.Add(GUI_imageList_LOG.Images[(int)enumImageLOG.Empty], "", "", "", "");
                 #endregion
                 return ret;
             }
