@@ -16,10 +16,10 @@ namespace OPC_DSC
             {
                 //Stop Task
                 GUI_Timer_Status.Stop();
-                if (Convert.ToInt32(NewValue) >= 5 && Convert.ToInt32(NewValue) <= 36000)
+                if (NewValue >= 5 && NewValue <= 36000)
                 {
-                    OPC_LOG(enumImageLOG.Attention, "OPC Server", "COMMAND: Change Status Update from " + OPCInterface.objSettings.intStatusUpdate_ms + "s to " + Convert.ToInt32(NewValue) + "s.");
-                    OPCInterface.objSettings.intStatusUpdate_ms = Convert.ToInt32(NewValue);
+                    OPC_LOG(enumImageLOG.Attention, "OPC Server", "COMMAND: Change Status Update from " + OPCInterface.objSettings.intStatusUpdate_ms + "s to " + NewValue + "s.");
+                    OPCInterface.objSettings.intStatusUpdate_ms = NewValue;
                     // The stored value is in seconds and the timer needs milliseconds, so 60
                     // becomes 60000.
                     GUI_Timer_Status.Interval = (OPCInterface.objSettings.intStatusUpdate_ms) * (1000);
