@@ -16,7 +16,7 @@ namespace OPC_DSC
             {
                 //Stop Task
                 GUI_Timer_Status.Stop();
-                if (NewValue >= 5 && NewValue <= 36000)
+                if (NewValue >= Config._NUM_MIN_SUBSYSTEM_SYSTEM_STATUS_UPDATE && NewValue <= Config._NUM_MAX_SUBSYSTEM_SYSTEM_STATUS_UPDATE)
                 {
                     OPC_LOG(enumImageLOG.Attention, "OPC Server", "COMMAND: Change Status Update from " + OPCInterface.objSettings.intStatusUpdate_ms + "s to " + NewValue + "s.");
                     OPCInterface.objSettings.intStatusUpdate_ms = NewValue;
@@ -26,13 +26,13 @@ namespace OPC_DSC
                 }
                 else
                 {
-                    OPC_LOG(enumImageLOG.Error, "OPC Server", "COMMAND failed: Status Update is without range. Value [" + NewValue + "] range [" + 5 + " to " + (36000).ToString() + "].");
+                    OPC_LOG(enumImageLOG.Error, "OPC Server", "COMMAND failed: Status Update is without range. Value [" + NewValue + "] range [" + Config._NUM_MIN_SUBSYSTEM_SYSTEM_STATUS_UPDATE + " to " + Config._NUM_MAX_SUBSYSTEM_SYSTEM_STATUS_UPDATE.ToString() + "].");
                 }
 
             }
             catch (Exception)
             {
-                OPC_LOG(enumImageLOG.Error, "OPC Server", "COMMAND failed: Status Update is without range. Value [" + NewValue + "] range [" + 5 + " to " + (36000).ToString() + "].");
+                OPC_LOG(enumImageLOG.Error, "OPC Server", "COMMAND failed: Status Update is without range. Value [" + NewValue + "] range [" + Config._NUM_MIN_SUBSYSTEM_SYSTEM_STATUS_UPDATE + " to " + Config._NUM_MAX_SUBSYSTEM_SYSTEM_STATUS_UPDATE.ToString() + "].");
             }
             //Start Task
             if (OPCInterface.objSettings.intStatusUpdate_ms != -1)
