@@ -148,7 +148,7 @@ namespace OPC_DSC
                             FileAttributes fAttribute = fInfo.Attributes;
                             // 1024*2000 = 2,048,000 bytes. Above that, the file is emptied and
                             // restarted rather than rotated.
-                            if (Convert.ToInt32(fInfo.Length) > (1024*2000)) //se il file tenta di occupare più di una certa soglia
+                            if (Convert.ToInt32(fInfo.Length) > Config._MAX_BYTE_LOG_FILE) //se il file tenta di occupare più di una certa soglia
                             { //1024*2000=~2MB,, quindi se il file supera i 2MB svuoto il file di log
                                 // FileMode.Create truncates the file to 0 bytes. The clear notice
                                 // becomes its first line, and the message is appended after it at
@@ -156,7 +156,7 @@ namespace OPC_DSC
                                 FileStream fileStream = new FileStream(LOGfileNAME, FileMode.Create); //apro il file in modalità create cosi da troncarlo a 0
                                 LOGfileStreamer = new StreamWriter(fileStream);
                                 LOGfileStreamer.WriteLine(dateString + " " + timeString + " : " +
-                                    "Clear File Log. The file space occupied was " + fInfo.Length + " byte " + "Max space is " + (1024 * 2000) + " byte.");
+                                    "Clear File Log. The file space occupied was " + fInfo.Length + " byte " + "Max space is " + Config._MAX_BYTE_LOG_FILE + " byte.");
                                 LOGfileStreamer.Close();
                             }
                         }
