@@ -130,13 +130,13 @@ namespace OPC_DSC
                 {
                     // Read before the folder is created, so the "Creation Directory" line at 141
                     // is written only on the call that created it.
-                    Boolean scrivoTESTA = Directory.Exists("C://OPC-DSC//LOG");
+                    Boolean logDirectoryExists = Directory.Exists("C://OPC-DSC//LOG");
                     try
                     {
                         try
                         {
                             //verifico se esiste la cartella, se non esiste la creo
-                            if (!scrivoTESTA)
+                            if (!logDirectoryExists)
                             {
                                 Directory.CreateDirectory("C://OPC-DSC//LOG");
 
@@ -164,7 +164,7 @@ namespace OPC_DSC
                         {
                         }
                         LOGfileStreamer = File.AppendText(LOGfileNAME);
-                        if (!scrivoTESTA)
+                        if (!logDirectoryExists)
                         {
                             LOGfileStreamer.WriteLine(dateString + " " + timeString + " : " + "Creation Directory: C://OPC-DSC//LOG");
 
