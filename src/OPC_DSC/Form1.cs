@@ -155,10 +155,10 @@ namespace OPC_DSC
             // Set once a matching tag has been handled or rejected; the loop checks it at the top
             // of the next pass, so at most one tag entry acts on a write even if several entries
             // share the same handle.
-            Boolean m1=false;
+            Boolean writeHandled=false;
             for (int i = 0; i < OPCInterface.listTags.Count; i++)
             {
-                if (m1 == true)
+                if (writeHandled == true)
                     return;
                 try
                 {
@@ -179,12 +179,12 @@ namespace OPC_DSC
 
                             case TypeTAG.CommandSettingsReconnection:
                                 OPC_CommandChangeReconnectionFrequency(Convert.ToInt32(Value));
-                                m1 = true;
+                                writeHandled = true;
                                 break;
 
                             case TypeTAG.CommandSettingsSystemStatus:
                                 OPC_CommandChangeSystemUpdate(Convert.ToInt32(Value));
-                                m1 = true;
+                                writeHandled = true;
                                 break;
 
                            case TypeTAG.CommandSUBSYSTEMConnection:
@@ -214,12 +214,12 @@ namespace OPC_DSC
                                 {
                                     case SUBSYSTEMCommand.StatusRequest: // richiesta StatusRequest
                                         DSC_setCommand(DSCCommandSetCommand.StatusRequest, tagiSUBSYSTEMindex);
-                                        m1 = true;
+                                        writeHandled = true;
                                         break;
 
                                     case SUBSYSTEMCommand.SetTimerAndDate:   // dare il comando per l'allineamento
                                         DSC_setCommand(DSCCommandSetCommand.SetTimeAndDate, tagiSUBSYSTEMindex);
-                                        m1 = true;
+                                        writeHandled = true;
                                         break;
                                 }
                                 break;
@@ -239,7 +239,7 @@ namespace OPC_DSC
                                     {
                                         case SUBSYSTEMCommand.ResetDuressAlarm:
                                             DSC_setCommand_SUBSYSTEMResetDuressAlarm(tagiSUBSYSTEMindex);
-                                            m1 = true;
+                                            writeHandled = true;
                                             break;
                                     }
                                 }
@@ -273,14 +273,14 @@ namespace OPC_DSC
                                             else
                                             {
                                                 OPC_LOG(enumImageLOG.Error, "OPC Server", String.Format("COMMAND: (SUBSYSTEM [{0}]) 'Trigger Panic Alarm' command [{1}] parameters {2} no valid.", tagiSUBSYSTEMindex + 1, value3, valueStatus3));
-                                                m1 = true;
+                                                writeHandled = true;
                                                 // This break leaves only the inner switch; the send
                                                 // below the else is skipped because the case ends at
                                                 // this break.
                                                 break;
                                             }
                                             DSC_setCommand_TriggerPanicalarm(tagiSUBSYSTEMindex, value1p);
-                                            m1 = true;
+                                            writeHandled = true;
                                             break;
 
 
@@ -315,11 +315,11 @@ namespace OPC_DSC
                                             else
                                             {
                                                 OPC_LOG(enumImageLOG.Error, "OPC Server", String.Format("COMMAND: (SUBSYSTEM [{0}]) 'Trigger Panic Alarm' command [{1}] parameters {2} no valid.", tagiSUBSYSTEMindex + 1, value4, valueStatus4));
-                                                m1 = true;
+                                                writeHandled = true;
                                                 break;
                                             }
                                             DSC_setCommand_TriggerPanicalarm(tagiSUBSYSTEMindex, value2p);
-                                            m1 = true;
+                                            writeHandled = true;
                                             break;
 
 
@@ -357,11 +357,11 @@ namespace OPC_DSC
                                             else
                                             {
                                                 OPC_LOG(enumImageLOG.Error, "OPC Server", String.Format("COMMAND: (SUBSYSTEM [{0}]) 'Trigger Panic Alarm' command [{1}] parameters {2} no valid.", tagiSUBSYSTEMindex + 1, value5, valueStatus5));
-                                                m1 = true;
+                                                writeHandled = true;
                                                 break;
                                             }
                                             DSC_setCommand_TriggerPanicalarm(tagiSUBSYSTEMindex, value3p);
-                                            m1 = true;
+                                            writeHandled = true;
                                             break;
 
                                     }
@@ -389,31 +389,31 @@ namespace OPC_DSC
                                 {
                                     case SUBSYSTEMCommand.Poll: // richiesta Poll
                                         DSC_setCommand(DSCCommandSetCommand.Poll, tagiSUBSYSTEMindex);
-                                        m1 = true;
+                                        writeHandled = true;
                                         break;
 
                                     case SUBSYSTEMCommand.StatusRequest: // richiesta StatusRequest
                                         DSC_setCommand(DSCCommandSetCommand.StatusRequest, tagiSUBSYSTEMindex);
-                                        m1 = true;
+                                        writeHandled = true;
                                         break;
 
                                     case SUBSYSTEMCommand.SetTimerAndDate:   // dare il comando per l'allineamento
                                         DSC_setCommand(DSCCommandSetCommand.SetTimeAndDate, tagiSUBSYSTEMindex);
-                                        m1 = true;
+                                        writeHandled = true;
                                         break;
 
 
 
                                     case SUBSYSTEMCommand.ResetDuressAlarm:
                                         DSC_setCommand_SUBSYSTEMResetDuressAlarm(tagiSUBSYSTEMindex);
-                                        m1 = true;
+                                        writeHandled = true;
                                         break;
 
 
 
                                     case SUBSYSTEMCommand.LabelRequest:
                                         DSC_setCommand(DSCCommandSetCommand.LabelRequest, tagiSUBSYSTEMindex);
-                                        m1 = true;
+                                        writeHandled = true;
                                         break;
 
                                     case SUBSYSTEMCommand.TimeStampControl:
@@ -435,11 +435,11 @@ namespace OPC_DSC
                                             else
                                             {
                                                 OPC_LOG(enumImageLOG.Error, "OPC Server", String.Format("COMMAND: (SUBSYSTEM [{0}]) 'Time Stamp Control' command [{1}] parameters {2} no valid.", tagiSUBSYSTEMindex + 1, value, valueStatus));
-                                                m1 = true;
+                                                writeHandled = true;
                                                 break;
                                             }
                                         DSC_setCommand_TimeStampControl(tagiSUBSYSTEMindex, value1b);
-                                        m1 = true;
+                                        writeHandled = true;
                                         break;
 
 
@@ -458,11 +458,11 @@ namespace OPC_DSC
                                             else
                                             {
                                                 OPC_LOG(enumImageLOG.Error, "OPC Server", String.Format("COMMAND: (SUBSYSTEM [{0}]) 'Time Date Broadcast Control' command [{1}] parameters {2} no valid.", tagiSUBSYSTEMindex + 1, value, valueStatus));
-                                                m1 = true;
+                                                writeHandled = true;
                                                 break;
                                             }
                                         DSC_setCommand_TimeDateBroadcastControl(tagiSUBSYSTEMindex, value1i);
-                                        m1 = true;
+                                        writeHandled = true;
                                         break;
 
                                     case SUBSYSTEMCommand.TemperatureBroadcastControl:
@@ -480,11 +480,11 @@ namespace OPC_DSC
                                             else
                                             {
                                                 OPC_LOG(enumImageLOG.Error, "OPC Server", String.Format("COMMAND: (SUBSYSTEM [{0}]) 'Temperature Broadcast Control' command [{1}] parameters {2} no valid.", tagiSUBSYSTEMindex + 1, value, valueStatus));
-                                                m1 = true;
+                                                writeHandled = true;
                                                 break;
                                             }
                                         DSC_setCommand_TemperatureBroadcastControl(tagiSUBSYSTEMindex, value1ii);
-                                        m1 = true;
+                                        writeHandled = true;
                                         break;
 
 
@@ -503,11 +503,11 @@ namespace OPC_DSC
                                             else
                                             {
                                                 OPC_LOG(enumImageLOG.Error, "OPC Server", String.Format("COMMAND: (SUBSYSTEM [{0}]) 'Virtual Keypad Control' command [{1}] parameters {2} no valid.", tagiSUBSYSTEMindex + 1, value, valueStatus));
-                                                m1 = true;
+                                                writeHandled = true;
                                                 break;
                                             }
                                         DSC_setCommand_VirtualKeypadControl(tagiSUBSYSTEMindex, value1iii);
-                                        m1 = true;
+                                        writeHandled = true;
                                         break;
 
                                     case SUBSYSTEMCommand.TriggerPanicAlarm:
@@ -534,11 +534,11 @@ namespace OPC_DSC
                                                 else
                                                 {
                                                     OPC_LOG(enumImageLOG.Error, "OPC Server", String.Format("COMMAND: (SUBSYSTEM [{0}]) 'Trigger Panic Alarm' command [{1}] parameters {2} no valid.", tagiSUBSYSTEMindex + 1, value, valueStatus));
-                                                    m1 = true;
+                                                    writeHandled = true;
                                                     break;
                                                 }
                                         DSC_setCommand_TriggerPanicalarm(tagiSUBSYSTEMindex, valuei);
-                                        m1 = true;
+                                        writeHandled = true;
                                         break;
 
                                     case SUBSYSTEMCommand.GetTemperatureSetPoint:
@@ -551,12 +551,12 @@ namespace OPC_DSC
                                         else
                                         {
                                             OPC_LOG(enumImageLOG.Error, "OPC Server", String.Format("COMMAND: (SUBSYSTEM [{0}]) 'Get Temperature Set Point' command [{1}] parameters {2} no valid.", tagiSUBSYSTEMindex + 1, value, valueStatus));
-                                            m1 = true;
+                                            writeHandled = true;
                                             break;
                                         }
 
                                         DSC_setCommand_GetTemperatureSetPoint(tagiSUBSYSTEMindex, valuei2);
-                                        m1 = true;
+                                        writeHandled = true;
                                         break;
 
                                     case SUBSYSTEMCommand.BaudRateChange:
@@ -569,16 +569,16 @@ namespace OPC_DSC
                                         else
                                         {
                                             OPC_LOG(enumImageLOG.Error, "OPC Server", String.Format("COMMAND: (SUBSYSTEM [{0}]) 'Baud Rate Change' command [{1}] parameters {2} no valid.", tagiSUBSYSTEMindex + 1, value, valueStatus));
-                                            m1 = true;
+                                            writeHandled = true;
                                             break;
                                         }
 
                                         DSC_setCommand_BaudRateChange(tagiSUBSYSTEMindex, valuei3);
-                                        m1 = true;
+                                        writeHandled = true;
                                         break;
 
                                     // An unrecognised code is written back as Unknown, and the tag
-                                    // update below echoes that value to clients. m1 stays false,
+                                    // update below echoes that value to clients. writeHandled stays false,
                                     // so later tag entries with the same handle are still
                                     // examined.
                                     default:
@@ -603,7 +603,7 @@ namespace OPC_DSC
                                         // Panel partition numbers start at 1, while the list index
                                         // starts at 0, hence the +1.
                                         DSC_setCommand_PartitionReset(tagiSUBSYSTEMindex, (Tagi_entityIndex + 1));
-                                        m1 = true;
+                                        writeHandled = true;
                                         break;
                                 }
 
@@ -612,37 +612,37 @@ namespace OPC_DSC
 
                             case TypeTAG.CommandPartitionArm:
                                 OPCInterface.listSUBSYSTEM[tagiSUBSYSTEMindex].listPartition[Tagi_entityIndex].Command = (PartitionCommand)Convert.ToInt32(Value);
-                                // m1 comes from the helper, so a false return lets the loop go on
+                                // writeHandled comes from the helper, so a false return lets the loop go on
                                 // to check later tags.
-                                m1 = WriteCallback_PartitionCommand(Value, tagiSUBSYSTEMindex, Tagi_entityIndex);
+                                writeHandled = WriteCallback_PartitionCommand(Value, tagiSUBSYSTEMindex, Tagi_entityIndex);
 
                                 OPC_TAG_Update(OPCInterface.listSUBSYSTEM[tagiSUBSYSTEMindex].listPartition[Tagi_entityIndex].indexTAG_Command, OPCInterface.listSUBSYSTEM[tagiSUBSYSTEMindex].listPartition[Tagi_entityIndex].Command);
                                 break;
 
                             case TypeTAG.CommandPartitionCommand:
                                 OPCInterface.listSUBSYSTEM[tagiSUBSYSTEMindex].listPartition[Tagi_entityIndex].Command = (PartitionCommand)Convert.ToInt32(Value);
-                                m1 = WriteCallback_PartitionCommand(Value, tagiSUBSYSTEMindex, Tagi_entityIndex);
+                                writeHandled = WriteCallback_PartitionCommand(Value, tagiSUBSYSTEMindex, Tagi_entityIndex);
 
                                 OPC_TAG_Update(OPCInterface.listSUBSYSTEM[tagiSUBSYSTEMindex].listPartition[Tagi_entityIndex].indexTAG_Command, OPCInterface.listSUBSYSTEM[tagiSUBSYSTEMindex].listPartition[Tagi_entityIndex].Command);
                                 break;
 
                             case TypeTAG.CommandZoneBypass:
                                 OPCInterface.listSUBSYSTEM[tagiSUBSYSTEMindex].listZone[Tagi_entityIndex].Command = (ZoneCommand)Convert.ToInt32(Value);
-                                m1 = WriteCallback_ZoneCommand(Value, tagiSUBSYSTEMindex, Tagi_entityIndex);
+                                writeHandled = WriteCallback_ZoneCommand(Value, tagiSUBSYSTEMindex, Tagi_entityIndex);
 
                                 OPC_TAG_Update(OPCInterface.listSUBSYSTEM[tagiSUBSYSTEMindex].listZone[Tagi_entityIndex].indexTAG_Command, OPCInterface.listSUBSYSTEM[tagiSUBSYSTEMindex].listZone[Tagi_entityIndex].Command);
                                 break;
 
                             case TypeTAG.CommandZoneCommand:
                                 OPCInterface.listSUBSYSTEM[tagiSUBSYSTEMindex].listZone[Tagi_entityIndex].Command = (ZoneCommand)Convert.ToInt32(Value);
-                                m1 = WriteCallback_ZoneCommand(Value, tagiSUBSYSTEMindex, Tagi_entityIndex);
+                                writeHandled = WriteCallback_ZoneCommand(Value, tagiSUBSYSTEMindex, Tagi_entityIndex);
 
                                 OPC_TAG_Update(OPCInterface.listSUBSYSTEM[tagiSUBSYSTEMindex].listZone[Tagi_entityIndex].indexTAG_Command, OPCInterface.listSUBSYSTEM[tagiSUBSYSTEMindex].listZone[Tagi_entityIndex].Command);
                                 break;
 
                             default:
                                 OPC_LOG(enumImageLOG.Error, "OPC Server", "COMMAND: no valid.");
-                                m1 = true;
+                                writeHandled = true;
                                 break;
                         }
 
@@ -654,7 +654,7 @@ namespace OPC_DSC
                 {
                     OPC_LOG(enumImageLOG.Error, "OPC Server", "COMMAND: no valid");
                     ResultCode = 0x80004005; // E_FAIL: the client is told the write failed
-                    m1 = true;
+                    writeHandled = true;
                 }
             }
 
