@@ -32,7 +32,7 @@ namespace OPC_DSC
                 int suma = 0;
                 for (int i = 0; i < b.Count(); i++)
                 {
-                    suma += Convert.ToInt32(b[i].ToString(), 10);
+                    suma += b[i];
                 }
                 string hexResult = suma.ToString("X");
                 // A sum below 16 gives a one-digit hexResult, so Substring gets a negative start
@@ -83,7 +83,7 @@ namespace OPC_DSC
             s = s.Replace(" ", "");
             byte[] buffer = new byte[s.Length / 2];
             for (int i = 0; i < s.Length; i += 2)
-                buffer[i / 2] = (byte)Convert.ToByte(s.Substring(i, 2), 16);
+                buffer[i / 2] = Convert.ToByte(s.Substring(i, 2), 16);
             return buffer;
         }
 
@@ -278,7 +278,7 @@ namespace OPC_DSC
                     // fills the head, and the two regions never overlap.
                     buff = new byte[OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].bufferResidual.Length + BytesToRead];
 
-                    OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].serialPort.Read(buff, OPCInterface.listSUBSYSTEM.ToArray()[indexSUBSYSTEM].bufferResidual.Length, BytesToRead);
+                    OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].serialPort.Read(buff, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].bufferResidual.Length, BytesToRead);
                     Buffer.BlockCopy(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].bufferResidual, 0, buff, 0, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].bufferResidual.Length);
 
                     // Scans for the first CR LF (13, 10). The bound stops one byte short because
@@ -443,8 +443,8 @@ namespace OPC_DSC
 
             for (int i = 0; i <= hexString.Length - 2; i += 2)
             {
-                stringBuilder.Append(Convert.ToString(Convert.ToChar(int.Parse(hexString.Substring(i, 2),
-                    System.Globalization.NumberStyles.HexNumber))));
+                stringBuilder.Append(Convert.ToChar(int.Parse(hexString.Substring(i, 2),
+                    System.Globalization.NumberStyles.HexNumber)));
             }
 
             return stringBuilder.ToString();
@@ -568,7 +568,7 @@ namespace OPC_DSC
             string HexResult = string.Empty;
             for (int i = 0; i < CharASCIIs.Length; i++)
             {
-                char c = CharASCIIs.ToString()[i];
+                char c = CharASCIIs[i];
                 HexResult += string.Format("{0:X} ", Convert.ToInt32(c));
             }
 
