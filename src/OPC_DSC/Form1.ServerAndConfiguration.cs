@@ -898,10 +898,10 @@ namespace OPC_DSC
                 GUI_Timer_Connection.Stop();
 
                 // The accepted range is 1 to 36000 seconds.
-                if (Convert.ToInt32(NewValue) >= 1 && Convert.ToInt32(NewValue) <= 36000)
+                if (NewValue >= 1 && NewValue <= 36000)
                 {
-                    OPC_LOG(enumImageLOG.Info, "OPC Server", "COMMAND: Change Reconnection frequency from " + OPCInterface.objSettings.intReconnectionFrequency + "s to " + Convert.ToInt32(NewValue) + "s.");
-                    OPCInterface.objSettings.intReconnectionFrequency = Convert.ToInt32(NewValue);
+                    OPC_LOG(enumImageLOG.Info, "OPC Server", "COMMAND: Change Reconnection frequency from " + OPCInterface.objSettings.intReconnectionFrequency + "s to " + NewValue + "s.");
+                    OPCInterface.objSettings.intReconnectionFrequency = NewValue;
                     GUI_Timer_Connection.Interval = OPCInterface.objSettings.intReconnectionFrequency * 1000;
                 }
                 else
