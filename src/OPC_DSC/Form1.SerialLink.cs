@@ -170,11 +170,11 @@ namespace OPC_DSC
             {
                 if (port == OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].strSerialPort_portName)
                 {
-                    return 0;
+                    return Config._OK;
                 }
             }
 
-            return -13;
+            return Config._ERROR_SERIALPORT_NAME_PORT_NOT_SUPPORTED;
         }
 
         /// <summary>
@@ -193,7 +193,7 @@ namespace OPC_DSC
                 }
             }
 
-            return -11;
+            return Config._ERROR_SERIALPORT_NOT_FOUND;
         }
 
         // NOT PROTECTED   OPEN FUNCTION   NOT PROTECTED
@@ -220,17 +220,17 @@ namespace OPC_DSC
                     OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].serialPort.Write(b, 0, b.Length);
 
                     lock_SerialPortSend = false;
-                    return 0;
+                    return Config._OK;
                 }
                 catch (Exception)
                 {
                     lock_SerialPortSend = false;
-                    return -14;
+                    return Config._ERROR_SERIALPORT_ERROR_SEND;
                 }
             }
             else
             {
-                return -14;
+                return Config._ERROR_SERIALPORT_ERROR_SEND;
             }
         }
 
@@ -251,7 +251,7 @@ namespace OPC_DSC
 
                 int indexSUBSYSTEM = serialPort_getIndexSUBSYSTEM(SubSystemPort);
 
-                if (indexSUBSYSTEM == -11)
+                if (indexSUBSYSTEM == Config._ERROR_SERIALPORT_NOT_FOUND)
                 {
                     OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].setStateSUBSYSTEMToDisconnect();
                     return;
@@ -350,7 +350,7 @@ namespace OPC_DSC
         {
             SerialPort SubSystemPort = (SerialPort)sender;
             int indexSUBSYSTEM = serialPort_getIndexSUBSYSTEM(SubSystemPort);
-            if (indexSUBSYSTEM == -11)
+            if (indexSUBSYSTEM == Config._ERROR_SERIALPORT_NOT_FOUND)
             {
 
                 OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].setStateSUBSYSTEMToDisconnect();
@@ -417,7 +417,7 @@ namespace OPC_DSC
                 OPC_LOG(enumImageLOG.Attention, "DSC", "DSC Protocol Started");
                 isSimulationMode = false;
                 button1.Text = "Simulation";
-                GUI_timer_Simulation.Interval = 3000;
+                GUI_timer_Simulation.Interval = Config._TIMER_SIMULATION;
                 GUI_timer_Simulation.Stop();
                 counterSimulation = 0;
             }
@@ -426,7 +426,7 @@ namespace OPC_DSC
                 OPC_LOG(enumImageLOG.Info, "DSC", "SIMULATION DSC Protocol Started");
                 isSimulationMode = true;
                 button1.Text = "Real Data";
-                GUI_timer_Simulation.Interval = 3000;
+                GUI_timer_Simulation.Interval = Config._TIMER_SIMULATION;
                 GUI_timer_Simulation.Start();
                 counterSimulation = 0;
             }
