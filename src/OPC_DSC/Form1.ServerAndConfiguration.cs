@@ -732,12 +732,12 @@ namespace OPC_DSC
               {
                   this.OPCInterface.listSUBSYSTEM.Add(new OPC_SUBSYSTEM());
 
-                  for (int i = 0; i < 8; i++)
+                  for (int i = 0; i < Config._PC4401_NUM_PARTITION; i++)
                   {
                       this.OPCInterface.listSUBSYSTEM[countSUBSYSTEMConfigured].listPartition.Add(new OPC_Partition(this.OPCInterface.listSUBSYSTEM[countSUBSYSTEMConfigured].numPartition));
                   }
 
-                  for (int i = 0; i < 128; i++)
+                  for (int i = 0; i < Config._PC4401_NUM_ZONE; i++)
                   {
                       this.OPCInterface.listSUBSYSTEM[countSUBSYSTEMConfigured].listZone.Add(new OPC_Zone());
                   }
@@ -898,7 +898,7 @@ namespace OPC_DSC
                 GUI_Timer_Connection.Stop();
 
                 // The accepted range is 1 to 36000 seconds.
-                if (NewValue >= 1 && NewValue <= 36000)
+                if (NewValue >= Config._NUM_MIN_SUBSYSTEM_RECONNECTION_FREQUENCY && NewValue <= Config._NUM_MAX_SUBSYSTEM_RECONNECTION_FREQUENCY)
                 {
                     OPC_LOG(enumImageLOG.Info, "OPC Server", "COMMAND: Change Reconnection frequency from " + OPCInterface.objSettings.intReconnectionFrequency + "s to " + NewValue + "s.");
                     OPCInterface.objSettings.intReconnectionFrequency = NewValue;
@@ -906,12 +906,12 @@ namespace OPC_DSC
                 }
                 else
                 {
-                    OPC_LOG(enumImageLOG.Error, "OPC Server", "COMMAND failed: Reconnection frequency is without range. Value [" + NewValue + "] range [" + 1 + " to " + Convert.ToString(36000) + "].");
+                    OPC_LOG(enumImageLOG.Error, "OPC Server", "COMMAND failed: Reconnection frequency is without range. Value [" + NewValue + "] range [" + Config._NUM_MIN_SUBSYSTEM_RECONNECTION_FREQUENCY + " to " + Config._NUM_MAX_SUBSYSTEM_RECONNECTION_FREQUENCY + "].");
                 }
             }
             catch (Exception e)
             {
-                OPC_LOG(enumImageLOG.Error, "OPC Server", "COMMAND failed: Reconnection frequency is without range. Value [" + NewValue + "] range [" + 1 + " to " + Convert.ToString(36000) + "].");
+                OPC_LOG(enumImageLOG.Error, "OPC Server", "COMMAND failed: Reconnection frequency is without range. Value [" + NewValue + "] range [" + Config._NUM_MIN_SUBSYSTEM_RECONNECTION_FREQUENCY + " to " + Config._NUM_MAX_SUBSYSTEM_RECONNECTION_FREQUENCY + "].");
             }
 
             // The timer is restarted whether or not the new value was accepted, so connection
