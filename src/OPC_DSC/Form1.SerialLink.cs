@@ -43,12 +43,10 @@ namespace OPC_DSC
                 string Checksumletra2 = string.Format("{0:X}", Convert.ToInt32(Checksum[1]));
 
                 // Mensaje completo
-                string mssg = string.Format("{0} {1} {2} 0D 0A",
-                                            Command_Date,
-                                            Checksumletra1,
-                                            Checksumletra2);
-
-                result = mssg;
+                result = string.Format("{0} {1} {2} 0D 0A",
+                                       Command_Date,
+                                       Checksumletra1,
+                                       Checksumletra2);
             }
             catch (Exception)
             {
@@ -112,8 +110,7 @@ namespace OPC_DSC
 
                 try
                 {
-                    int mod4Len = binary.Length % 8;
-                    if (mod4Len != 0)
+                    if (binary.Length % 8 != 0)
                     {
                         binary = binary.PadLeft(((binary.Length / 8) + 1) * 8, '0');
                     }
@@ -247,9 +244,7 @@ namespace OPC_DSC
             
             try
             {
-                SerialPort SubSystemPort = (SerialPort)sender;
-
-                int indexSUBSYSTEM = serialPort_getIndexSUBSYSTEM(SubSystemPort);
+                int indexSUBSYSTEM = serialPort_getIndexSUBSYSTEM((SerialPort)sender);
 
                 if (indexSUBSYSTEM == Config._ERROR_SERIALPORT_NOT_FOUND)
                 {
@@ -299,16 +294,14 @@ namespace OPC_DSC
                             {
                                 OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].bufferResidual = new byte[0];
 
-                                string strDebug = string.Format("-Residual[{0}]:{1}", OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].bufferResidual.Length, ByteArrayToHexString(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].bufferResidual));
-                                Console.WriteLine(strDebug);
+                                Console.WriteLine(string.Format("-Residual[{0}]:{1}", OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].bufferResidual.Length, ByteArrayToHexString(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].bufferResidual)));
                             }
                             else
                             {
                                 OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].bufferResidual = new byte[buff.Length - (i + 2)];
                                 Buffer.BlockCopy(buff, i + 2, OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].bufferResidual, 0, ((buff.Length) - (i + 2)));
 
-                                string strDebug = string.Format("-Residual[{0}]:{1}", OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].bufferResidual.Length, ByteArrayToHexString(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].bufferResidual));
-                                Console.WriteLine(strDebug);
+                                Console.WriteLine(string.Format("-Residual[{0}]:{1}", OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].bufferResidual.Length, ByteArrayToHexString(OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].bufferResidual)));
                             }
 
                             // buff already starts with the earlier residual, so the message is
@@ -316,8 +309,7 @@ namespace OPC_DSC
                             message = new byte[i + 2];
                             Buffer.BlockCopy(buff, 0, message, 0, (i + 2));
 
-                            string strDebug1 = string.Format("-Message[{0}]:{1}", buff.Length, ByteArrayToHexString(buff));
-                            Console.WriteLine(strDebug1);
+                            Console.WriteLine(string.Format("-Message[{0}]:{1}", buff.Length, ByteArrayToHexString(buff)));
 
                             //Avnazar-i
                             i = buff.Length;
@@ -348,8 +340,7 @@ namespace OPC_DSC
 
         private void serialPort_ErrorReceived(object sender, SerialErrorReceivedEventArgs e)
         {
-            SerialPort SubSystemPort = (SerialPort)sender;
-            int indexSUBSYSTEM = serialPort_getIndexSUBSYSTEM(SubSystemPort);
+            int indexSUBSYSTEM = serialPort_getIndexSUBSYSTEM((SerialPort)sender);
             if (indexSUBSYSTEM == Config._ERROR_SERIALPORT_NOT_FOUND)
             {
 
