@@ -155,8 +155,7 @@ namespace OPC_DSC
                 // Nothing is refreshed while the window sits in the tray.
                 if (!OPC_isIconTrayState)
                 {
-                  DateTime oraAdesso = System.DateTime.Now;
-                  GUI_toolStripStatus_Data_Hour.Text = oraAdesso.ToString();
+                  GUI_toolStripStatus_Data_Hour.Text = System.DateTime.Now.ToString();
 
                   // A change in connected clients refreshes the tags, so a new client gets current
                   // values.
@@ -615,7 +614,6 @@ namespace OPC_DSC
                   break;
               }
 
-              int subSystemMaxConfigured = (this.OPCInterface.objOPC_Property.intNumberSUBSYSTEMMaxConfigured);
               String[] comPortsAvaiable = SerialPort.GetPortNames();
 
               // ***********************
