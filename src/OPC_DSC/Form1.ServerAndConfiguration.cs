@@ -614,7 +614,7 @@ namespace OPC_DSC
                   break;
               }
 
-              String[] comPortsAvaiable = SerialPort.GetPortNames();
+              String[] comPortsAvailable = SerialPort.GetPortNames();
 
               // ***********************
               // SET SUBSYSTEM
