@@ -19,13 +19,13 @@ namespace OPC_DSC
         /// LF. Input must be space-separated hex pairs; an odd digit count throws inside
         /// HexStringToByteArray and yields an empty string.
         /// </summary>
-        private string DSC_CommandMaker(string Command_Date)
+        private string DSC_CommandMaker(string commandAndData)
         {
             string result = string.Empty;
 
             try
             {
-                byte[] b = HexStringToByteArray(Command_Date);
+                byte[] b = HexStringToByteArray(commandAndData);
                 // The checksum is the low byte of the sum of all bytes as two uppercase hex
                 // digits, each then sent as its ASCII code. Example: "30 30 31" sums to 145 =
                 // 0x91, the digits '9' and '1' become 39 and 31, giving "30 30 31 39 31 0D 0A".
@@ -44,7 +44,7 @@ namespace OPC_DSC
 
                 // Mensaje completo
                 result = string.Format("{0} {1} {2} 0D 0A",
-                                       Command_Date,
+                                       commandAndData,
                                        Checksumletra1,
                                        Checksumletra2);
             }
@@ -54,7 +54,7 @@ namespace OPC_DSC
                 // result.
                 if (LOGdetail >= enumLOGdetail.High)
                 {
-                    string strLOG = string.Format("Exception creation DSC command (Command & Date: {0})", Command_Date);
+                    string strLOG = string.Format("Exception creation DSC command (Command & Date: {0})", commandAndData);
                     OPC_LOG(enumImageLOG.Error, "DSC", strLOG);
                 }
             }
