@@ -54,8 +54,7 @@ namespace OPC_DSC
                 // result.
                 if (LOGdetail >= enumLOGdetail.High)
                 {
-                    string strLOG = string.Format("Exception creation DSC command (Command & Date: {0})", commandAndData);
-                    OPC_LOG(enumImageLOG.Error, "DSC", strLOG);
+                    OPC_LOG(enumImageLOG.Error, "DSC", string.Format("Exception creation DSC command (Command & Date: {0})", commandAndData));
                 }
             }
 
