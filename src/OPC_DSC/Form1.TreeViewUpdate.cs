@@ -106,11 +106,11 @@ namespace OPC_DSC
                 {
                     // Icon indexes refer to the tree's image list: 5 for an offline panel, 4 for
                     // any other connection state.
-                    GUI_treeView.Nodes[1 + iSUBSYSTEM].ImageIndex = 5;
+                    GUI_treeView.Nodes[1 + iSUBSYSTEM].ImageIndex = Config._ICON_GREEN;
                 }
                 else
                 {
-                    GUI_treeView.Nodes[1 + iSUBSYSTEM].ImageIndex = 4;
+                    GUI_treeView.Nodes[1 + iSUBSYSTEM].ImageIndex = Config._ICON_RED;
                 }
 
                 // When the panel node is collapsed, none of its tags, partitions or zones are
@@ -715,7 +715,7 @@ namespace OPC_DSC
                         isNodeExpanded = GUI_treeView.Nodes[1 + iSUBSYSTEM].Nodes[intCounterCL].IsExpanded;
                         // The partition icon is set on every pass, whether the node is open or
                         // not.
-                        GUI_treeView.Nodes[1 + iSUBSYSTEM].Nodes[intCounterCL].ImageIndex = 12;
+                        GUI_treeView.Nodes[1 + iSUBSYSTEM].Nodes[intCounterCL].ImageIndex = Config._ICON_PARTITION;
 
                         if (isNodeExpanded == true)
                         {
@@ -850,7 +850,7 @@ namespace OPC_DSC
                         intCounterItem = 0;
                         isNodeExpanded = GUI_treeView.Nodes[1 + iSUBSYSTEM].Nodes[intCounterCL].IsExpanded;
                         // The zone icon is set on every pass, whether the node is open or not.
-                        GUI_treeView.Nodes[1 + iSUBSYSTEM].Nodes[intCounterCL].ImageIndex = 13;
+                        GUI_treeView.Nodes[1 + iSUBSYSTEM].Nodes[intCounterCL].ImageIndex = Config._ICON_ZONE;
 
                         if (isNodeExpanded == true)
                         {
