@@ -19,10 +19,10 @@ namespace OPC_DSC
             int intCounterItem = 0;
             bool isNodeExpanded = false;
             int iSUBSYSTEM = 0;
-            int a;
+            int intNumberPartition;
             int b;
             int j;
-            int k;
+            int intNumberZone;
 
             // Running tag number across the whole walk. It is compared with licenceNumTAGS before
             // each value is shown. Every shown or skipped tag must advance it by exactly one, or
@@ -707,7 +707,7 @@ namespace OPC_DSC
                     // One child node per partition follows the panel tags, in list order. The
                     // partition count is read once per loop start, so the node count must match
                     // listPartition.Count.
-                    for (a = OPCInterface.listSUBSYSTEM[iSUBSYSTEM].listPartition.Count, j = 0; j < a; j++)
+                    for (intNumberPartition = OPCInterface.listSUBSYSTEM[iSUBSYSTEM].listPartition.Count, j = 0; j < intNumberPartition; j++)
                     {
                         intCounterItem = 0;
                         // Each partition node keeps its own expanded state. Its children are
@@ -845,7 +845,7 @@ namespace OPC_DSC
 
                     // Zone nodes follow the partition nodes in list order. The first zone node is
                     // at child index (panel tag count + listPartition.Count).
-                    for (k = OPCInterface.listSUBSYSTEM[iSUBSYSTEM].listZone.Count, b = 0; b < k; b++)
+                    for (intNumberZone = OPCInterface.listSUBSYSTEM[iSUBSYSTEM].listZone.Count, b = 0; b < intNumberZone; b++)
                     {
                         intCounterItem = 0;
                         isNodeExpanded = GUI_treeView.Nodes[1 + iSUBSYSTEM].Nodes[intCounterCL].IsExpanded;
