@@ -11,11 +11,11 @@ namespace OPC_DSC
     /// </summary>
     internal class OPC_SUBSYSTEM
     {
-        public bool isRecivedAckPoll;
+        public bool isReceivedAckPoll;
         public byte[] bufferResidual;
         public int counterAckToSend;
-        public int numberAckPollRecivetToInit;
-        public int numberMessageSendedAfterNoAck;
+        public int numberAckPollReceivedToInit;
+        public int numberMessageSentAfterNoAck;
         public SerialPort serialPort;
         public string strDescription;
         public int indexTAG_strDescription;
@@ -131,9 +131,9 @@ namespace OPC_DSC
 
             // The ack flag starts true and every ack and retry counter starts at zero, so no poll
             // counts as outstanding before the first message is sent.
-            this.isRecivedAckPoll = true;
-            this.numberMessageSendedAfterNoAck = 0;
-            this.numberAckPollRecivetToInit = 0;
+            this.isReceivedAckPoll = true;
+            this.numberMessageSentAfterNoAck = 0;
+            this.numberAckPollReceivedToInit = 0;
             this.counterAckToSend = 0;
 
             // A default-built instance counts as not configured from XML. The other constructor
@@ -272,9 +272,9 @@ namespace OPC_DSC
 
             // The ack flag and counters start the same way as in the parameterless constructor,
             // with no poll outstanding.
-            this.isRecivedAckPoll = true;
-            this.numberMessageSendedAfterNoAck = 0;
-            this.numberAckPollRecivetToInit = 0;
+            this.isReceivedAckPoll = true;
+            this.numberMessageSentAfterNoAck = 0;
+            this.numberAckPollReceivedToInit = 0;
             this.counterAckToSend = 0;
 
             this.tempCommandSended = string.Empty;
