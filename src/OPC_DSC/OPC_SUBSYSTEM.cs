@@ -534,15 +534,15 @@ namespace OPC_DSC
             // DataInterfaceModule, so call this method again whenever that field changes.
             if(this.DataInterfaceModule == SUBSYSTEMDataInterfaceModule.PC4401)
             {
-                this.numPartition = 8;
-                this.numZone = 128;
-                this.numOutput = 8;
+                this.numPartition = Config._PC4401_NUM_PARTITION;
+                this.numZone = Config._PC4401_NUM_ZONE;
+                this.numOutput = Config._PC4401_NUM_OUTPUT;
             }
             else
             {
-                this.numPartition = 8;
-                this.numZone = 64;
-                this.numOutput = 4;
+                this.numPartition = Config._IT100_NUM_PARTITION;
+                this.numZone = Config._IT100_NUM_ZONE;
+                this.numOutput = Config._IT100_NUM_OUTPUT;
             }
         }
     }
