@@ -177,7 +177,7 @@ namespace OPC_DSC
                                                     {
                                                         try
                                                         {
-                                                            if (System.Convert.ToInt32(reader.Value) >= 1 && System.Convert.ToInt32(reader.Value) <= 36000)
+                                                            if (System.Convert.ToInt32(reader.Value) >= Config._NUM_MIN_SUBSYSTEM_RECONNECTION_FREQUENCY && System.Convert.ToInt32(reader.Value) <= Config._NUM_MAX_SUBSYSTEM_RECONNECTION_FREQUENCY)
                                                             {
                                                                 objSettings.strReconnectionFrequency = reader.Value;
                                                             }
@@ -198,7 +198,7 @@ namespace OPC_DSC
                                                     {
                                                         try
                                                         {
-                                                            if ((System.Convert.ToInt32(reader.Value) >= 5 && System.Convert.ToInt32(reader.Value) <= 36000) || System.Convert.ToInt32(reader.Value) == -1)
+                                                            if ((System.Convert.ToInt32(reader.Value) >= Config._NUM_MIN_SUBSYSTEM_SYSTEM_STATUS_UPDATE && System.Convert.ToInt32(reader.Value) <= Config._NUM_MAX_SUBSYSTEM_SYSTEM_STATUS_UPDATE) || System.Convert.ToInt32(reader.Value) == -1)
                                                             {
                                                                 objSettings.strStatusUpdate_ms = reader.Value;
                                                             }
@@ -219,18 +219,18 @@ namespace OPC_DSC
                                                     {
                                                         try
                                                         {
-                                                            if (System.Convert.ToInt32(reader.Value) >= 1 && System.Convert.ToInt32(reader.Value) <= 50)
+                                                            if (System.Convert.ToInt32(reader.Value) >= Config._NUM_MIN__NUM_RETRY_POLLING && System.Convert.ToInt32(reader.Value) <= Config._NUM_MAX__NUM_RETRY_POLLING)
                                                             {
                                                                 objSettings.strNumPOLLmsgNoAck = reader.Value;
                                                             }
                                                             else
                                                             {
-                                                                objSettings.strNumPOLLmsgNoAck = 3.ToString();
+                                                                objSettings.strNumPOLLmsgNoAck = Config._XML_DEFAULT_SETTINGS__NUM_RETRY_POLLING;
                                                             }
                                                         }
                                                         catch (Exception)
                                                         {
-                                                            objSettings.strNumPOLLmsgNoAck = 3.ToString(); //default settings
+                                                            objSettings.strNumPOLLmsgNoAck = Config._XML_DEFAULT_SETTINGS__NUM_RETRY_POLLING; //default settings
                                                         }
 
                                                         index_count++;
@@ -291,18 +291,18 @@ namespace OPC_DSC
                                                     {
                                                         try
                                                         {
-                                                            if ((System.Convert.ToInt32(reader.Value) >= 1 && System.Convert.ToInt32(reader.Value) <= 10))
+                                                            if ((System.Convert.ToInt32(reader.Value) >= Config._NUM_MIN_SUBSYSTEM_CONFIG && System.Convert.ToInt32(reader.Value) <= Config._NUM_MAX_SUBSYSTEM_CONFIG))
                                                             {
                                                                 objOPC_Property.strNumberSUBSYSTEMMaxConfigured = reader.Value;
                                                             }
                                                             else
                                                             {
-                                                                objOPC_Property.strNumberSUBSYSTEMMaxConfigured = 10.ToString();
+                                                                objOPC_Property.strNumberSUBSYSTEMMaxConfigured = Config._NUM_MAX_SUBSYSTEM_CONFIG.ToString();
                                                             }
                                                         }
                                                         catch (Exception)
                                                         {
-                                                            objOPC_Property.strNumberSUBSYSTEMMaxConfigured = 10.ToString();
+                                                            objOPC_Property.strNumberSUBSYSTEMMaxConfigured = Config._NUM_MAX_SUBSYSTEM_CONFIG.ToString();
                                                         }
 
                                                         index_count++;
