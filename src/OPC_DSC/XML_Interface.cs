@@ -242,9 +242,9 @@ namespace OPC_DSC
                                                         {
                                                             switch (reader.Value)
                                                             {
-                                                                case "1": objSettings.DetailLog = enumLOGdetail.Low; break;
-                                                                case "2": objSettings.DetailLog = enumLOGdetail.Medium; break;
-                                                                case "3": objSettings.DetailLog = enumLOGdetail.High; break;
+                                                                case Config._LOG_LOW_VALUE: objSettings.DetailLog = enumLOGdetail.Low; break;
+                                                                case Config._LOG_MEDIUM_VALUE: objSettings.DetailLog = enumLOGdetail.Medium; break;
+                                                                case Config._LOG_HIGH_VALUE: objSettings.DetailLog = enumLOGdetail.High; break;
                                                             }
                                                         }
                                                         catch (Exception)
