@@ -17,8 +17,7 @@ namespace OPC_DSC
         {
             XmlTextWriter textWriter;
 
-            System.Text.UnicodeEncoding uniEncoding = new System.Text.UnicodeEncoding();
-            textWriter = new XmlTextWriter(strPathXMLFile, uniEncoding);
+            textWriter = new XmlTextWriter(strPathXMLFile, new System.Text.UnicodeEncoding());
 
             textWriter.WriteStartDocument();
             textWriter.WriteWhitespace("\n");
@@ -104,9 +103,7 @@ namespace OPC_DSC
             //TMP---- Crea una lista SUBSYSTEM di esempio nel file .xml
             if (listSUBSYSTEM.Count == 0)
             {
-                XML_SUBSYSTEM tmpSUBSYSTEM = new XML_SUBSYSTEM();
-
-                listSUBSYSTEM.Add(tmpSUBSYSTEM);
+                listSUBSYSTEM.Add(new XML_SUBSYSTEM());
             }
             //-----------------------------------------------------
 
@@ -152,18 +149,14 @@ namespace OPC_DSC
 
             //count the number of attributes
             int index_count = 0;
-            string name = "";
 
             try
             {
                 while (reader.Read())
                 {
-                    XmlNodeType nType = reader.NodeType;
-                    if (nType == XmlNodeType.Element)
+                    if (reader.NodeType == XmlNodeType.Element)
                     {
-                        name = reader.Name;
-
-                        switch (name)
+                        switch (reader.Name)
                         {
                             case "SETTINGS":
                                 {
@@ -497,8 +490,7 @@ namespace OPC_DSC
                                         }
                                         if (listSUBSYSTEM.Count < System.Convert.ToInt32(objOPC_Property.strNumberSUBSYSTEMMaxConfigured))
                                         {
-                                            XML_SUBSYSTEM tmpSUBSYSTEM = new XML_SUBSYSTEM(tmpID, SUBSYSTEMdescription, dataInterfaceModule, userCode, serialPort_baudRate, serialPort_parity, serialPort_stopBits, serialPort_dataBits, serialPort_portName);
-                                            listSUBSYSTEM.Add(tmpSUBSYSTEM);
+                                            listSUBSYSTEM.Add(new XML_SUBSYSTEM(tmpID, SUBSYSTEMdescription, dataInterfaceModule, userCode, serialPort_baudRate, serialPort_parity, serialPort_stopBits, serialPort_dataBits, serialPort_portName));
                                         }
 
                                     }
