@@ -376,7 +376,7 @@ namespace OPC_DSC
                                                     {
                                                         try
                                                         {
-                                                            if (reader.Value.ToString().Length <= 6)
+                                                            if (reader.Value.Length <= 6)
                                                             {
                                                                 userCode = reader.Value;
                                                             }
