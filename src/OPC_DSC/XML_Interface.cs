@@ -312,7 +312,7 @@ namespace OPC_DSC
                                     if (reader.AttributeCount > 0)
                                     {
                                         //SUBSYSTEM default parameter setting
-                                        string tmpID = "1";
+                                        string SUBSYSTEMid = "1";
                                         string SUBSYSTEMdescription = "EXAMPLE";
                                         String dataInterfaceModule = "0";
                                         String userCode = "1234";
@@ -333,16 +333,16 @@ namespace OPC_DSC
                                                         {
                                                             if (System.Convert.ToInt32(reader.Value) > 0)
                                                             {
-                                                                tmpID = reader.Value;
+                                                                SUBSYSTEMid = reader.Value;
                                                             }
                                                             else
                                                             {
-                                                                tmpID = (listSUBSYSTEM.Count + 1).ToString();
+                                                                SUBSYSTEMid = (listSUBSYSTEM.Count + 1).ToString();
                                                             }
                                                         }
                                                         catch (Exception)
                                                         {
-                                                            tmpID = (listSUBSYSTEM.Count + 1).ToString();
+                                                            SUBSYSTEMid = (listSUBSYSTEM.Count + 1).ToString();
                                                         }
 
                                                         break;
@@ -490,7 +490,7 @@ namespace OPC_DSC
                                         }
                                         if (listSUBSYSTEM.Count < System.Convert.ToInt32(objOPC_Property.strNumberSUBSYSTEMMaxConfigured))
                                         {
-                                            listSUBSYSTEM.Add(new XML_SUBSYSTEM(tmpID, SUBSYSTEMdescription, dataInterfaceModule, userCode, serialPort_baudRate, serialPort_parity, serialPort_stopBits, serialPort_dataBits, serialPort_portName));
+                                            listSUBSYSTEM.Add(new XML_SUBSYSTEM(SUBSYSTEMid, SUBSYSTEMdescription, dataInterfaceModule, userCode, serialPort_baudRate, serialPort_parity, serialPort_stopBits, serialPort_dataBits, serialPort_portName));
                                         }
 
                                     }
