@@ -148,7 +148,7 @@ namespace OPC_DSC
             }
 
             //count the number of attributes
-            int index_count = 0;
+            int attributesRead = 0;
 
             try
             {
@@ -184,7 +184,7 @@ namespace OPC_DSC
                                                             objSettings.strReconnectionFrequency = Config._XML_DEFAULT_SETTINGS_RECONNECTION_FREQUENCY;
                                                         }
 
-                                                        index_count++;
+                                                        attributesRead++;
                                                         break;
                                                     }
                                                 case "SYSTEM_STATUS_UPDATE":
@@ -205,7 +205,7 @@ namespace OPC_DSC
                                                             objSettings.strStatusUpdate_ms = Config._XML_DEFAULT_SETTINGS_SYSTEM_STATUS_UPDATE;
                                                         }
 
-                                                        index_count++;
+                                                        attributesRead++;
                                                         break;
                                                     }
                                                 case "NUM_RETRY_POLLING":
@@ -226,7 +226,7 @@ namespace OPC_DSC
                                                             objSettings.strNumPOLLmsgNoAck = Config._XML_DEFAULT_SETTINGS__NUM_RETRY_POLLING; //default settings
                                                         }
 
-                                                        index_count++;
+                                                        attributesRead++;
                                                         break;
                                                     }
                                                 case "DETAIL_LOG":
@@ -245,7 +245,7 @@ namespace OPC_DSC
                                                             objSettings.DetailLog = enumLOGdetail.Low;  //default settings
                                                         }
 
-                                                        index_count++;
+                                                        attributesRead++;
                                                         break;
                                                     }
                                             }
@@ -265,19 +265,19 @@ namespace OPC_DSC
                                                 case "Delimiter":
                                                     {
                                                         objOPC_Property.strDelimiter = reader.Value;
-                                                        index_count++;
+                                                        attributesRead++;
                                                         break;
                                                     }
                                                 case "OPC_name":
                                                     {
                                                         objOPC_Property.strOPC_name = reader.Value;
-                                                        index_count++;
+                                                        attributesRead++;
                                                         break;
                                                     }
                                                 case "OPC_description":
                                                     {
                                                         objOPC_Property.strOPC_description = reader.Value;
-                                                        index_count++;
+                                                        attributesRead++;
                                                         break;
                                                     }
                                                 case "Maximum_number_SUBSYSTEM":
@@ -298,7 +298,7 @@ namespace OPC_DSC
                                                             objOPC_Property.strNumberSUBSYSTEMMaxConfigured = Config._NUM_MAX_SUBSYSTEM_CONFIG.ToString();
                                                         }
 
-                                                        index_count++;
+                                                        attributesRead++;
                                                         break;
                                                     }
                                             }
@@ -509,7 +509,7 @@ namespace OPC_DSC
                 return;
             }
 
-            if (index_count < 8)
+            if (attributesRead < 8)
             {
                 changeLocalXML = true;
             }
