@@ -157,7 +157,7 @@ namespace OPC_DSC
       /// </summary>
       internal const string _RESTART_SERVER = "ATTENTION! The new configuration includes the change of parameters needed to create the static number of opc tags. If you load the new configuration, the system will stop the server and recreate the tags, then re-enable the functionality. Are you sure you want to change the configuration?";
       internal const string _CLEAR_LOG = "Are you sure you want to clear all application's Log?";
-      internal const string _PATH_INCORECT = "Incorect absolute Path";
+      internal const string _PATH_INCORRECT = "Incorect absolute Path";
       internal const string _QUESTION = "Question";
       internal const string _REGISTRATION = "Registration: ";
       internal const string _REGISTRATION_DELETE = "Delete registration: ";
@@ -175,7 +175,7 @@ namespace OPC_DSC
       internal const string _MSG_INFO_LOAD_SETTINGS = "Loaded and initialized: SETTINGS, successfully.";
       internal const string _MSG_INFO_INITIALIZATION = "OPC Server Session Initialization";
       internal const string _MSG_INFO_NUMSUBSYSTEM_VS_MAXNUMSUBSYSTEM = "Number SUBSYSTEM Configured = {0}, Max. Number SUBSYSTEM = {1}.";
-      internal const string _MSG_INFO_INITIALIZATION_WTOPSVR = "Initiating OPC comunication.";
+      internal const string _MSG_INFO_INITIALIZATION_WTOPCSVR = "Initiating OPC comunication.";
       internal const string _MSG_INFO_LOG_LOW = "Changed the level of detail of the Log: LOW detail.";
       internal const string _MSG_INFO_LOG_MEDIUM = "Changed the level of detail of the Log: MEDIUM detail.";
       internal const string _MSG_INFO_LOG_HIGH = "Changed the level of detail of the Log: HIGH detail.";
@@ -328,7 +328,7 @@ namespace OPC_DSC
       internal const string _TAG_SUBSYSTEM_FIRE_STATE = "FireState";
       internal const string _TAG_SUBSYSTEM_WIRE_SMOKE_ALARM = "WireSmokeAlarmState";
       internal const string _TAG_SUBSYSTEM_WIRE_SMOKE_TROUBLE = "WireSmokeTroubleState";
-      internal const string _TAG_SUBSYSTEM_COMBUSE = "CombusState";
+      internal const string _TAG_SUBSYSTEM_COMBUS_STATE = "CombusState";
       internal const string _TAG_SUBSYSTEM_GROUND = "Ground";
       internal const string _TAG_SUBSYSTEM_WATERFLOW_ALARM = "WaterflowAlarm";
       internal const string _TAG_SUBSYSTEM_WATERFLOW_TROUBLE = "WaterflowTrouble";
