@@ -238,7 +238,7 @@ namespace OPC_DSC
         private void serialPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             // Simulacion
-            if (OPC_isSotopedUpdate || isSimulationMode)
+            if (OPC_isStoppedUpdate || isSimulationMode)
                 return;
             
             try

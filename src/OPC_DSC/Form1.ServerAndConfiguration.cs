@@ -98,7 +98,7 @@ namespace OPC_DSC
             if (OPC_LicenseState == LicenseState.DEMOversionExpired || OPC_LicenseState == LicenseState.none) return;
 
             // No reconnection is attempted while stopped or in simulation.
-            if (OPC_isSotopedUpdate || isSimulationMode) return;
+            if (OPC_isStoppedUpdate || isSimulationMode) return;
 
             // This skips the tick while the previous one is still running. That can happen when
             // the called work shows a modal dialog, which keeps pumping timer messages.
@@ -122,7 +122,7 @@ namespace OPC_DSC
             {
                 lock_TimerStatusUpdate = true;
 
-                if (!OPC_isSotopedUpdate)
+                if (!OPC_isStoppedUpdate)
                 {            
                   
                     // A status request is sent only to subsystems whose port is open and
@@ -166,7 +166,7 @@ namespace OPC_DSC
                        OPC_Tags_Update(false);
                   }
 
-                  if (!OPC_isSotopedUpdate)
+                  if (!OPC_isStoppedUpdate)
                   {
                       if (!OPC_isIconTrayState)
                       {                
@@ -369,7 +369,7 @@ namespace OPC_DSC
             // Starting only clears the stop flag. The ports and timers keep running either way.
             if (!isStateLicense()) return;
 
-            this.OPC_isSotopedUpdate = false;
+            this.OPC_isStoppedUpdate = false;
 
             this.GUI_Button_Start.Visible = false;
             this.GUI_Button_Pause.Visible = true;
@@ -384,7 +384,7 @@ namespace OPC_DSC
         private void OPC_Stop()
         {
             // Stopping only sets the flag that the timers check. Serial ports stay open.
-            this.OPC_isSotopedUpdate = true;
+            this.OPC_isStoppedUpdate = true;
 
             this.GUI_Button_Start.Visible = true;
             this.GUI_Button_Pause.Visible = false;

@@ -27,7 +27,7 @@ namespace OPC_DSC
         private bool OPC_isIconTrayState = true; // per a gestione finestra su icona Tray
         private DateTime OPC_StartTime = DateTime.Now; 
         bool isSimulationMode = false; // valore vero se l'advise del simulatore è attivo
-        bool OPC_isSotopedUpdate = false; //vero se tutti i tag vanno in aggiornamento update, faccio avviare il timere, resetto il flag
+        bool OPC_isStoppedUpdate = false; //vero se tutti i tag vanno in aggiornamento update, faccio avviare il timere, resetto il flag
         int counterSimulation = 0; //conta i tag precedentemente aggiornati in simulazione in modo da dividere il lavoro in più cicli
 
         String OPC_Delimiter = ".";   // server delimitator path OPC server

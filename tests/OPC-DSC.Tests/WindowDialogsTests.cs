@@ -40,7 +40,7 @@ namespace OPC_DSC.Tests
             f.BeginInvoke((Action)delegate { foreach (string b in buttons) MainWindow.Get<Button>(f, b).PerformClick(); });
         }
 
-        private static bool IsStopped(Form1 form) { return MainWindow.Get<bool>(form, "OPC_isSotopedUpdate"); }
+        private static bool IsStopped(Form1 form) { return MainWindow.Get<bool>(form, "OPC_isStoppedUpdate"); }
         private static void Finish(Form1 form) { if (!form.IsDisposed) MainWindow.Close(form); }
 
         [Theory]

@@ -77,7 +77,7 @@ namespace OPC_DSC.Tests
                 Button start = MainWindow.Get<Button>(form, "GUI_Button_Start"), pause = MainWindow.Get<Button>(form, "GUI_Button_Pause");
                 Action<bool> stopped = s =>
                 {
-                    Assert.Equal(s, MainWindow.Get<bool>(form, "OPC_isSotopedUpdate"));
+                    Assert.Equal(s, MainWindow.Get<bool>(form, "OPC_isStoppedUpdate"));
                     Assert.Equal(new[] { s, !s, s, !s, s, !s }, new[] { start.Visible, pause.Visible,
                         MainWindow.Item(form, "GUI_startToolStripMenuItem").Available, MainWindow.Item(form, "GUI_stopToolStripMenuItem").Available,
                         MainWindow.Item(form, "GUI_startServerToolStripMenuItem").Available, MainWindow.Item(form, "GUI_stopServerToolStripMenuItem").Available });
