@@ -539,7 +539,7 @@ namespace OPC_DSC
                   if (dr == DialogResult.No)
                   {
                       GUI_Timer_Connection.Start();
-                      if (this.OPCInterface.objSettings.intStatusUpdate_ms != -1) GUI_Timer_Status.Start();
+                      if (this.OPCInterface.objSettings.intStatusUpdate_s != -1) GUI_Timer_Status.Start();
                       return true;
                   }
 
@@ -573,7 +573,7 @@ namespace OPC_DSC
               }
 
               /// Settings 
-              this.OPCInterface.objSettings = new OPC_Settings(XMLInterface.objSettings.strReconnectionFrequency, XMLInterface.objSettings.strStatusUpdate_ms, XMLInterface.objSettings.strNumPOLLmsgNoAck);
+              this.OPCInterface.objSettings = new OPC_Settings(XMLInterface.objSettings.strReconnectionFrequency, XMLInterface.objSettings.strStatusUpdate_s, XMLInterface.objSettings.strNumPOLLmsgNoAck);
 
               /// OPC Property 
               this.OPCInterface.objOPC_Property = new OPC_Property(XMLInterface.objOPC_Property.strDelimiter, XMLInterface.objOPC_Property.strOPC_name,
@@ -763,7 +763,7 @@ namespace OPC_DSC
               // --------------------------------
               GUI_Timer_Connection.Interval = this.OPCInterface.objSettings.intReconnectionFrequency * 1000;
               // A value of -1 turns off periodic status requests.
-              if (this.OPCInterface.objSettings.intStatusUpdate_ms == -1)
+              if (this.OPCInterface.objSettings.intStatusUpdate_s == -1)
               {
                   GUI_Timer_Status.Stop();
               }
@@ -771,7 +771,7 @@ namespace OPC_DSC
               {
                   // The value is multiplied by 1000, so it is treated as seconds. For example, 5
                   // gives a 5000 ms interval.
-                  GUI_Timer_Status.Interval = this.OPCInterface.objSettings.intStatusUpdate_ms * 1000;
+                  GUI_Timer_Status.Interval = this.OPCInterface.objSettings.intStatusUpdate_s * 1000;
               }         
 
               // The order matters. Clients are asked to disconnect before their tags are removed,
@@ -793,7 +793,7 @@ namespace OPC_DSC
 
               // The status timer is restarted only when it is not turned off with -1.
               GUI_Timer_Connection.Start();
-              if (this.OPCInterface.objSettings.intStatusUpdate_ms != -1)
+              if (this.OPCInterface.objSettings.intStatusUpdate_s != -1)
               {
                   GUI_Timer_Status.Start();
               }
@@ -801,7 +801,7 @@ namespace OPC_DSC
               if (LOGdetail == enumLOGdetail.High)
               {
                 OPC_LOG(enumImageLOG.Info, "OPC Server", "Starting Timer Connection Management");
-                if (this.OPCInterface.objSettings.intStatusUpdate_ms != -1)
+                if (this.OPCInterface.objSettings.intStatusUpdate_s != -1)
                 {
                     OPC_LOG(enumImageLOG.Info, "OPC Server", "Starting Timer Status Management");
                 }
@@ -825,7 +825,7 @@ namespace OPC_DSC
                   this.OPCInterface.listSUBSYSTEM.AddRange(listOldSUBSYSTEM);
               }
               GUI_Timer_Connection.Start();
-              if (this.OPCInterface.objSettings.intStatusUpdate_ms != -1) GUI_Timer_Status.Start();
+              if (this.OPCInterface.objSettings.intStatusUpdate_s != -1) GUI_Timer_Status.Start();
             }
 
             return result;
@@ -875,7 +875,7 @@ namespace OPC_DSC
                 // Only settings and OPC properties are copied from the running values before
                 // saving. The subsystem entries are saved as they stand in the XML model.
                 XMLInterface.objSettings.strReconnectionFrequency = this.OPCInterface.objSettings.intReconnectionFrequency.ToString();
-                XMLInterface.objSettings.strStatusUpdate_ms = this.OPCInterface.objSettings.intStatusUpdate_ms.ToString();
+                XMLInterface.objSettings.strStatusUpdate_s = this.OPCInterface.objSettings.intStatusUpdate_s.ToString();
                  XMLInterface.objSettings.strNumPOLLmsgNoAck = this.OPCInterface.objSettings.intNumPOLLmsgNoAck.ToString();
                 
 

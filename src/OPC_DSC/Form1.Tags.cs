@@ -113,16 +113,16 @@ namespace OPC_DSC
                 OPCInterface.listTags[indexTag].indexEntity = -1;
                 OPCInterface.listTags[indexTag].intOutput = -1;
                 OPCInterface.listTags[indexTag].intInput = -1;
-                OPCInterface.objSettings.indexTAG_intStatusUpdate_ms = indexTag;
+                OPCInterface.objSettings.indexTAG_intStatusUpdate_s = indexTag;
                 tagFinal = tag + "System_status_update[s]";
-                int valueInt = OPCInterface.objSettings.intStatusUpdate_ms;
+                int valueInt = OPCInterface.objSettings.intStatusUpdate_s;
                 // Writable, for the same reason as the reconnection tag.
                 TagHandle[indexTag] = WtOPCsvr_DLL.CreateTag(tagFinal, valueInt, WtOPCsvr_DLL.OPC_QUALITY_GOOD, true);
                 indexTag = indexTag + 1;
             }
             else
             {
-                int valueInt = OPCInterface.objSettings.intStatusUpdate_ms;
+                int valueInt = OPCInterface.objSettings.intStatusUpdate_s;
                 WtOPCsvr_DLL.UpdateTag(TagHandle[indexTag], valueInt, WtOPCsvr_DLL.OPC_QUALITY_GOOD);
                 indexTag = indexTag + 1;
             }

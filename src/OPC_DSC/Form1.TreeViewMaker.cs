@@ -75,7 +75,7 @@ namespace OPC_DSC
                     j++;
 
                     OPCInterface.listTags[j].treeNode = new TreeNode();
-                    OPCInterface.listTags[j].treeNode.Text = "System_status_update[s] <" + OPCInterface.objSettings.intStatusUpdate_ms.ToString() + ">";
+                    OPCInterface.listTags[j].treeNode.Text = "System_status_update[s] <" + OPCInterface.objSettings.intStatusUpdate_s.ToString() + ">";
                     OPCInterface.listTags[j].treeNode.ImageIndex = (int)enumImageTree.Signal;
                     newNode.Nodes.Add(OPCInterface.listTags[j].treeNode);
                     j++;

@@ -65,9 +65,9 @@ namespace OPC_DSC
                 }
                 // The label says seconds but the field is named in ms. The value is shown as
                 // stored.
-                if (GUI_treeView.Nodes[0].Nodes[1].Text != "System_status_update[s]: <" + OPCInterface.objSettings.intStatusUpdate_ms + ">")
+                if (GUI_treeView.Nodes[0].Nodes[1].Text != "System_status_update[s]: <" + OPCInterface.objSettings.intStatusUpdate_s + ">")
                 {
-                    GUI_treeView.Nodes[0].Nodes[1].Text = "System_status_update[s]: <" + OPCInterface.objSettings.intStatusUpdate_ms + ">";
+                    GUI_treeView.Nodes[0].Nodes[1].Text = "System_status_update[s]: <" + OPCInterface.objSettings.intStatusUpdate_s + ">";
                 }
                 if (GUI_treeView.Nodes[0].Nodes[2].Text != "Maximum_number_SUBSYSTEM: <" + OPCInterface.objOPC_Property.intNumberSUBSYSTEMMaxConfigured + ">")
                 {

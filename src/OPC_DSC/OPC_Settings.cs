@@ -10,16 +10,16 @@ namespace OPC_DSC
     {
         public int intReconnectionFrequency;
         public int indexTAG_intReconnectionFrequency;
-        public int intStatusUpdate_ms;
-        public int indexTAG_intStatusUpdate_ms;
+        public int intStatusUpdate_s;
+        public int indexTAG_intStatusUpdate_s;
         public int intNumPOLLmsgNoAck;
 
-        public OPC_Settings(string _strReconnectionFrequency, string _strStatusUpdate_ms, string _strNumPOLLmsgNoAck)
+        public OPC_Settings(string _strReconnectionFrequency, string _strStatusUpdate_s, string _strNumPOLLmsgNoAck)
         {
             intReconnectionFrequency = Convert.ToInt32(_strReconnectionFrequency);
             indexTAG_intReconnectionFrequency = -1;
-            intStatusUpdate_ms = Convert.ToInt32(_strStatusUpdate_ms);
-            indexTAG_intStatusUpdate_ms = -1;
+            intStatusUpdate_s = Convert.ToInt32(_strStatusUpdate_s);
+            indexTAG_intStatusUpdate_s = -1;
             intNumPOLLmsgNoAck = Convert.ToInt32(_strNumPOLLmsgNoAck);
         }
     }

@@ -49,7 +49,7 @@ namespace OPC_DSC
             textWriter.WriteWhitespace("\n\t");
             textWriter.WriteStartElement("SETTINGS");   //BEGIN     SETTINGS
             textWriter.WriteAttributeString("RECONNECTION_FREQUENCY", objSettings.strReconnectionFrequency);
-            textWriter.WriteAttributeString("SYSTEM_STATUS_UPDATE", objSettings.strStatusUpdate_ms);
+            textWriter.WriteAttributeString("SYSTEM_STATUS_UPDATE", objSettings.strStatusUpdate_s);
             textWriter.WriteAttributeString("NUM_RETRY_POLLING", objSettings.strNumPOLLmsgNoAck);
             textWriter.WriteAttributeString("DETAIL_LOG", objSettings.getLOGDetail());
             textWriter.WriteEndElement();               //END       SETTINGS
@@ -193,16 +193,16 @@ namespace OPC_DSC
                                                         {
                                                             if ((System.Convert.ToInt32(reader.Value) >= Config._NUM_MIN_SUBSYSTEM_SYSTEM_STATUS_UPDATE && System.Convert.ToInt32(reader.Value) <= Config._NUM_MAX_SUBSYSTEM_SYSTEM_STATUS_UPDATE) || System.Convert.ToInt32(reader.Value) == -1)
                                                             {
-                                                                objSettings.strStatusUpdate_ms = reader.Value;
+                                                                objSettings.strStatusUpdate_s = reader.Value;
                                                             }
                                                             else
                                                             {
-                                                                objSettings.strStatusUpdate_ms = Config._XML_DEFAULT_SETTINGS_SYSTEM_STATUS_UPDATE;
+                                                                objSettings.strStatusUpdate_s = Config._XML_DEFAULT_SETTINGS_SYSTEM_STATUS_UPDATE;
                                                             }
                                                         }
                                                         catch (Exception)
                                                         {
-                                                            objSettings.strStatusUpdate_ms = Config._XML_DEFAULT_SETTINGS_SYSTEM_STATUS_UPDATE;
+                                                            objSettings.strStatusUpdate_s = Config._XML_DEFAULT_SETTINGS_SYSTEM_STATUS_UPDATE;
                                                         }
 
                                                         attributesRead++;

@@ -9,14 +9,14 @@ namespace OPC_DSC
     internal class XML_Settings
     {
         public string strReconnectionFrequency;
-        public string strStatusUpdate_ms;
+        public string strStatusUpdate_s;
         public string strNumPOLLmsgNoAck;
         public enumLOGdetail DetailLog;
 
         public XML_Settings()
         {
             strReconnectionFrequency = Config._XML_DEFAULT_SETTINGS_RECONNECTION_FREQUENCY;
-            strStatusUpdate_ms = Config._XML_DEFAULT_SETTINGS_SYSTEM_STATUS_UPDATE;
+            strStatusUpdate_s = Config._XML_DEFAULT_SETTINGS_SYSTEM_STATUS_UPDATE;
             strNumPOLLmsgNoAck = Config._XML_DEFAULT_SETTINGS__NUM_RETRY_POLLING;
             DetailLog = (enumLOGdetail)Convert.ToInt32(Config._XML_DEFAULT_SETTINGS_DETAIL_LOG);
         }

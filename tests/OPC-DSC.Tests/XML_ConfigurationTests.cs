@@ -52,7 +52,7 @@ namespace OPC_DSC.Tests
             Assert.Equal("1", ((XmlElement)doc.SelectSingleNode("/Configurator/OPC_PROTOCOL")).GetAttribute("Maximum_number_SUBSYSTEM"));
 
             Assert.Equal("3", xml.objSettings.strReconnectionFrequency);
-            Assert.Equal("60", xml.objSettings.strStatusUpdate_ms);
+            Assert.Equal("60", xml.objSettings.strStatusUpdate_s);
             Assert.Equal(enumLOGdetail.Low, xml.objSettings.DetailLog);
             Assert.Equal("BRADATO.OPC-DSC", xml.objOPC_Property.strOPC_name);
             XML_SUBSYSTEM subsystem = Assert.Single(xml.listSUBSYSTEM);
@@ -71,7 +71,7 @@ namespace OPC_DSC.Tests
             XML_Interface xml = LoadFrom(path);
 
             Assert.Equal("3", xml.objSettings.strReconnectionFrequency);
-            Assert.Equal("60", xml.objSettings.strStatusUpdate_ms);
+            Assert.Equal("60", xml.objSettings.strStatusUpdate_s);
             Assert.Equal("3", xml.objSettings.strNumPOLLmsgNoAck);
             Assert.Equal(enumLOGdetail.High, xml.objSettings.DetailLog);
             Assert.Equal("10", xml.objOPC_Property.strNumberSUBSYSTEMMaxConfigured);
