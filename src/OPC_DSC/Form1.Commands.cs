@@ -84,7 +84,7 @@ namespace OPC_DSC
         /// </summary>
         private void DSC_sendCommand(int indexSUBSYSTEM, string strCommand, string strData, string strText)
         {
-            string strFrame = DSC_CommandMaker(getHexAsciiFromCharASCII6(strCommand + strData).Trim());
+            string strFrame = DSC_CommandMaker(getHexAsciiFromCharASCII(strCommand + strData).Trim());
             OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].tempCommandSended = strFrame;
 
             if (serialPort_Send(strFrame, indexSUBSYSTEM) != Config._OK) { OPC_LOG(enumImageLOG.Error, "DSC", string.Format("Error: SUBSYSTEM({0}) {1} not sent", (indexSUBSYSTEM + 1), strText)); }

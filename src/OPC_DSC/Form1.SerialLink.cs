@@ -553,7 +553,7 @@ namespace OPC_DSC
         /// Each character becomes its code in uppercase hex followed by a space, with no zero
         /// padding. "01" gives "30 31 ", while a character below 0x10 gives a single digit.
         /// </summary>
-        private string getHexAsciiFromCharASCII6(string CharASCIIs)
+        private string getHexAsciiFromCharASCII(string CharASCIIs)
         {
             string HexResult = string.Empty;
             for (int i = 0; i < CharASCIIs.Length; i++)
