@@ -39,7 +39,7 @@ namespace OPC_DSC
             if (dr == DialogResult.Yes)
             {
                 
-                OPC_Update_XMLdate_to_OPCdate(true);
+                OPC_Update_XMLdata_to_OPCdata(true);
                 OPC_Tags_Update(false);
                 OPC_TreeView_Update();
                 
@@ -470,11 +470,11 @@ namespace OPC_DSC
             this.OPC_LOG(enumImageLOG.Info, "OPC Server", "Starting Update System Status");
         }
 
-        public void OPC_Update_XMLdate_to_OPCdateWithOutControl()
+        public void OPC_Update_XMLdata_to_OPCdataWithOutControl()
         {
             try
             {
-                this.OPC_Update_XMLdate_to_OPCdate(false);
+                this.OPC_Update_XMLdata_to_OPCdata(false);
             }
             catch (Exception e)
             {
@@ -482,11 +482,11 @@ namespace OPC_DSC
             }
         }
 
-        public void OPC_Update_XMLdate_to_OPCdateWithControl()
+        public void OPC_Update_XMLdata_to_OPCdataWithControl()
         {
             try
             {
-                this.OPC_Update_XMLdate_to_OPCdate(true);
+                this.OPC_Update_XMLdata_to_OPCdata(true);
             }
             catch (Exception e)
             {
@@ -494,7 +494,7 @@ namespace OPC_DSC
             }
         }
 
-        private bool OPC_Update_XMLdate_to_OPCdate(bool withControl)
+        private bool OPC_Update_XMLdata_to_OPCdata(bool withControl)
         {
             bool result = true;
             bool forceDisconnectionAllClient = false;
@@ -856,7 +856,7 @@ namespace OPC_DSC
                 XMLInterface.strPathXMLFile = filename;
                 // With control true, the user is asked before a change to the max subsystem count
                 // rebuilds the tags.
-                this.OPC_Update_XMLdate_to_OPCdate(true);
+                this.OPC_Update_XMLdata_to_OPCdata(true);
             }
         }
 

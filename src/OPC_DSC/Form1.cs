@@ -124,7 +124,7 @@ namespace OPC_DSC
                 {
                     OPC_LOG(enumImageLOG.Info, "WTOPCSvr", "Service started.");
 
-                    OPC_Update_XMLdate_to_OPCdate(true);    // aggiorna la cartella dei tag
+                    OPC_Update_XMLdata_to_OPCdata(true);    // aggiorna la cartella dei tag
                     OPC_LOG(enumImageLOG.Info, "OPC Server", "Loading XML Configuration: <" + XMLInterface.strPathXMLFile + ">");
                 }
                 else

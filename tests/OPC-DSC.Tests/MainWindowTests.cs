@@ -171,7 +171,7 @@ namespace OPC_DSC.Tests
             try
             {
                 // The reload of the Status update button, which keeps the tags.
-                MainWindow.Invoke(form, "OPC_Update_XMLdate_to_OPCdate", false);
+                MainWindow.Invoke(form, "OPC_Update_XMLdata_to_OPCdata", false);
                 OPC_Zone zone = MainWindow.Get<OPC_Interface>(form, "OPCInterface").listSUBSYSTEM[0].listZone[4];
                 zone.Open = ZoneOpenState.Active;
 

@@ -7,7 +7,7 @@ namespace OPC_DSC.Tests
 {
     /// <summary>
     /// Configure.xml read through XML_Interface and turned into the typed settings, as
-    /// Form1.OPC_Update_XMLdate_to_OPCdate joins them.
+    /// Form1.OPC_Update_XMLdata_to_OPCdata joins them.
     /// </summary>
     public class XML_ConfigurationTests : IDisposable
     {
