@@ -128,7 +128,7 @@ namespace OPC_DSC
                 if ((LOGdetail == enumLOGdetail.Medium) 
                     || (LOGdetail == enumLOGdetail.High))
                 {
-                    // Read before the folder is created, so the "Creation Directory" line at 141
+                    // Read before the folder is created, so the "Creation Directory" line below
                     // is written only on the call that created it.
                     Boolean logDirectoryExists = Directory.Exists("C://OPC-DSC//LOG");
                     try
@@ -151,8 +151,8 @@ namespace OPC_DSC
                             if (Convert.ToInt32(fInfo.Length) > Config._MAX_BYTE_LOG_FILE) //se il file tenta di occupare più di una certa soglia
                             { //1024*2000=~2MB,, quindi se il file supera i 2MB svuoto il file di log
                                 // FileMode.Create truncates the file to 0 bytes. The clear notice
-                                // becomes its first line, and the message is appended after it at
-                                // 138.
+                                // becomes its first line, and the message is appended after it
+                                // below.
                                 FileStream fileStream = new FileStream(LOGfileNAME, FileMode.Create); //apro il file in modalità create cosi da troncarlo a 0
                                 LOGfileStreamer = new StreamWriter(fileStream);
                                 LOGfileStreamer.WriteLine(dateString + " " + timeString + " : " +
