@@ -21,7 +21,7 @@ namespace OPC_DSC
             DSCMessage ret = DSCMessage.Error;
             // Set to true by every handled case. While it stays false, the "not recognized" log
             // near the end is written; it has no other effect.
-            bool bMsg_DSC_Error = false;
+            bool bMsg_DSC_Recognized = false;
 
             string strSubString;
             int intZone;
@@ -66,7 +66,7 @@ namespace OPC_DSC
                                     case 0x30:
                                         // *********************************************
                                         // Command Ack
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.CommandAck;
                                         // The code being acknowledged is taken from the message by
                                         // getMessageCode and is only used in the log text.
@@ -106,7 +106,7 @@ namespace OPC_DSC
                                     case 0x31:
                                         // *********************************************
                                         // Command Error
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         // A command error only logs; it does not change the
                                         // connection state or any tag.
                                         ret = DSCMessage.CommandError;
@@ -117,7 +117,7 @@ namespace OPC_DSC
                                     case 0x32:
                                         // *********************************************
                                         // System Error
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.SystemError;
                                         // Stays empty for error codes not listed below, and the
                                         // log then shows empty brackets.
@@ -173,7 +173,7 @@ namespace OPC_DSC
                                     case 0x30:
                                         // *********************************************
                                         // Current Time and Date Broadcast: HHMMMDDYY
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         // Time, temperature, label and baud messages are
                                         // classified and logged only. Their payload is not parsed
                                         // and no tag is updated.
@@ -191,7 +191,7 @@ namespace OPC_DSC
                                     case 0x30:
                                         // *********************************************
                                         // Ring Detected
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.RingDetected;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Ring Detected", (indexSUBSYSTEM + 1))); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Ring Detected [{1}]", (indexSUBSYSTEM + 1), ByteArrayToHexString(message))); }
@@ -200,7 +200,7 @@ namespace OPC_DSC
                                     case 0x31:
                                         // *********************************************
                                         // Indoor Temperature Broadcast
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.IndoorTemperatureBroadcast;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Indoor Temperature Broadcast", (indexSUBSYSTEM + 1))); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Indoor Temperature Broadcast [{1}]", (indexSUBSYSTEM + 1), ByteArrayToHexString(message))); }
@@ -209,7 +209,7 @@ namespace OPC_DSC
                                     case 0x32:
                                         // *********************************************
                                         // Outdoor Temperature Broadcast
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.OutdoorTemperatureBroadcast;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Outdoor Temperature Broadcast", (indexSUBSYSTEM + 1))); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Outdoor Temperature Broadcast [{1}]", (indexSUBSYSTEM + 1), ByteArrayToHexString(message))); }
@@ -218,7 +218,7 @@ namespace OPC_DSC
                                     case 0x33:
                                         // *********************************************
                                         // Thermostat Set Points
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.ThermostatSetPoints;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Temperature Set Point", (indexSUBSYSTEM + 1))); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Temperature Set Point [{1}]", (indexSUBSYSTEM + 1), ByteArrayToHexString(message))); }
@@ -233,7 +233,7 @@ namespace OPC_DSC
                                     case 0x30:
                                         // *********************************************
                                         // Broadcast Labels
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.BroadcastLabel;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Broadcast Labels", (indexSUBSYSTEM + 1))); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Broadcast Labels [{1}]", (indexSUBSYSTEM + 1), ByteArrayToHexString(message))); }
@@ -248,7 +248,7 @@ namespace OPC_DSC
                                     case 0x30:
                                         // *********************************************
                                         // Baud Rate Set
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.BaudRateSet;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Baud Rate Set", (indexSUBSYSTEM + 1))); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Baud Rate Set [{1}]", (indexSUBSYSTEM + 1), ByteArrayToHexString(message))); }
@@ -274,7 +274,7 @@ namespace OPC_DSC
                                     case 0x31:
                                         // *********************************************
                                         // Zone Alarm
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         // ret is set before parsing, so if the zone number fails
                                         // to parse, the catch still returns ZoneAlarm.
                                         ret = DSCMessage.ZoneAlarm;
@@ -336,7 +336,7 @@ namespace OPC_DSC
                                     case 0x32:
                                         // *********************************************
                                         // Zone Alarm Restore
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.ZoneAlarmRestore;
 
                                         intZone = 0;
@@ -377,7 +377,7 @@ namespace OPC_DSC
                                     case 0x33:
                                         // *********************************************
                                         // Zone Tamper
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.ZoneTamper;
 
                                         intZone = 0;
@@ -417,7 +417,7 @@ namespace OPC_DSC
                                     case 0x34:
                                         // *********************************************
                                         // Zone Tamper Restore
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.ZoneTamperRestore;
 
                                         intZone = 0;
@@ -457,7 +457,7 @@ namespace OPC_DSC
                                     case 0x35:
                                         // *********************************************
                                         // Zone Fault
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.ZoneFault;
 
                                         // From here on, zone messages always read the zone from
@@ -481,7 +481,7 @@ namespace OPC_DSC
                                     case 0x36:
                                         // *********************************************
                                         // Zone Fault Restore
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.ZoneFaultRestore;
 
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
@@ -501,7 +501,7 @@ namespace OPC_DSC
                                     case 0x37:
                                         // *********************************************
                                         // Zone Bypass
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         // This case leaves ret at its previous value (Error),
                                         // although the message is handled and the tag is updated.
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
@@ -521,7 +521,7 @@ namespace OPC_DSC
                                     case 0x38:
                                         // *********************************************
                                         // Zone UnBypass
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         // ret also stays Error here.
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
                                         string strbytes11111 = HexStringToAscii(strSubString);
@@ -540,7 +540,7 @@ namespace OPC_DSC
                                     case 0x39:
                                         // *********************************************
                                         // Zone Open
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.ZoneOpen;
 
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
@@ -566,7 +566,7 @@ namespace OPC_DSC
                                     case 0x30:
                                         // *********************************************
                                         // Zone Restored
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.ZoneRestored;
 
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
@@ -594,7 +594,7 @@ namespace OPC_DSC
                                     case 0x30:
                                         // *********************************************
                                         // Duress Alarm
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         // Duress and the key alarms below are subsystem-wide. They
                                         // carry no zone or partition, so no payload bytes are
                                         // read.
@@ -608,7 +608,7 @@ namespace OPC_DSC
                                     case 0x31:
                                         // *********************************************
                                         // Fire Key Alarm
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         // Fire key, auxiliary and panic cases update the tag but
                                         // leave ret at Error.
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Fire Key Alarm (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].FireKey, SUBSYSTEMFireKey.Alarm)); }
@@ -620,7 +620,7 @@ namespace OPC_DSC
                                     case 0x32:
                                         // *********************************************
                                         // Fire Key Alarm Restoral
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Fire Key Alarm Restoral (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].FireKey, SUBSYSTEMFireKey.Normal)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Fire Key Alarm Restoral (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].FireKey, SUBSYSTEMFireKey.Normal, ByteArrayToHexString(message))); }
                                         OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].FireKey = SUBSYSTEMFireKey.Normal;
@@ -630,7 +630,7 @@ namespace OPC_DSC
                                     case 0x33:
                                         // *********************************************
                                         // Auxiliary Alarm
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Fire Auxiliary Alarm (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].AuxiliaryKey, SUBSYSTEMAuxiliaryKey.Alarm)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Fire Auxiliary Alarm  (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].AuxiliaryKey, SUBSYSTEMAuxiliaryKey.Alarm, ByteArrayToHexString(message))); }
                                         OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].AuxiliaryKey = SUBSYSTEMAuxiliaryKey.Alarm;
@@ -640,7 +640,7 @@ namespace OPC_DSC
                                     case 0x34:
                                         // *********************************************
                                         // Auxiliary Alarm Restoral
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Fire Key Alarm Restoral (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].AuxiliaryKey, SUBSYSTEMAuxiliaryKey.Normal)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Fire Key Alarm Restoral (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].AuxiliaryKey, SUBSYSTEMAuxiliaryKey.Normal, ByteArrayToHexString(message))); }
                                         OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].AuxiliaryKey = SUBSYSTEMAuxiliaryKey.Normal;
@@ -650,7 +650,7 @@ namespace OPC_DSC
                                     case 0x35:
                                         // *********************************************
                                         // Panic Alarm
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Fire Panic Alarm (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].PanicKey, SUBSYSTEMPanicKey.Alarm)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Fire Panic Alarm  (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].PanicKey, SUBSYSTEMPanicKey.Alarm, ByteArrayToHexString(message))); }
                                         OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].PanicKey = SUBSYSTEMPanicKey.Alarm;
@@ -660,7 +660,7 @@ namespace OPC_DSC
                                     case 0x36:
                                         // *********************************************
                                         // Panic Key Alarm Restoral
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Panic Key Alarm Restoral (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].PanicKey, SUBSYSTEMPanicKey.Normal)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Panic Key Alarm Restoral (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].PanicKey, SUBSYSTEMPanicKey.Normal, ByteArrayToHexString(message))); }
                                         OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].PanicKey = SUBSYSTEMPanicKey.Normal;
@@ -670,7 +670,7 @@ namespace OPC_DSC
                                     case 0x37:
                                         // *********************************************
                                         // Zone Door Forced
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         // Door forced and door open too long messages carry a zone
                                         // in bytes 3..5, like the 60x zone events.
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
@@ -690,7 +690,7 @@ namespace OPC_DSC
                                     case 0x38:
                                         // *********************************************
                                         // Zone Door Forced Restore
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
                                         string strbytes11111111 = HexStringToAscii(strSubString);
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[4].ToString()));
@@ -708,7 +708,7 @@ namespace OPC_DSC
                                     case 0x39:
                                         // *********************************************
                                         // Zone Door Open Too Long Alarm
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
                                         string strbytes111111111 = HexStringToAscii(strSubString);
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[4].ToString()));
@@ -732,7 +732,7 @@ namespace OPC_DSC
                                     case 0x30:
                                         // *********************************************
                                         // Zone Door Open Too Long Restoral
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
                                         string strbytes1111111111 = HexStringToAscii(strSubString);
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[4].ToString()));
@@ -755,7 +755,7 @@ namespace OPC_DSC
                                         {
                                             // *********************************************
                                             // 2-Wire Smoke Alarm
-                                            bMsg_DSC_Error = true;
+                                            bMsg_DSC_Recognized = true;
                                             if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) 2-Wire Smoke Alarm (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].WireSmokeAlarmState, SUBSYSTEM2WireSmokeAlarmState.Alarm)); }
                                             else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) 2-Wire Smoke Alarm (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].WireSmokeAlarmState, SUBSYSTEM2WireSmokeAlarmState.Alarm, ByteArrayToHexString(message))); }
                                             OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].WireSmokeAlarmState = SUBSYSTEM2WireSmokeAlarmState.Alarm;
@@ -765,7 +765,7 @@ namespace OPC_DSC
                                         {
                                             // *********************************************
                                             // Auxiliary Input Alarm
-                                            bMsg_DSC_Error = true;
+                                            bMsg_DSC_Recognized = true;
                                             ret = DSCMessage.AuxInputAlarm;
                                             if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Auxiliary Input Alarm (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].AuxiliaryInputAlarm, SUBSYSTEMAuxiliaryInputAlarm.Alarm)); }
                                             else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Auxiliary Input Alarm (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].AuxiliaryInputAlarm, SUBSYSTEMAuxiliaryInputAlarm.Alarm, ByteArrayToHexString(message))); }
@@ -780,7 +780,7 @@ namespace OPC_DSC
                                         {
                                             // *********************************************
                                             // 2-Wire Smoke Alarm Restore
-                                            bMsg_DSC_Error = true;
+                                            bMsg_DSC_Recognized = true;
                                             if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) 2-Wire Smoke Alarm Restore (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].WireSmokeAlarmState, SUBSYSTEM2WireSmokeAlarmState.Normal)); }
                                             else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) 2-Wire Smoke Alarm Restore (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].WireSmokeAlarmState, SUBSYSTEM2WireSmokeAlarmState.Normal, ByteArrayToHexString(message))); }
                                             OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].WireSmokeAlarmState = SUBSYSTEM2WireSmokeAlarmState.Normal;
@@ -790,7 +790,7 @@ namespace OPC_DSC
                                         {
                                             // *********************************************
                                             // Auxiliary Input Alarm Restored
-                                            bMsg_DSC_Error = true;
+                                            bMsg_DSC_Recognized = true;
                                             ret = DSCMessage.AuxInputAlarmRestored;
                                             if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Auxiliary Input Alarm Restored (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].AuxiliaryInputAlarm, SUBSYSTEMAuxiliaryInputAlarm.Normal)); }
                                             else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Auxiliary Input Alarm Restored (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].AuxiliaryInputAlarm, SUBSYSTEMAuxiliaryInputAlarm.Normal, ByteArrayToHexString(message))); }
@@ -802,7 +802,7 @@ namespace OPC_DSC
                                     case 0x33:
                                         // *********************************************
                                         // Waterflow Alarm
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         // Waterflow and 2-wire smoke events in this group are
                                         // subsystem-wide and leave ret at Error.
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Waterflow Alarm (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].WaterflowAlarm, SUBSYSTEMWaterflowAlarm.Alarm)); }
@@ -814,7 +814,7 @@ namespace OPC_DSC
                                     case 0x34:
                                         // *********************************************
                                         // Waterflow Alarm Restore
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Waterflow Alarm Restore (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].WaterflowAlarm, SUBSYSTEMWaterflowAlarm.Normal)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Waterflow Alarm Restore (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].WaterflowAlarm, SUBSYSTEMWaterflowAlarm.Normal, ByteArrayToHexString(message))); }
                                         OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].WaterflowAlarm = SUBSYSTEMWaterflowAlarm.Normal;
@@ -824,7 +824,7 @@ namespace OPC_DSC
                                     case 0x35:
                                         // *********************************************
                                         // 2-Wire Smoke Trouble
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) 2-Wire Smoke Trouble (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].WireSmokeTroubleState, SUBSYSTEM2WireSmokeTroubleState.Trouble)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) 2-Wire Smoke Trouble (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].WireSmokeTroubleState, SUBSYSTEM2WireSmokeTroubleState.Trouble, ByteArrayToHexString(message))); }
                                         OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].WireSmokeTroubleState = SUBSYSTEM2WireSmokeTroubleState.Trouble;
@@ -834,7 +834,7 @@ namespace OPC_DSC
                                     case 0x36:
                                         // *********************************************
                                         // 2-Wire Smoke Trouble Restore
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) 2-Wire Smoke Trouble Restore (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].WireSmokeTroubleState, SUBSYSTEM2WireSmokeTroubleState.Normal)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) 2-Wire Smoke Trouble Restore (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].WireSmokeTroubleState, SUBSYSTEM2WireSmokeTroubleState.Normal, ByteArrayToHexString(message))); }
                                         OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].WireSmokeTroubleState = SUBSYSTEM2WireSmokeTroubleState.Normal;
@@ -844,7 +844,7 @@ namespace OPC_DSC
                                     case 0x37:
                                         // *********************************************
                                         // Waterflow Trouble
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Waterflow Trouble (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].WaterflowTrouble, SUBSYSTEMWaterflowTrouble.Trouble)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Waterflow Trouble (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].WaterflowTrouble, SUBSYSTEMWaterflowTrouble.Trouble, ByteArrayToHexString(message))); }
                                         OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].WaterflowTrouble = SUBSYSTEMWaterflowTrouble.Trouble;
@@ -854,7 +854,7 @@ namespace OPC_DSC
                                     case 0x38:
                                         // *********************************************
                                         // Waterflow Trouble Restore
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Waterflow Trouble Restore (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].WaterflowTrouble, SUBSYSTEMWaterflowTrouble.Normal)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Waterflow Trouble Restore (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].WaterflowTrouble, SUBSYSTEMWaterflowTrouble.Normal, ByteArrayToHexString(message))); }
                                         OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].WaterflowTrouble = SUBSYSTEMWaterflowTrouble.Normal;
@@ -875,7 +875,7 @@ namespace OPC_DSC
                                     case 0x30:
                                         // *********************************************
                                         // Partition Ready
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.PartitionReady;
                                         // The partition is a single ASCII digit at message[3],
                                         // e.g. '1' gives partition 1 and listPartition[0]. '0' or
@@ -892,7 +892,7 @@ namespace OPC_DSC
                                     case 0x31:
                                         // *********************************************
                                         // Partition Not Ready
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.PartitionNotReady;
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
                                         intPartition = Convert.ToInt32(HexStringToAscii(strSubString));
@@ -906,7 +906,7 @@ namespace OPC_DSC
                                     case 0x32:
                                         // *********************************************
                                         // Partition Armed
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.PartitionArmed;
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
                                         intPartition = Convert.ToInt32(HexStringToAscii(strSubString));
@@ -920,7 +920,7 @@ namespace OPC_DSC
                                     case 0x33:
                                         // *********************************************
                                         // Partition in Ready To Force Arm
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         // "Ready to force arm" is published as plain Ready, so
                                         // clients cannot tell it apart from 650.
                                         ret = DSCMessage.PartitionInReadyToForceArm;
@@ -936,7 +936,7 @@ namespace OPC_DSC
                                     case 0x34:
                                         // *********************************************
                                         // Partition in Alarm
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.PartitionInAlarm;
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
                                         intPartition = Convert.ToInt32(HexStringToAscii(strSubString));
@@ -950,7 +950,7 @@ namespace OPC_DSC
                                     case 0x35:
                                         // *********************************************
                                         // Partition in Disarmed
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.PartitionDisarmed;
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
                                         intPartition = Convert.ToInt32(HexStringToAscii(strSubString));
@@ -964,7 +964,7 @@ namespace OPC_DSC
                                     case 0x36:
                                         // Exit and entry delay messages only log the partition. No
                                         // partition state or tag changes.
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.ExitDelayInProgress;
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
                                         intPartition = Convert.ToInt32(HexStringToAscii(strSubString));
@@ -973,7 +973,7 @@ namespace OPC_DSC
                                         break;
                                     // "657" Entry Delay in Progress
                                     case 0x37:
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.EntryDelayInProgress;
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
                                         intPartition = Convert.ToInt32(HexStringToAscii(strSubString));
@@ -999,7 +999,7 @@ namespace OPC_DSC
                                 {
                                     // "700" UserClosing
                                     case 0x30:
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         // User and special closings set the same Armed state as
                                         // 652. The two codes differ only in ret.
                                         ret = DSCMessage.UserClosing;
@@ -1012,7 +1012,7 @@ namespace OPC_DSC
                                         break;
                                     // "701" Special Closing
                                     case 0x31:
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.SpecialClosing;
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
                                         intPartition = Convert.ToInt32(HexStringToAscii(strSubString));
@@ -1029,7 +1029,7 @@ namespace OPC_DSC
                                 {
                                     // "750" User Opening
                                     case 0x30:
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         // User and special openings set Disarmed, the same as 655.
                                         ret = DSCMessage.UserOpening;
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
@@ -1041,7 +1041,7 @@ namespace OPC_DSC
                                         break;
                                     // "751" Special Opening
                                     case 0x31:
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.SpecialOpening;
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
                                         intPartition = Convert.ToInt32(HexStringToAscii(strSubString));
@@ -1071,7 +1071,7 @@ namespace OPC_DSC
                                     case 0x30:
                                         // *********************************************
                                         // PannelBattery Trouble
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         // Panel battery, AC, aux, bell and Combus states are
                                         // subsystem-wide, so no payload is parsed for them.
                                         ret = DSCMessage.PanelBatteryTrouble;
@@ -1082,7 +1082,7 @@ namespace OPC_DSC
                                         break;
                                     // "801"
                                     case 0x31:
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.PanelBatteryTroubleRestore;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Panel Battery Trouble Restore (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].PannelBatteryState, SUBSYSTEMPanelBattery.Normal)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Panel Battery Trouble Restore (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].PannelBatteryState, SUBSYSTEMPanelBattery.Normal, ByteArrayToHexString(message))); }
@@ -1091,7 +1091,7 @@ namespace OPC_DSC
                                         break;
                                     // "802"
                                     case 0x32:
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.PanelACTrouble;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Panel AC Trouble (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].PannelACState, SUBSYSTEMPanelAC.Trouble)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Panel AC Trouble (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].PannelACState, SUBSYSTEMPanelAC.Trouble, ByteArrayToHexString(message))); }
@@ -1100,7 +1100,7 @@ namespace OPC_DSC
                                         break;
                                     // "803"
                                     case 0x33:
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.PanelACRestore;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Panel AC Trouble Restore (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].PannelACState, SUBSYSTEMPanelAC.Normal)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Panel AC Trouble Restore (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].PannelACState, SUBSYSTEMPanelAC.Normal, ByteArrayToHexString(message))); }
@@ -1109,7 +1109,7 @@ namespace OPC_DSC
                                         break;
                                     // "804"
                                     case 0x34:
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Panel Aux Trouble (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].PanelAux, SUBSYSTEMPanelAux.Trouble)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Panel Aux Trouble (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].PanelAux, SUBSYSTEMPanelAux.Trouble, ByteArrayToHexString(message))); }
                                         OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].PanelAux = SUBSYSTEMPanelAux.Trouble;
@@ -1117,7 +1117,7 @@ namespace OPC_DSC
                                         break;
                                     // "805"
                                     case 0x35:
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Panel Aux Trouble Restoral (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].PanelAux, SUBSYSTEMPanelAux.Normal)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Panel Aux Trouble Restoral (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].PanelAux, SUBSYSTEMPanelAux.Normal, ByteArrayToHexString(message))); }
                                         OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].PanelAux = SUBSYSTEMPanelAux.Normal;
@@ -1125,7 +1125,7 @@ namespace OPC_DSC
                                         break;
                                     // "806"
                                     case 0x36:
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.SystemBellTrouble;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) System Bell Trouble (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].SystemBellState, SUBSYSTEMSystemBell.Trouble)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) System Bell Trouble (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].SystemBellState, SUBSYSTEMSystemBell.Trouble, ByteArrayToHexString(message))); }
@@ -1134,7 +1134,7 @@ namespace OPC_DSC
                                         break;
                                     // "807"
                                     case 0x37:
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.SystemBellTroubleRestoral;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) System Bell Trouble Restore (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].SystemBellState, SUBSYSTEMSystemBell.Normal)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) System Bell Trouble Restore (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].SystemBellState, SUBSYSTEMSystemBell.Normal, ByteArrayToHexString(message))); }
@@ -1143,7 +1143,7 @@ namespace OPC_DSC
                                         break;
                                     // "808"
                                     case 0x38:
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Combus Trouble (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].CombusState, SUBSYSTEMCombusState.Trouble)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Combus Trouble (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].CombusState, SUBSYSTEMCombusState.Trouble, ByteArrayToHexString(message))); }
                                         OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].CombusState = SUBSYSTEMCombusState.Trouble;
@@ -1151,7 +1151,7 @@ namespace OPC_DSC
                                         break;
                                     // "809"
                                     case 0x39:
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Combus Trouble Restoral (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].CombusState, SUBSYSTEMCombusState.Normal)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Combus Trouble Restoral (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].CombusState, SUBSYSTEMCombusState.Normal, ByteArrayToHexString(message))); }
                                         OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].CombusState = SUBSYSTEMCombusState.Normal;
@@ -1165,7 +1165,7 @@ namespace OPC_DSC
                                 {
                                     // "810"
                                     case 0x30:
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.TLMLine1Trouble;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) TLM Line 1 Trouble (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].TLMLine1State, SUBSYSTEMTLMLine.Trouble)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) TLM Line 1 Trouble (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].TLMLine1State, SUBSYSTEMTLMLine.Trouble, ByteArrayToHexString(message))); }
@@ -1174,7 +1174,7 @@ namespace OPC_DSC
                                         break;
                                     // "811"
                                     case 0x31:
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.TLMLine1TroubleRestored;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) TLM Line 1 Trouble Restore (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].TLMLine1State, SUBSYSTEMTLMLine.Normal)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) TLM Line 1 Trouble Restore (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].TLMLine1State, SUBSYSTEMTLMLine.Normal, ByteArrayToHexString(message))); }
@@ -1183,7 +1183,7 @@ namespace OPC_DSC
                                         break;
                                     // "812"
                                     case 0x32:
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.TLMLine2Trouble;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) TLM Line 2 Trouble (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].TLMLine2State, SUBSYSTEMTLMLine.Trouble)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) TLM Line 2 Trouble (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].TLMLine2State, SUBSYSTEMTLMLine.Trouble, ByteArrayToHexString(message))); }
@@ -1192,7 +1192,7 @@ namespace OPC_DSC
                                         break;
                                     // "813"
                                     case 0x33:
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.TLMLine2TroubleRestored;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) TLM Line 2 Trouble Restore (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].TLMLine2State, SUBSYSTEMTLMLine.Normal)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) TLM Line 2 Trouble Restore (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].TLMLine2State, SUBSYSTEMTLMLine.Normal, ByteArrayToHexString(message))); }
@@ -1203,7 +1203,7 @@ namespace OPC_DSC
                                     case 0x37:
                                         // Ground fault and general trouble update tags but leave
                                         // ret at Error.
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Ground Fault (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].Ground, SUBSYSTEMGround.Fault)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Ground Fault (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].Ground, SUBSYSTEMGround.Fault, ByteArrayToHexString(message))); }
                                         OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].Ground = SUBSYSTEMGround.Fault;
@@ -1211,7 +1211,7 @@ namespace OPC_DSC
                                         break;
                                     // "818"
                                     case 0x38:
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Ground Fault Restoral (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].Ground, SUBSYSTEMGround.Normal)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Ground Fault Restoral (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].Ground, SUBSYSTEMGround.Normal, ByteArrayToHexString(message))); }
                                         OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].Ground = SUBSYSTEMGround.Normal;
@@ -1219,7 +1219,7 @@ namespace OPC_DSC
                                         break;
                                     // "819"
                                     case 0x39:
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) General System Trouble (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].GeneralSystemTrouble, SUBSYSTEMGeneralSystemTrouble.Trouble)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) General System Troublel (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].GeneralSystemTrouble, SUBSYSTEMGeneralSystemTrouble.Trouble, ByteArrayToHexString(message))); }
                                         OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].GeneralSystemTrouble = SUBSYSTEMGeneralSystemTrouble.Trouble;
@@ -1233,7 +1233,7 @@ namespace OPC_DSC
                                 {
                                     // "820"
                                     case 0x30:
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) General System Trouble Restoral (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].GeneralSystemTrouble, SUBSYSTEMGeneralSystemTrouble.Normal)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) General System Troublel Restoral (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].GeneralSystemTrouble, SUBSYSTEMGeneralSystemTrouble.Normal, ByteArrayToHexString(message))); }
                                         OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].GeneralSystemTrouble = SUBSYSTEMGeneralSystemTrouble.Normal;
@@ -1241,7 +1241,7 @@ namespace OPC_DSC
                                         break;
                                     // "821" Zone Low Battery
                                     case 0x31:
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.GeneralDeviceLowBattery;
 
                                         // Device low battery is tracked per zone, with the zone as
@@ -1261,7 +1261,7 @@ namespace OPC_DSC
                                         break;
                                     // "822" Zone Low Battery Restore
                                     case 0x32:
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.GeneralDeviceLowBatteryRestore;
 
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
@@ -1281,7 +1281,7 @@ namespace OPC_DSC
                                     case 0x33:
                                         // *********************************************
                                         // General Device Communication Fault
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         // Module communication faults are subsystem-wide and leave
                                         // ret at Error.
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) General Module Com Fault (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].GeneralModuleCom, SUBSYSTEMGeneralModuleCom.Trouble)); }
@@ -1293,7 +1293,7 @@ namespace OPC_DSC
                                     case 0x34:
                                         // *********************************************
                                         // General Device Communication Restore
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) General Module Com Fault Restoral (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].GeneralModuleCom, SUBSYSTEMGeneralModuleCom.Normal)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) General Module Com Fault Restoral (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].GeneralModuleCom, SUBSYSTEMGeneralModuleCom.Normal, ByteArrayToHexString(message))); }
                                         OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].GeneralModuleCom = SUBSYSTEMGeneralModuleCom.Normal;
@@ -1303,7 +1303,7 @@ namespace OPC_DSC
                                     case 0x35:
                                         // *********************************************
                                         // Wireless Key Low Battery Trouble
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.WirelessKeyLowBatteryTrouble;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Wireless Key Low Battery Trouble (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].WirelessKeyBatteryState, SUBSYSTEMWirelessKeyLowBattery.Trouble)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Wireless Key Low Battery Trouble (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].WirelessKeyBatteryState, SUBSYSTEMWirelessKeyLowBattery.Trouble, ByteArrayToHexString(message))); }
@@ -1314,7 +1314,7 @@ namespace OPC_DSC
                                     case 0x36:
                                         // *********************************************
                                         // Wireless Key Low Battery Trouble Restore
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.WirelessKeyLowBatteryTroubleRestore;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Wireless Key Low Battery Trouble Restore (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].WirelessKeyBatteryState, SUBSYSTEMWirelessKeyLowBattery.Normal)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Wireless Key Low Battery Trouble Restore (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].WirelessKeyBatteryState, SUBSYSTEMWirelessKeyLowBattery.Normal, ByteArrayToHexString(message))); }
@@ -1325,7 +1325,7 @@ namespace OPC_DSC
                                     case 0x37:
                                         // *********************************************
                                         // Handheld Keypad Low Battery Trouble
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.HandheldKeypadLowBatteryTrouble;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Handheld Keypad Low Battery Trouble (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].HandheldKeypadBatteryState, SUBSYSTEMHandheldKeypadLowBattery.Alarm)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Handheld Keypad Low Battery Trouble (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].HandheldKeypadBatteryState, SUBSYSTEMHandheldKeypadLowBattery.Alarm, ByteArrayToHexString(message))); }
@@ -1336,7 +1336,7 @@ namespace OPC_DSC
                                     case 0x38:
                                         // *********************************************
                                         // Handheld Keypad Low Battery Trouble Restore
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.HandheldKeypadLowBatteryTroubleRestored;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Handheld Keypad Low Battery Trouble Restore (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].HandheldKeypadBatteryState, SUBSYSTEMHandheldKeypadLowBattery.Normal)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Handheld Keypad Low Battery Trouble Restore (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].HandheldKeypadBatteryState, SUBSYSTEMHandheldKeypadLowBattery.Normal, ByteArrayToHexString(message))); }
@@ -1345,7 +1345,7 @@ namespace OPC_DSC
                                         break;
                                     // "829" General System Tamper
                                     case 0x39:
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.GeneralSystemTamper;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) General System Tamper (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].GeneralSystemTamperState, SUBSYSTEMGeneralSystemTamper.Alarm)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) General System Tamper (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].GeneralSystemTamperState, SUBSYSTEMGeneralSystemTamper.Alarm, ByteArrayToHexString(message))); }
@@ -1362,7 +1362,7 @@ namespace OPC_DSC
                                     case 0x30:
                                         // *********************************************
                                         // General System Tamper Restore
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.GeneralSystemTamperRestore;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) General System Tamper Restore (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].GeneralSystemTamperState, SUBSYSTEMGeneralSystemTamper.Normal)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) General System Tamper Restore (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].GeneralSystemTamperState, SUBSYSTEMGeneralSystemTamper.Normal, ByteArrayToHexString(message))); }
@@ -1373,7 +1373,7 @@ namespace OPC_DSC
                                     case 0x31:
                                         // *********************************************
                                         // Home Automation Trouble
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.HomeAutomationTrouble;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Home Automation Trouble (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].HomeAutomation, SUBSYSTEMHomeAutomation.Trouble)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Home Automation Trouble (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].HomeAutomation, SUBSYSTEMHomeAutomation.Trouble, ByteArrayToHexString(message))); }
@@ -1384,7 +1384,7 @@ namespace OPC_DSC
                                     case 0x32:
                                         // *********************************************
                                         // Home Automation Trouble Restore
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.HomeAutomationTroubleRestore;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Home Automation Trouble Restore (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].HomeAutomation, SUBSYSTEMHomeAutomation.Normal)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Home Automation Trouble Restore (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].HomeAutomation, SUBSYSTEMHomeAutomation.Normal, ByteArrayToHexString(message))); }
@@ -1399,7 +1399,7 @@ namespace OPC_DSC
                                 {
                                     // "840" Trouble Status (LED ON)
                                     case 0x30:
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.TroubleStatus;
                                         // Trouble LED state is tracked per partition, one digit at
                                         // message[3], in the same way as the 65x messages.
@@ -1412,7 +1412,7 @@ namespace OPC_DSC
                                         break;
                                     // "841" Trouble Status Restore (LED OFF)
                                     case 0x31:
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.TroubleStatusRestore;
                                         strSubString = string.Format("{0:X}", Convert.ToInt32(message[3].ToString()));
                                         intPartition = Convert.ToInt32(HexStringToAscii(strSubString));
@@ -1425,7 +1425,7 @@ namespace OPC_DSC
                                     case 0x32:
                                         // *********************************************
                                         // FireTrouble Alarm
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         // Fire trouble is subsystem-wide; no partition is read
                                         // even though it arrives in the LED group.
                                         ret = DSCMessage.FireTroubleAlarm;
@@ -1438,7 +1438,7 @@ namespace OPC_DSC
                                     case 0x33:
                                         // *********************************************
                                         // FireTrouble Alarm Restored
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.FireTroubleAlarmRestored;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Fire Trouble Alarm Restored (change value from {1} to {2})", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].FireState, SUBSYSTEMFireState.Normal)); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Fire Trouble Alarm Restored (change value from {1} to {2}) [{3}]", (indexSUBSYSTEM + 1), OPCInterface.listSUBSYSTEM[indexSUBSYSTEM].FireState, SUBSYSTEMFireState.Normal, ByteArrayToHexString(message))); }
@@ -1464,7 +1464,7 @@ namespace OPC_DSC
                                 {
                                     // "900" Code Required
                                     case 0x30:
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.CodeRequired;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Code Required", (indexSUBSYSTEM + 1))); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) CodeRequired [{1}]", (indexSUBSYSTEM + 1), ByteArrayToHexString(message))); }
@@ -1475,7 +1475,7 @@ namespace OPC_DSC
                                         break;
                                     // "901" LCD Update
                                     case 0x31:
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         // LCD, cursor and status messages are only logged; their
                                         // payload is ignored.
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) LCD Update", (indexSUBSYSTEM + 1))); }
@@ -1483,26 +1483,26 @@ namespace OPC_DSC
                                         break;
                                     // "902" LCD Cursor
                                     case 0x32:
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) LCD Cursor", (indexSUBSYSTEM + 1))); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) LCD Cursor [{1}]", (indexSUBSYSTEM + 1), ByteArrayToHexString(message))); }
                                         break;
                                     // "903" LCD Status
                                     case 0x33:
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) LCD Status", (indexSUBSYSTEM + 1))); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) LCD Status [{1}]", (indexSUBSYSTEM + 1), ByteArrayToHexString(message))); }
                                         break;
                                     // "904" Beeps
                                     case 0x34:
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.BeepStatus;
                                         if (LOGdetail <= enumLOGdetail.Medium) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Beep Status", (indexSUBSYSTEM + 1))); }
                                         else if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) Beep Status [{1}]", (indexSUBSYSTEM + 1), ByteArrayToHexString(message))); }
                                         break;
                                     // "908" Software Version
                                     case 0x38:
-                                        bMsg_DSC_Error = true;
+                                        bMsg_DSC_Recognized = true;
                                         ret = DSCMessage.SoftwareVersion;
                                         // Six ASCII digits at bytes 3..8 form the version, shown
                                         // as "xx.yy.zz". A message shorter than nine bytes throws
@@ -1534,7 +1534,7 @@ namespace OPC_DSC
 
                 // Reached for any first digit or sub-code the switches do not handle. It is logged
                 // only at High detail, so at other levels unknown messages pass silently.
-                if (bMsg_DSC_Error == false)
+                if (bMsg_DSC_Recognized == false)
                 {
                     if (LOGdetail == enumLOGdetail.High) { OPC_LOG(enumImageLOG.Info, "DSC", string.Format("Msg Received: SUBSYSTEM({0}) the message [{1}]] is not recognized.", (indexSUBSYSTEM + 1), ByteArrayToHexString(message))); }
                 }
